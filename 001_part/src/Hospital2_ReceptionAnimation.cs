@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Hospital2_ReceptionAnimation : MonoBehaviour {
+
+	public void  Reception_Animation_Switch () {
+	GetComponent<Animator>().Play("rec_ideal");
+	}
+	
+
+}

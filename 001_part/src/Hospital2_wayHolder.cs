@@ -1,0 +1,1240 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using AssemblyCSharp.sound;
+public class Hospital2_wayHolder : MonoBehaviour {
+
+	public int total_money_given;
+	public GameObject CustomerBar;
+	public GameObject item_lost;
+	public GameObject fillbar;
+
+	public bool end_customer;
+	public Sprite happy_smile;
+	public Sprite normal_smile;
+	public Sprite sad_smile;
+	public Sprite happy_bar;
+	public Sprite normal_bar;
+	public Sprite sad_bar;
+
+	Hospital2_customer_manager cust_manage_obj;
+	Hospital2_waymover waymove_obj;
+	Hospital2_player ps_obj;
+
+	Hospital2_customer this_customer;
+
+	public string customer_type = string.Empty;
+	public string customer_category =string.Empty;
+
+	public List<string> get_counter_details = new List<string> ();
+
+	public List<wayPoint> waypoints = new List<wayPoint>();
+	public float wait_time = 5f;
+	public float max_time=100;
+
+	public List<GameObject> all_child_go = new List<GameObject> ();
+
+	public bool gen_next_customer_seq;
+	public GameObject img_go;
+	Hospital2_UIManager uiob;
+
+	public bool exit_customer;
+
+	public bool move_to_reception;
+	public bool move_to_room;
+	public bool iscust_in_room;
+	public bool player_serve_room;
+	public Component[] rooms_desti_parent;
+
+	public bool customer_pay_wait;
+	public bool customer_move_up_down;
+
+
+	public bool onsofa_request;
+
+	public bool move_tosofa;
+
+	public GameObject customer_child;
+	public GameObject customer_parent;
+	public int onsecond_request;
+	public bool is_sofa_free;
+
+	//for left and right sofa issue
+	private int save_room_index;
+
+	// Use this for initialization
+	void Start () {
+		customer_move_up_down = true;
+		iscust_in_room = false;
+		player_serve_room = false;
+
+		uiob = GameObject.Find("UI Root").GetComponent<Hospital2_UIManager> ();
+		cust_manage_obj = GameObject.Find ("customer_manager").GetComponent<Hospital2_customer_manager> ();
+		waymove_obj= GetComponent<Hospital2_waymover>();
+		ps_obj = GameObject.Find ("Player").GetComponent<Hospital2_player>();
+		this_customer = GetComponent<Hospital2_customer> ();
+		max_time = 100;
+
+		if (customer_parent == null) {
+			move_to_reception = true;
+		}
+
+		waypoints = new List<wayPoint> ();
+
+		if (customer_child != null) {
+			StartCoroutine("gen_child_customer");
+			waypoints.Add (GameObject.Find ("way 0_1").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 00_1").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 0").GetComponent<wayPoint>());
+			moving ();
+		} else {
+			waypoints.Add (GameObject.Find ("way 0_1").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 00_1").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 0").GetComponent<wayPoint>());
+			moving ();
+		}
+		transform.Find ("request_bg").gameObject.SetActive (false);
+		transform.Find("request_item").gameObject.SetActive(false);
+	}
+
+
+	IEnumerator gen_child_customer(){
+		yield return new WaitForSeconds (0.17f);
+		GameObject go;
+		go = Instantiate (customer_child) as GameObject;
+		customer_child = go;
+		customer_child.GetComponent<Hospital2_wayHolder> ().customer_parent = this.gameObject;
+		go.name = name + "_child";
+	}
+
+	public void move_cust_to_room(){
+		transform.Find ("request_bg").gameObject.SetActive (false);
+		transform.Find("request_item").gameObject.SetActive(false);
+		move_to_room = true;
+		int room_name = int.Parse (this_customer.alloted_room_name.Substring (4));
+		if (room_name != 19 && room_name!=7) {
+
+			if (this_customer.is_on_wheel_chair) {
+				GameObject.Find ("room" + (room_name)).GetComponent<Hospital2_rooms> ().Player_Move_to_WheelChair ();
+				return;
+			}
+
+			rooms_desti_parent = GameObject.Find ("way " + (room_name)).transform.parent.GetComponentsInChildren<wayPoint> ();
+			waypoints = new List<wayPoint> ();
+
+			waypoints.Add (GameObject.Find ("way 0").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 0_2").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 4").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 2_1").GetComponent<wayPoint>());
+
+			for (int i = 0; i < rooms_desti_parent.Length; i++) {
+				if (rooms_desti_parent [i].name != "way " + room_name) {
+					waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint>());
+				} else if (rooms_desti_parent [i].name == "way " + room_name) {
+					waypoints.Add (GameObject.Find ("way " + room_name).GetComponent<wayPoint>());
+					waypoints.Add (GameObject.Find ("way 1" + room_name).GetComponent<wayPoint>());
+					save_room_index = i;
+					i = rooms_desti_parent.Length + 5;
+				}
+			}
+
+		} else if (room_name == 7) {
+			waypoints = new List<wayPoint> ();
+
+			waypoints.Add (GameObject.Find ("way 0").GetComponent<wayPoint> ());
+			waypoints.Add (GameObject.Find ("way 0_2").GetComponent<wayPoint> ());
+		} else {
+			waypoints = new List<wayPoint> ();
+
+			waypoints.Add (GameObject.Find ("way 0").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 6").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 19").GetComponent<wayPoint>());
+		}
+
+
+		if (customer_child != null) {
+			customer_child.GetComponent<Hospital2_wayHolder> ().waypoints = null;
+			customer_child.GetComponent<Hospital2_wayHolder> ().waypoints = waypoints;
+			customer_child.GetComponent<Hospital2_wayHolder> ().moving ();
+		}
+		moving ();
+	}
+
+	public void Wheelchair_to_room(){
+		int room_name = int.Parse (this_customer.cust_disease.name);
+		        waypoints = new List<wayPoint> ();
+
+
+		waypoints.Add (GameObject.Find ("way " + (room_name)).GetComponent<wayPoint> ());
+		waypoints.Add (GameObject.Find ("way 1" + (room_name)).GetComponent<wayPoint> ());
+		waymove_obj.targetPosition = GameObject.Find (
+			"way " + (room_name)).transform.position;
+		this_customer.is_on_wheel_chair = false;
+		this_customer.Switch_Walk ();
+		if(ps_obj.wheelchair_needed.Count==0){
+			GameObject.Find ("rooms/room7").GetComponent<Hospital2_rooms>().Towords_WheelChair ();
+			ps_obj.gameObject.GetComponent<Hospital2_wayPointMover>().waypointsHolder.Wheel_chair_return ();
+		}
+		moving ();
+	}
+
+	public void Wheelchair_to_Exit(){
+		
+		waypoints = new List<wayPoint> ();
+
+		waypoints.Add (GameObject.Find ("way Exit").GetComponent<wayPoint>());
+		waymove_obj.targetPosition = GameObject.Find ("way Exit").transform.position;
+		this_customer.is_on_wheel_chair = false;
+		this_customer.Switch_Walk ();
+		transform.Find ("request_bg").gameObject.SetActive (false);
+		transform.Find("request_item").gameObject.SetActive(false);
+		LeaveRoom ();
+		moving ();
+	}
+		
+
+	public void moving(){
+		waymove_obj.suspended = false;
+		waymove_obj.previousWaypoint = 0;
+		waymove_obj.currentWaypoint = 0;
+		waymove_obj.customer_StartMoving = true;
+	}
+
+	void move_custSofaToRoom(){
+		move_tosofa = false;
+		move_to_room = true;
+
+		waypoints = new List<wayPoint> ();
+
+		if (ps_obj.sofa1_request_customer == this.name) {
+			waypoints.Add (GameObject.Find ("way 30").GetComponent<wayPoint> ());
+			waypoints.Add (GameObject.Find ("way 3_1").GetComponent<wayPoint> ());
+			waypoints.Add (GameObject.Find ("way Exit").GetComponent<wayPoint> ());
+		} else {
+			waypoints.Add (GameObject.Find ("way 31").GetComponent<wayPoint> ());
+			waypoints.Add (GameObject.Find ("way 3_1").GetComponent<wayPoint> ());
+			waypoints.Add (GameObject.Find ("way Exit").GetComponent<wayPoint> ());
+		}
+
+
+		if (ps_obj.sofa1_request_customer == this.name) {
+			ps_obj.sofa1_request_customer = string.Empty;
+		} else {
+			ps_obj.sofa2_request_customer = string.Empty;
+		}
+
+		transform.Find ("sitting_anim").gameObject.SetActive (false);
+		transform.Find ("img/eye").gameObject.SetActive (false);
+
+		transform.Find ("request_bg").transform.localScale = new Vector3 (-0.8f, 1, 1);
+		transform.Find ("img").gameObject.SetActive (true);
+		img_go.SetActive (true);
+		img_go.GetComponent<SpriteRenderer> ().enabled = true;
+
+		moving ();
+	}
+
+	// Update is called once per frame
+	void Update () {
+		if (is_sofa_free) {
+			if (ps_obj.sofa2_request_customer == string.Empty || ps_obj.sofa1_request_customer==string.Empty) {
+				is_sofa_free = false;
+				onsecond_request--;
+				cust_next_request ();
+			}
+		}
+	}
+
+	void reset_requestPos(){
+		if (this_customer.alloted_room_name == "room16") {
+			if (transform.Find ("request_bg") != null) {
+				transform.Find ("request_bg").transform.localPosition = new Vector3 (-0.27f, 2.85f, 0);
+			}
+			if (transform.Find ("request_item") != null) {
+				transform.Find ("request_item").transform.localPosition = new Vector3 (-0.28f, 2.95f, 0);
+			}
+		} else if(this_customer.alloted_room_name == "room18") {
+			if (transform.Find ("request_bg") != null) {
+				transform.Find ("request_bg").transform.localPosition = new Vector3 (-0.41f, 2.95f, 0);
+
+			}
+			if (transform.Find ("request_item") != null) {
+				transform.Find ("request_item").transform.localPosition = new Vector3 (-0.43f, 3.05f, 0);
+			}
+		}else{
+			if (transform.Find ("request_bg") != null) {
+				transform.Find ("request_bg").transform.localPosition = new Vector3 (-0.2697187f, 2.3f, 0);
+				if (this_customer.alloted_room_name == "room11" || this_customer.alloted_room_name=="room12" || this_customer.alloted_room_name=="room14") {
+					transform.Find ("request_bg").transform.localScale = new Vector3 (-0.8f,1f,1f);
+				}
+
+			} 
+			if (transform.Find ("request_item") != null) {
+				transform.Find ("request_item").transform.localPosition = new Vector3 (-0.28f, 2.4f, 0);
+			}
+		}
+	}
+	public void cust_next_request(){
+		int room_name = int.Parse (this_customer.alloted_room_name.Substring (4));
+		rooms_desti_parent = GameObject.Find ("way " + (room_name)).transform.parent.GetComponentsInChildren<wayPoint> ();
+
+		if (this_customer.food_req_list.Count == 0 &&customer_parent== null && customer_child == null && move_to_room) {
+			
+			remove_food_item_gen_next ();
+		}else if (this_customer.food_req_list.Count > 0) {
+			onsecond_request++;
+			if (onsofa_request && onsecond_request == 2 && (ps_obj.sofa1_request_customer == string.Empty || ps_obj.sofa2_request_customer == string.Empty)) {
+					
+				move_to_room = false;
+				transform.Find ("request_bg").gameObject.SetActive (false);
+				transform.Find ("request_item").gameObject.SetActive (false);
+				waypoints = new List<wayPoint> ();
+
+				waypoints.Add (GameObject.Find ("way 1" + (room_name)).GetComponent<wayPoint> ());
+
+
+				bool tt = false;
+				for (int i = rooms_desti_parent.Length - 1; i >= 0; i--) {
+					if (!tt) {
+						if (rooms_desti_parent [i].name == GameObject.Find ("way " + (room_name)).name) {
+							waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint> ());
+							tt = true;
+						}
+					} else {
+						waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint> ());
+					}
+				}
+				waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint> ());
+				waypoints.Add (GameObject.Find ("way 00").GetComponent<wayPoint> ());
+				waypoints.Add (GameObject.Find ("way 3_1").GetComponent<wayPoint> ());
+
+				if (ps_obj.sofa1_request_customer == string.Empty) {
+					waypoints.Add (GameObject.Find ("way 30").GetComponent<wayPoint> ());
+					ps_obj.sofa1_request_customer = this.name;
+				} else  {
+					ps_obj.sofa2_request_customer = this.name;
+					waypoints.Add (GameObject.Find ("way 31").GetComponent<wayPoint> ());
+				} 
+				move_tosofa = true;
+				moving ();
+
+			}else if (move_tosofa && !move_to_room && onsecond_request > 3) {
+
+				move_tosofa = false;
+				move_to_room = true;
+
+				waypoints = new List<wayPoint>();
+
+				if (ps_obj.sofa1_request_customer == this.name) {
+					waypoints.Add (GameObject.Find ("way 30").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 3_1").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 00").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 2_1").GetComponent<wayPoint> ());
+
+					for (int i = 0; i < rooms_desti_parent.Length; i++) {
+						if (rooms_desti_parent [i].name != "way " + room_name) {
+							waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint>());
+						} else if (rooms_desti_parent [i].name == "way " + room_name) {
+							waypoints.Add (GameObject.Find ("way " + room_name).GetComponent<wayPoint>());
+							waypoints.Add (GameObject.Find ("way 1" + room_name).GetComponent<wayPoint>());
+							save_room_index = i;
+							i = rooms_desti_parent.Length + 5;
+						}
+					}
+				} else {
+					waypoints.Add (GameObject.Find ("way 31").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 3_1").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 00").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 2_1").GetComponent<wayPoint> ());
+
+					for (int i = 0; i < rooms_desti_parent.Length; i++) {
+						if (rooms_desti_parent [i].name != "way " + room_name) {
+							waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint>());
+						} else if (rooms_desti_parent [i].name == "way " + room_name) {
+							waypoints.Add (GameObject.Find ("way " + room_name).GetComponent<wayPoint>());
+							waypoints.Add (GameObject.Find ("way 1" + room_name).GetComponent<wayPoint>());
+							save_room_index = i;
+							i = rooms_desti_parent.Length + 5;
+						}
+					}
+				}
+				transform.Find ("sitting_anim").gameObject.SetActive (false);
+				transform.Find ("img/eye").gameObject.SetActive (false);
+				transform.Find ("request_bg").transform.localScale = new Vector3 (-0.8f, 1, 1);
+
+				transform.Find ("img").gameObject.SetActive (true);
+				if (ps_obj.sofa1_request_customer == this.name) {
+					ps_obj.sofa1_request_customer = string.Empty;
+				} else {
+					ps_obj.sofa2_request_customer = string.Empty;
+				}
+
+				moving ();
+			} else if (customer_child!= null && onsecond_request == 2 && (ps_obj.sofa1_request_customer == string.Empty || ps_obj.sofa2_request_customer ==string.Empty)) {
+				transform.Find ("img").gameObject.SetActive (false);
+				GetComponent<Hospital2_waymover> ().enabled = false;
+
+				move_to_room = false;
+				transform.Find ("request_bg").gameObject.SetActive (false);
+				transform.Find ("request_item").gameObject.SetActive (false);
+
+				waymove_obj.suspended = true;
+				waypoints = new List<wayPoint> ();
+
+				waypoints.Add (GameObject.Find ("way 1" + (room_name)).GetComponent<wayPoint> ());
+				for (int i = save_room_index; i >= 0; i--) {
+					waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint> ());
+				}
+				if (ps_obj.sofa1_request_customer == string.Empty) {
+					waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 00").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 3_1").GetComponent<wayPoint> ());
+
+					waypoints.Add (GameObject.Find ("way 30").GetComponent<wayPoint> ());
+
+					ps_obj.sofa1_request_customer = customer_child.name;
+
+				} else {
+					ps_obj.sofa2_request_customer = customer_child.name;
+					waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 00").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 3_1").GetComponent<wayPoint> ());
+					waypoints.Add (GameObject.Find ("way 31").GetComponent<wayPoint> ());
+				}
+
+				customer_child.GetComponent<Hospital2_wayHolder> ().waypoints = waypoints;
+				customer_child.GetComponent<Hospital2_wayHolder> ().move_tosofa = true;
+				customer_child.GetComponent<Hospital2_wayHolder> ().move_to_room = false;
+
+				customer_child.GetComponent<Hospital2_customer> ().food_req_list.Add (this_customer.food_req_list [0]);
+				customer_child.GetComponent<Hospital2_customer> ().food_counter_list.Add (this_customer.food_counter_list [0]);
+				customer_child.GetComponent<Hospital2_wayHolder> ().moving ();
+				if (this_customer.food_req_list.Count > 0) {
+					this_customer.food_req_list.RemoveAt (0);
+				}
+				if (this_customer.food_counter_list.Count > 0) {
+					this_customer.food_counter_list.RemoveAt (0);
+				}
+				customer_child.SetActive (true);
+				moving ();
+			} else if(onsecond_request == 2 && ps_obj.sofa1_request_customer != string.Empty && ps_obj.sofa2_request_customer != string.Empty) {
+				is_sofa_free = true;
+			} else {
+				this_customer.requesting_item = true;
+
+				if (onsofa_request && onsecond_request == 3) {
+					if (GetComponent<Hospital2_customer> ().cust_type == 2 || GetComponent<Hospital2_customer> ().cust_type == 4) {
+						LeaveRoom ();
+					}
+				}
+				transform.Find ("request_item").GetComponent<SpriteRenderer> ().sprite = cust_manage_obj.total_food_sprite [this_customer.food_counter_list [0] - 1];
+				transform.Find ("request_bg").gameObject.SetActive (true);
+				transform.Find ("request_item").gameObject.SetActive (true);
+				SoundHandler.is_order = true;
+				reset_requestPos ();
+				add_bar_to_customer ();
+				StartCoroutine ("chkForPlayer");
+			}
+		}
+		else if (customer_parent != null) {
+
+			if (customer_parent.GetComponent<Hospital2_customer> ().food_req_list.Count > 0) {
+				GetComponent<Hospital2_waymover> ().enabled = false;
+
+				if (customer_child != null) {
+					customer_child.GetComponent<Hospital2_wayHolder> ().waypoints = null;
+					customer_child.GetComponent<Hospital2_waymover> ().enabled = true;
+					customer_child.GetComponent<Hospital2_waymover> ().customer_StartMoving = false;
+				}
+				customer_parent.GetComponent<Hospital2_wayHolder> ().waypoints = null;
+				customer_parent.GetComponent<Hospital2_waymover> ().enabled = true;
+				customer_parent.GetComponent<Hospital2_waymover> ().customer_StartMoving = false;
+
+				customer_parent.GetComponent<Hospital2_customer> ().requesting_item = true;
+
+
+				customer_parent.transform.Find ("request_item").GetComponent<SpriteRenderer> ().sprite = cust_manage_obj.total_food_sprite [customer_parent.GetComponent<Hospital2_customer> ().food_counter_list [0] - 1];
+				customer_parent.transform.Find ("request_bg").gameObject.SetActive (true);
+				customer_parent.transform.Find ("request_item").gameObject.SetActive (true);
+
+				SoundHandler.is_order = true;
+				reset_requestPos ();
+				customer_parent.GetComponent<Hospital2_wayHolder> ().add_bar_to_customer ();
+
+			} else if (customer_parent.GetComponent<Hospital2_customer> ().food_req_list.Count == 0) {
+				GetComponent<Hospital2_waymover> ().enabled = false;
+
+				if (customer_child != null) {
+					customer_child.GetComponent<Hospital2_wayHolder> ().waypoints = null;
+					customer_child.GetComponent<Hospital2_waymover> ().enabled = true;
+					customer_child.GetComponent<Hospital2_waymover> ().customer_StartMoving = false;
+				}
+				customer_parent.GetComponent<Hospital2_wayHolder> ().waypoints = null;
+				customer_parent.GetComponent<Hospital2_waymover> ().enabled = true;
+				customer_parent.GetComponent<Hospital2_waymover> ().customer_StartMoving = false;
+
+				customer_parent.GetComponent<Hospital2_wayHolder> ().remove_food_item_gen_next ();
+			}
+
+		}
+	}
+
+	IEnumerator chkForPlayer(){
+		yield return new WaitForSeconds (0.3f);
+		if (!move_tosofa && GameObject.Find ("WaypointsHolder").GetComponent<Hospital2_wayPointHolder> ().destination_point_name == this_customer.alloted_room_name.Substring (this_customer.alloted_room_name.Length - 2)) {
+
+		}else if(move_tosofa){
+			if (ps_obj.sofa1_request_customer == this.name) {
+				if(GameObject.Find("sofa30")!=null && GameObject.Find ("WaypointsHolder").GetComponent<Hospital2_wayPointHolder> ().destination_point_name == GameObject.Find("sofa30").GetComponent<Hospital2_sofa>().counter_number.ToString()){
+					GameObject.Find("sofa30").GetComponent<Hospital2_sofa> ().OnMouseDown();
+				}
+			} else if (GameObject.Find ("sofa31") != null && GameObject.Find ("WaypointsHolder").GetComponent<Hospital2_wayPointHolder> ().destination_point_name == GameObject.Find("sofa31").GetComponent<Hospital2_sofa>().counter_number.ToString()) {
+				GameObject.Find("sofa31").GetComponent<Hospital2_sofa> ().OnMouseDown ();
+			}
+		}
+		StopCoroutine ("chkForPlayer");
+	}
+
+	public void remove_food_item_gen_next(){
+		img_go.GetComponent<SpriteRenderer> ().enabled = false;
+		if (fillbar != null) {
+			if (this_customer.alloted_room_name == "room19") {
+				fillbar.SetActive (false);
+			} else {
+				Destroy (fillbar);
+			}
+		}
+		StopCoroutine ("BarProgress");
+		stop_bar_bool = true;
+		if (bar_value >= 0.35f && bar_value < 0.65f) {
+			total_money_given -=2;
+		} else if (bar_value > 0.65f) {
+			total_money_given--;
+		}
+		bar_value = 0;
+		if (this_customer.food_req_list.Count > 0) {
+			this_customer.food_req_list.RemoveAt (0);
+		}
+		if (this_customer.food_counter_list.Count > 0) {
+			this_customer.food_counter_list.RemoveAt (0);
+		}
+		this_customer.requesting_item = false;
+		transform.Find ("request_bg").gameObject.SetActive (false);
+		transform.Find ("request_item").gameObject.SetActive (false);
+		waymove_obj.stop_next_bool = false;
+		waymove_obj.customer_StartMoving = false;
+
+		if (this_customer.food_req_list.Count > 0) {
+			StartCoroutine ("wait_to_gen_next_request");
+		} else if (this_customer.food_req_list.Count == 0 && move_tosofa) {
+			move_custSofaToRoom ();
+		} else if (this_customer.cust_type == 4) {
+			Wait_Outside_room ();
+		} else if (total_money_given > 0) {
+			img_go.GetComponent<SpriteRenderer> ().enabled = true;
+			StartCoroutine ("pay_add_bar_wait");
+		} else {
+			img_go.GetComponent<SpriteRenderer> ().enabled = true;
+			exit_customer_here ();
+		}
+	}
+
+
+	void Wait_Outside_room(){
+		if (this_customer.alloted_room_name != string.Empty && !this_customer.isready_to_exit ) {
+			waypoints = new List<wayPoint> ();
+			int room_name = int.Parse (this_customer.alloted_room_name.Substring (4));
+
+			waypoints.Add (GameObject.Find ("way 1" + (room_name)).GetComponent<wayPoint> ());
+			waypoints.Add (GameObject.Find ("way " + (room_name)).GetComponent<wayPoint>());
+		}
+
+		this_customer.food_req_list.Add ("room7");
+		this_customer.food_counter_list.Add (7);
+
+		img_go.GetComponent<SpriteRenderer> ().enabled = true;
+		img_go.GetComponent<SpriteRenderer> ().sortingLayerName ="Default";
+		moving ();
+	}
+
+	IEnumerator wait_to_gen_next_request(){
+		yield return new WaitForSeconds (1f);
+		img_go.GetComponent<SpriteRenderer> ().enabled = true;
+
+		GameObject room = GameObject.Find ("rooms/" + this_customer.alloted_room_name);
+		if (room.name != "room19" && room.name != "room7") {
+			room.GetComponent<Hospital2_rooms> ().Room_callouts.GetComponent<Hospital2_CallOut_comm> ().cust = this.gameObject;
+			room.GetComponent<Hospital2_rooms> ().Room_callouts.SetActive (true);
+			yield return new WaitForSeconds (2+1.25f+2.0f);
+			room.GetComponent<Hospital2_rooms> ().Room_callouts.SetActive (false);
+			cust_next_request ();
+		} else {
+			cust_next_request ();
+		}
+	}
+	public void add_bar_to_customer(){
+		if ( this_customer.cust_name == "kari" || this_customer.cust_name == "nikki" || this_customer.cust_name == "peppy" || this_customer.cust_name == "shiwi" || this_customer.cust_name == "milie" || this_customer.cust_name == "kappy" || this_customer.cust_name == "lily") {
+			SoundHandler.isfemale_waiting = true;
+		} else {
+			SoundHandler.ismale_waiting = true;
+		}
+
+		if (this_customer.alloted_room_name == "room19" && !this_customer.isready_to_exit) {
+
+			fillbar = GameObject.Find ("rooms/room19").GetComponent<Hospital2_rooms> ().Xray_Bar;
+			fillbar.SetActive (true);
+			ps_obj.gameObject.GetComponent<Hospital2_wayPointMover> ().X_Ray_Amount (gameObject);
+			img_go.gameObject.SetActive (false);
+			transform.Find ("sitting_anim").gameObject.SetActive (false);
+			transform.Find ("request_bg").gameObject.SetActive (false);
+			transform.Find("request_item").gameObject.SetActive(false);
+
+			int Upgrade_Pos = PlayerPrefs.GetInt ("Hospital2room6_upgrade");
+			GameObject.Find ("rooms/room19/upgrade" + Upgrade_Pos + "/door").GetComponent<Animation> ().Play ("Xray_Door_Close");
+
+			if (customer_child != null) {
+				customer_child.transform.Find ("img").gameObject.SetActive (false);
+				customer_child.transform.Find ("sitting_anim").gameObject.SetActive (false);
+			}
+			StartCoroutine (BarProgress (5f));
+		} else {
+			fillbar = Instantiate (CustomerBar) as GameObject;
+			fillbar.transform.localScale = new Vector3 (1, 1, 1);
+			fillbar.transform.parent = transform;
+			if (this_customer.alloted_room_name == "room16") {
+				fillbar.transform.localPosition = new Vector3 (0.2f, 2.97f, 0f);
+
+			} else if (this_customer.alloted_room_name == "room18") {
+				fillbar.transform.localPosition = new Vector3 (0.58f, 2.94f, 0f);
+
+			} else if (this_customer.alloted_room_name == "room7") {
+				fillbar.transform.localPosition = new Vector3 (-1.74f, 2.51f, 0f);
+			}else if (this_customer.alloted_room_name == string.Empty) {
+				fillbar.transform.localPosition = new Vector3 (1.23f, 2.49f, 0f);
+			}else {
+				fillbar.transform.localPosition = new Vector3 (0.35f, 2.32f, 0f);
+			}
+
+			if (move_tosofa && ps_obj.sofa1_request_customer == this.name) {
+				fillbar.transform.localPosition = new Vector3 (0.23f, 3.15f, 0f);
+			} else if (move_tosofa && ps_obj.sofa2_request_customer == this.name) {
+				fillbar.transform.localPosition = new Vector3 (-0.84f, 2.61f, 0f);
+			}
+			StartCoroutine (BarProgress (wait_time));
+		}
+	}
+
+	float bar_value;
+
+	private bool stop_bar_bool;
+	public bool reception_bar_bool;
+
+	private bool paid_money;
+	private bool without_entry_exit;
+
+	IEnumerator BarProgress(float time){
+		float rate = 1f/(time);
+		float i = 0.0f;
+		float j = 1.0f;
+		while (i < j) {
+			if(this_customer.alloted_room_name == "room19"){
+				j -= Time.smoothDeltaTime * rate;
+				bar_value = j;
+				if (fillbar != null) {
+					fillbar.GetComponentInChildren<Transform>().GetChild (0).GetComponent<SpriteRenderer>().material.SetFloat ("_Fill", j);
+					}
+				}else {
+				i += Time.smoothDeltaTime * rate;
+				bar_value = i;
+				if (fillbar != null) {
+					fillbar.GetComponentInChildren<Transform> ().GetChild (0).localScale = new Vector3 (1, i, 1);
+					if (i < 0.35f) {
+						fillbar.GetComponent<SpriteRenderer> ().sprite = happy_smile;
+						if(fillbar.transform.Find("FrontBar")!=null){
+							fillbar.transform.Find("FrontBar").gameObject.GetComponent<SpriteRenderer> ().sprite = happy_bar;
+						}
+					} else if (i >= 0.35f && i < 0.65f) {
+						fillbar.GetComponent<SpriteRenderer> ().sprite = normal_smile;
+						if(fillbar.transform.Find("FrontBar")!=null){
+							fillbar.transform.Find("FrontBar").gameObject.GetComponent<SpriteRenderer> ().sprite = normal_bar;
+						}
+					} else {
+						fillbar.GetComponent<SpriteRenderer> ().sprite = sad_smile;
+						if(fillbar.transform.Find("FrontBar")!=null){
+							fillbar.transform.Find("FrontBar").gameObject.GetComponent<SpriteRenderer> ().sprite = sad_bar;
+						}
+					}
+				}
+			}
+			if (stop_bar_bool) {
+				stop_bar_bool = false;
+				yield break;
+			}
+			if (reception_bar_bool) {
+				reception_bar_bool = false;
+				StopCoroutine ("BarProgress");
+				if (this_customer.alloted_room_name == "room19" ) {
+					fillbar.SetActive (false);
+					fillbar = null;
+					int Upgrade_Pos = PlayerPrefs.GetInt ("Hospital2room6_upgrade");
+					GameObject.Find ("rooms/room19/upgrade" + Upgrade_Pos + "/door").GetComponent<Animation> ().Play ("Xray_Door_Open");
+				}else
+					Destroy (fillbar);
+				yield break;
+			}
+			yield return 0;
+		}
+		if (this_customer.alloted_room_name == "room19" ) {
+			fillbar.SetActive (false);
+			fillbar = null;
+			exit_customer_here ();
+		} else {
+			Destroy (fillbar);
+		}
+
+		if (move_to_reception) {
+			cust_manage_obj.customer_onreception.Remove (this.name);
+			cust_manage_obj.on_recption.Remove (this.name);
+			cust_manage_obj.on_recption_standing = false;
+			if (cust_manage_obj.customer_onreception.Count > 0) {
+				for (int k = 0; k < cust_manage_obj.customer_onreception.Count; k++) {
+					if (cust_manage_obj.customer_onreception_chair.Contains (cust_manage_obj.customer_onreception [k])) {
+						int counter_number = int.Parse (GameObject.Find (cust_manage_obj.customer_onreception [k]).GetComponent<Hospital2_customer> ().cust_disease.name);
+						string counter_number_name = GameObject.Find (cust_manage_obj.customer_onreception [k]).GetComponent<Hospital2_customer> ().cust_disease.name;
+						GameObject rooz = GameObject.Find ("rooms/room" + counter_number_name);
+						Hospital2_rooms rooz_scr = rooz.GetComponent<Hospital2_rooms> ();
+						if (counter_number == rooz_scr.counter_number && !cust_manage_obj.on_recption_standing) {
+							cust_manage_obj.on_recption_standing = true;
+							if (!cust_manage_obj.on_recption.Contains (cust_manage_obj.customer_onreception [k])) {
+								cust_manage_obj.on_recption.Add (cust_manage_obj.customer_onreception [k]);
+							}
+							GameObject.Find (cust_manage_obj.customer_onreception [k]).GetComponent<Hospital2_waymover> ().reset_check_wait_on_enter = true;
+							break;
+						}
+					}
+				}
+			}
+			without_entry_exit = true;
+			if (!paid_money) {
+				Hospital2_customer_manager.customer_lost++;
+				int currentGivenAmount = PlayerPrefs.GetInt("Hospital_Lost_Patients")+1;
+				PlayerPrefs.SetInt ("Hospital_Lost_Patients", currentGivenAmount);
+				GameObject.Find ("Engine").GetComponent<Hospital_Achive_handler> ().Lost_Patients ();
+			}
+			Hospital2_customer_manager.level_com_check--;
+			if (Hospital2_customer_manager.isTimeOut) {
+				if(Hospital2_UIManager.customer_leftAfterTime>0){
+						Hospital2_UIManager.customer_leftAfterTime --;
+				}
+			}
+
+			if (Hospital2_customer_manager.level_com_check == 0) {
+				uiob.comp_level_category ();
+			} else if (Hospital2_customer_manager.isTimeOut && Hospital2_UIManager.customer_leftAfterTime==0) {
+				Hospital2_UIManager.customer_stopped_fail_level = true;
+				Hospital2_UIManager.customer_stopped = true;
+				if (!GameObject.Find ("tutorial").transform.Find ("tut_Tankyou_Panel").gameObject.activeSelf) {
+					uiob.stop_timer ();
+				}
+			}
+
+			exit_customer_here ();
+		} else {
+			if (fillbar != null) {
+
+				if (customer_parent != null) {
+
+					if (this_customer.alloted_room_name == "room19" ) {
+						fillbar.SetActive (false);
+						fillbar = null;
+					}else
+					Destroy (fillbar);
+					send_childback_room ();
+
+				} else if (customer_parent == null && move_tosofa) {
+					remove_food_item_gen_next ();
+				} else {
+					if (total_money_given > 0 && !customer_pay_wait) {
+
+						i = 10f;
+						bar_value = 0;
+
+						if (this_customer.food_req_list.Count > 0) {
+							this_customer.food_req_list.RemoveAt (0);
+						}
+						if (this_customer.food_counter_list.Count > 0) {
+							this_customer.food_counter_list.RemoveAt (0);
+						}
+						this_customer.requesting_item = false;
+						transform.Find ("request_bg").gameObject.SetActive (false);
+						transform.Find ("request_item").gameObject.SetActive (false);
+						waymove_obj.stop_next_bool = false;
+						waymove_obj.customer_StartMoving = false;
+
+
+						StartCoroutine ("pay_add_bar_wait");
+					} else {
+						exit_customer_here ();
+					}
+				}
+			}
+		}
+	}
+		
+	IEnumerator pay_add_bar_wait(){
+		StopCoroutine ("BarProgress");
+		yield return new WaitForSeconds (1f);
+		exit_counter ();
+	}
+
+	public void PayBill(){
+		StopCoroutine ("BarProgress");
+		customer_pay_wait = true;
+		transform.Find ("request_bg").gameObject.SetActive (false);
+		transform.Find ("request_item").gameObject.SetActive (false);
+		reset_requestPos ();
+	}
+
+	public void player_collect_money(){
+		StopCoroutine ("BarProgress");
+
+		if (GameObject.Find (this_customer.alloted_room_name) != null) {
+			switch (GameObject.Find (this_customer.alloted_room_name).GetComponent<Hospital2_rooms> ().upgrade_value) {
+			case 1:
+				total_money_given += 5;
+				break;
+			case 2:
+				total_money_given += 10;
+				break;
+			case 3:
+				total_money_given += 15;
+				break;
+			}
+		}
+
+
+		if (fillbar != null) {
+			if (this_customer.alloted_room_name == "room19" ) {
+				fillbar.SetActive (false);
+				fillbar = null;
+			}else
+			Destroy (fillbar);
+		}
+
+
+		if (this_customer.alloted_room_name != string.Empty) {
+			if (!move_to_reception) {
+				chk_for_extra_bonus ();
+			}
+			uiob.counter_amount_anim (total_money_given, this_customer.alloted_room_name);
+		}
+
+		ps_obj.player_collect_money += total_money_given;
+		Hospital2_customer_manager.customer_served++;
+		int currentGivenAmount = PlayerPrefs.GetInt("Hospital_Cure_Patients")+1;
+		PlayerPrefs.SetInt ("Hospital_Cure_Patients", currentGivenAmount);
+
+		paid_money = true;
+
+		if (this_customer.alloted_room_name != string.Empty) {
+			uiob.counter_amount_anim (total_money_given, this_customer.alloted_room_name);
+		}
+		cust_manage_obj.customer_onExitreception_Queue.Remove(cust_manage_obj.customer_onExitreception [0]);
+
+		if (cust_manage_obj.customer_onExitreception [0].GetComponent<Hospital2_wayHolder> ().customer_child != null) {
+			cust_manage_obj.customer_onExitreception_Queue.Remove (cust_manage_obj.customer_onExitreception [0].GetComponent<Hospital2_wayHolder> ().customer_child);
+		}
+
+		cust_manage_obj.customer_onExitreception.RemoveAt (0);
+		cust_manage_obj.StopCoroutine("queue_update");
+		cust_manage_obj.StartCoroutine("queue_update");
+		Exit_Customer ();
+	}
+
+	void chk_for_extra_bonus(){
+		chkBonus ("Hospital2carpet_upgrade");
+		chkBonus ("Hospital2entry_floor_upgrade");
+		chkBonus ("Hospital2sofa_upgrade");
+		chkBonus ("Hospital2reception_upgrade");
+
+		chkBonus_Decoration ("Hospital2_Sofa_mat");
+		chkBonus_Decoration ("Hospital2_curtain");
+		chkBonus_Decoration ("Hospital2_Welcome_mat");
+		chkBonus_Decoration ("Hospital2_Gamla1");
+		chkBonus_Decoration ("Hospital2_Sofa_Table");
+		chkBonus_Decoration ("Hospital2_Cylender");
+		chkBonus_Decoration ("Hospital2_Flowers");
+		chkBonus_Decoration ("Hospital2_Big_Tree1");
+		chkBonus_Decoration ("Hospital2_Big_Tree2");
+
+	}
+
+
+	void chkBonus_Decoration(string required_key){
+		if(PlayerPrefsX.GetBool (required_key)){
+			Hospital2_customer_manager.bonus_amount++;
+			total_money_given++;
+		}
+	}
+
+
+	void chkBonus(string required_key){
+		switch (PlayerPrefs.GetInt (required_key)) {
+		case 2:
+			Hospital2_customer_manager.bonus_amount++;
+			total_money_given++;
+			break;
+		case 3:
+			Hospital2_customer_manager.bonus_amount++;
+			total_money_given++;
+			break;
+		}
+	}
+	void exit_customer_here(){
+
+		tag = "empty";
+
+		if (this_customer.food_counter_list.Count > 0 && this_customer.food_req_list [0].Substring (0, 4) == "lugg") {
+			GameObject.Find ("player_cart_panel").GetComponent<Hospital2_cart_slider> ().reset_lagguage_ingame (int.Parse (this_customer.alloted_room_name.Substring (4))); 
+		}
+
+		if (this_customer.alloted_room_name != string.Empty) {
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<Hospital2_rooms> ().room_customer = null;
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<Hospital2_rooms> ().isroom_empty = true;
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<Hospital2_rooms> ().istest = false;
+			GameObject.Find ("customer_manager").gameObject.GetComponent<Hospital2_customer_manager> ().isGenerateCustomer.Add (true);
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<BoxCollider2D> ().enabled = false;
+		}
+
+		transform.Find ("request_bg").gameObject.SetActive (false);
+		transform.Find ("request_item").gameObject.SetActive (false);
+
+		waypoints = new List<wayPoint> ();
+
+		if (without_entry_exit) {
+			waypoints.Add (GameObject.Find ("way 0").GetComponent<wayPoint> ());
+			waypoints.Add (GameObject.Find ("way 0_3").GetComponent<wayPoint> ());
+		} else if (this_customer.alloted_room_name == "room19" ) {
+
+
+			waypoints.Add (GameObject.Find ("way 19").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way Exit").GetComponent<wayPoint>());
+			img_go.SetActive (true);
+			img_go.GetComponent<SpriteRenderer> ().enabled = true;
+			GameObject Anim_Holder = transform.Find ("sitting_anim").gameObject;
+			Anim_Holder.SetActive(false);
+
+			Anim_Holder = Anim_Holder.transform.Find ("sitting_anim").gameObject;
+			img_go.GetComponent<SpriteRenderer> ().sortingLayerName ="Default";
+			for (int i = 0; i < Anim_Holder.transform.childCount; i++) {
+				Anim_Holder.transform.GetChild(i).GetComponent<SpriteRenderer> ().sortingLayerName ="Default";
+			}
+			if (customer_child != null) {
+
+				Hospital2_wayHolder CHILD = customer_child.GetComponent<Hospital2_wayHolder>();
+
+				CHILD.img_go.SetActive (true);
+				CHILD.img_go.GetComponent<SpriteRenderer> ().enabled = true;
+				Anim_Holder = CHILD.transform.Find ("sitting_anim").gameObject;
+				Anim_Holder.SetActive(false);
+
+				Anim_Holder = Anim_Holder.transform.Find ("sitting_anim").gameObject;
+				CHILD.img_go.GetComponent<SpriteRenderer> ().sortingLayerName ="Default";
+				for (int i = 0; i < Anim_Holder.transform.childCount; i++) {
+					Anim_Holder.transform.GetChild(i).GetComponent<SpriteRenderer> ().sortingLayerName ="Default";
+				}
+			}
+			LeaveRoom ();
+		} else if (this_customer.alloted_room_name == "room7") {
+			waypoints.Add (GameObject.Find ("way 0_2").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way Exit 0").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way Exit 1").GetComponent<wayPoint>());
+			Exit_Customer ();
+			img_go.SetActive (true);
+			img_go.GetComponent<SpriteRenderer> ().enabled = true;
+			GameObject Anim_Holder = transform.Find ("sitting_anim").gameObject;
+			Anim_Holder.SetActive(false);
+
+			Anim_Holder = Anim_Holder.transform.Find ("sitting_anim").gameObject;
+			img_go.GetComponent<SpriteRenderer> ().sortingLayerName ="Default";
+			for (int i = 0; i < Anim_Holder.transform.childCount; i++) {
+				Anim_Holder.transform.GetChild(i).GetComponent<SpriteRenderer> ().sortingLayerName ="Default";
+			}
+		} else {
+			int room_name = int.Parse (this_customer.alloted_room_name.Substring (4));
+			rooms_desti_parent = GameObject.Find ("way " + (room_name)).transform.parent.GetComponentsInChildren<wayPoint> ();
+
+			int count_var = 0;
+			for (int i = 0; i < rooms_desti_parent.Length; i++) {
+				count_var++;
+				if (rooms_desti_parent [i].name == ("way " + this_customer.alloted_room_name.Substring (4))) {
+					i = rooms_desti_parent.Length + 5;
+				}
+
+			}
+			waypoints.Add (GameObject.Find ("way 1" + (room_name)).GetComponent<wayPoint> ());
+			for (int i =count_var-1; i >= 0; i--) {
+			    waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint>());
+			}
+
+
+			waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way Exit 0").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way Exit 1").GetComponent<wayPoint>());
+			Exit_Customer ();
+		}
+
+		if (customer_child != null) {
+			StartCoroutine("enable_child2");
+		}
+
+		exit_customer = true;
+
+		if (move_to_reception) {
+			GameObject.Find ("customer_manager").GetComponent<Hospital2_customer_manager> ().isGenerateCustomer.Add (true);
+		}
+
+		transform.Find ("img/eye").GetComponent<SpriteRenderer> ().sprite = null;
+		transform.Find ("img/eye").gameObject.SetActive (false);
+		moving ();
+	}
+
+	IEnumerator enable_child(){
+		yield return new WaitForSeconds (0.17f);
+		customer_child.SetActive (true);
+		customer_child.GetComponent<Hospital2_wayHolder> ().waypoints = null;
+		customer_child.GetComponent<Hospital2_wayHolder> ().waypoints = waypoints;
+		customer_child.GetComponent<Hospital2_waymover>().enabled = true;
+		customer_child.transform.Find ("img").gameObject.SetActive (true);
+		customer_child.transform.Find ("img/eye").gameObject.SetActive (false);
+		customer_child.transform.Find ("img/eye").GetComponent<SpriteRenderer> ().sprite = null;
+		customer_child.GetComponent<Hospital2_wayHolder> ().move_to_room = false;
+		customer_child.GetComponent<Hospital2_wayHolder> ().move_tosofa = false;
+		customer_child.GetComponent<Hospital2_wayHolder> ().end_customer = true;
+
+		customer_child.GetComponent<Hospital2_wayHolder>().moving ();
+	}
+
+
+	IEnumerator enable_child2(){
+		yield return new WaitForSeconds (0.17f);
+		customer_child.SetActive (true);
+		customer_child.GetComponent<Hospital2_wayHolder> ().waypoints = null;
+		customer_child.GetComponent<Hospital2_wayHolder> ().waypoints = waypoints;
+		customer_child.GetComponent<Hospital2_waymover>().enabled = true;
+		customer_child.transform.Find ("img").gameObject.SetActive (true);
+		customer_child.transform.Find ("img/eye").gameObject.SetActive (false);
+		customer_child.transform.Find ("img/eye").GetComponent<SpriteRenderer> ().sprite = null;
+		customer_child.GetComponent<Hospital2_wayHolder> ().move_to_room = false;
+		customer_child.GetComponent<Hospital2_wayHolder> ().move_tosofa = false;
+
+		customer_child.GetComponent<Hospital2_wayHolder>().moving ();
+	}
+	public void add_wait_on_reception(){
+		add_bar_to_customer ();
+	}
+
+	void reset_customer_queue_onreception(){
+		img_go.GetComponent<Animator> ().enabled = false;
+		waymove_obj.suspended = true;
+		transform.Find ("request_item").GetComponent<SpriteRenderer> ().sprite = cust_manage_obj.invoice_img;
+		transform.Find ("request_item").transform.localPosition = new Vector3 (0.4f,2.16f,0);
+		transform.Find ("request_item").transform.localScale = new Vector3 (-0.6f,0.6f,0.6f);
+		transform.Find ("request_item").gameObject.SetActive (true);
+		transform.Find ("request_item").gameObject.GetComponent<BoxCollider> ().enabled = true;
+	}
+
+	public void send_childback_room(){
+		StopCoroutine ("BarProgress");
+		int room_name = int.Parse (customer_parent.GetComponent<Hospital2_customer> ().alloted_room_name.Substring (4));
+		rooms_desti_parent = GameObject.Find ("way " + (room_name)).transform.parent.GetComponentsInChildren<wayPoint> ();
+
+		transform.Find ("sitting_anim").gameObject.SetActive (false);
+		transform.Find ("img/eye").gameObject.SetActive (false);
+		transform.Find ("request_bg").transform.localScale = new Vector3 (-0.8f, 1, 1);
+		transform.Find ("img").gameObject.SetActive (true);
+
+		if (fillbar != null) {
+			if (this_customer.alloted_room_name == "room19" ) {
+				fillbar.SetActive (false);
+				fillbar = null;
+			}else
+			Destroy (fillbar);
+		}
+		if (this_customer.food_req_list.Count > 0) {
+			this_customer.food_req_list.RemoveAt (0);
+			this_customer.food_counter_list.RemoveAt (0);
+			transform.Find ("request_bg").gameObject.SetActive (false);
+			transform.Find ("request_item").gameObject.SetActive (false);
+
+			move_tosofa = false;
+			move_to_room = true;
+
+			waypoints = new List<wayPoint>();
+			if (ps_obj.sofa1_request_customer == this.name) {
+				waypoints.Add (GameObject.Find ("way 30").GetComponent<wayPoint> ());
+				waypoints.Add (GameObject.Find ("way 3_1").GetComponent<wayPoint> ());
+				waypoints.Add (GameObject.Find ("way 00").GetComponent<wayPoint> ());
+				waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint> ());
+				waypoints.Add (GameObject.Find ("way 2_1").GetComponent<wayPoint> ());
+				for (int i = 0; i < rooms_desti_parent.Length; i++) {
+					if (rooms_desti_parent [i].name != "way " + room_name) {
+						waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint>());
+					} else if (rooms_desti_parent [i].name == "way " + room_name) {
+						waypoints.Add (GameObject.Find ("way " + room_name).GetComponent<wayPoint>());
+						waypoints.Add (GameObject.Find ("way 1" + room_name).GetComponent<wayPoint>());
+						save_room_index = i;
+						i = rooms_desti_parent.Length + 5;
+					}
+				}
+			}else{
+				waypoints.Add (GameObject.Find ("way 31").GetComponent<wayPoint> ());
+				waypoints.Add (GameObject.Find ("way 3_1").GetComponent<wayPoint> ());
+				waypoints.Add (GameObject.Find ("way 00").GetComponent<wayPoint> ());
+				waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint> ());
+				waypoints.Add (GameObject.Find ("way 2_1").GetComponent<wayPoint> ());
+				for (int i = 0; i < rooms_desti_parent.Length; i++) {
+					if (rooms_desti_parent [i].name != "way " + room_name) {
+						waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint>());
+					} else if (rooms_desti_parent [i].name == "way " + room_name) {
+						waypoints.Add (GameObject.Find ("way " + room_name).GetComponent<wayPoint>());
+						waypoints.Add (GameObject.Find ("way 1" + room_name).GetComponent<wayPoint>());
+						save_room_index = i;
+						i = rooms_desti_parent.Length + 5;
+					}
+				}
+			}
+
+			if (ps_obj.sofa1_request_customer == this.name) {
+				ps_obj.sofa1_request_customer = string.Empty;
+			} else {
+				ps_obj.sofa2_request_customer = string.Empty;
+			}
+
+			moving ();
+		}
+	
+	}
+
+	void exit_counter(){
+		if (this_customer.alloted_room_name != string.Empty && !this_customer.isready_to_exit ) {
+
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<Hospital2_rooms> ().room_customer = null;
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<Hospital2_rooms> ().isroom_empty = true;
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<Hospital2_rooms> ().istest = false;
+			GameObject.Find ("rooms/room7").GetComponent<Hospital2_rooms> ().istest = false;
+
+			GameObject.Find ("customer_manager").gameObject.GetComponent<Hospital2_customer_manager> ().isGenerateCustomer.Add (true);
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<BoxCollider2D> ().enabled = false;
+
+			waypoints = new List<wayPoint> ();
+			int room_name = int.Parse (this_customer.alloted_room_name.Substring (4));
+			rooms_desti_parent = GameObject.Find ("way " + (room_name)).transform.parent.GetComponentsInChildren<wayPoint> ();
+
+			int count_var = 0;
+			for (int i = 0; i < rooms_desti_parent.Length; i++) {
+				count_var++;
+				if (rooms_desti_parent [i].name == ("way " + this_customer.alloted_room_name.Substring (4))) {
+					i = rooms_desti_parent.Length + 5;
+				}
+
+			}
+
+			waypoints.Add (GameObject.Find ("way 1" + (room_name)).GetComponent<wayPoint> ());
+			for (int i = count_var-1; i >= 0; i--) {
+				waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint>());
+			}
+
+			waypoints.Add (GameObject.Find ("way 1_1").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 3").GetComponent<wayPoint> ());
+			waypoints.Add (GameObject.Find ("way 2").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 1").GetComponent<wayPoint>());
+			waypoints.Add (GameObject.Find ("way 00").GetComponent<wayPoint> ());
+			waypoints.Add (GameObject.Find ("way Exit").GetComponent<wayPoint>());
+		}
+
+		if (customer_child != null) {
+			StartCoroutine("enable_child2");
+		}
+		exit_customer = true;
+		if (move_to_reception) {
+			GameObject.Find ("customer_manager").GetComponent<Hospital2_customer_manager> ().isGenerateCustomer.Add (true);
+		}
+
+		moving ();
+	}
+
+	void Exit_Customer(){
+		tag = "empty";
+		if (this_customer.food_counter_list.Count > 0 && this_customer.food_req_list [0].Substring (0, 4) == "lugg") {
+			GameObject.Find ("player_cart_panel").GetComponent<Hospital2_cart_slider> ().reset_lagguage_ingame (int.Parse (this_customer.alloted_room_name.Substring (4))); 
+		}
+		transform.Find ("request_bg").gameObject.SetActive (false);
+		transform.Find ("request_item").gameObject.SetActive (false);
+		if (!paid_money) {
+			Hospital2_customer_manager.customer_lost++;
+			int currentGivenAmount = PlayerPrefs.GetInt("Hospital_Lost_Patients")+1;
+			PlayerPrefs.SetInt ("Hospital_Lost_Patients", currentGivenAmount);
+		} else {
+			waypoints = new List<wayPoint> ();
+
+			waypoints.Add (GameObject.Find ("way Exit 0").GetComponent<wayPoint> ());
+			waypoints.Add (GameObject.Find ("way Exit 1").GetComponent<wayPoint> ());
+		}
+		Hospital2_customer_manager.level_com_check--;
+		if (Hospital2_customer_manager.isTimeOut) {
+			if(Hospital2_UIManager.customer_leftAfterTime >0){
+				Hospital2_UIManager.customer_leftAfterTime --;
+			}
+		}
+
+		if (Hospital2_customer_manager.level_com_check == 0) {
+			uiob.comp_level_category ();
+		} else if (Hospital2_customer_manager.isTimeOut && Hospital2_UIManager.customer_leftAfterTime==0) {
+			Hospital2_UIManager.customer_stopped_fail_level = true;
+			Hospital2_UIManager.customer_stopped = true;
+			if (!GameObject.Find ("tutorial").transform.Find ("tut_Tankyou_Panel").gameObject.activeSelf) {
+				uiob.stop_timer ();
+			}
+		}
+
+		if (customer_child != null) {
+			StartCoroutine("enable_child");
+		}
+
+		transform.Find ("img/eye").GetComponent<SpriteRenderer> ().sprite = null;
+		transform.Find ("img/eye").gameObject.SetActive (false);
+
+		moving ();
+	}
+	void Checked_Cust_on_Recp(){
+		int empty = 0;
+		bool cust_wait = false;
+
+		for (int i = 0; i < ps_obj.all_rooms.Count; i++) {
+			if (ps_obj.all_rooms [i].GetComponent<Hospital2_rooms> ().isroom_empty) {
+				empty++;
+			}
+			if(i < 5 && cust_manage_obj.customer_onreception_chair[i] != "Null"){
+				cust_wait = true;
+			}
+		}
+	}
+
+	void LeaveRoom(){
+		if (this_customer.alloted_room_name != string.Empty) {
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<Hospital2_rooms> ().room_customer = null;
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<Hospital2_rooms> ().isroom_empty = true;
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<Hospital2_rooms> ().istest = false;
+			GameObject.Find ("rooms/room7").GetComponent<Hospital2_rooms> ().istest = false;
+			GameObject.Find ("customer_manager").gameObject.GetComponent<Hospital2_customer_manager> ().isGenerateCustomer.Add (true);
+			GameObject.Find (this_customer.alloted_room_name).GetComponent<BoxCollider2D> ().enabled = false;
+			this_customer.isready_to_exit = true;
+		}
+	}
+}
