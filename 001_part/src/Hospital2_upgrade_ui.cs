@@ -887,7 +887,7 @@ public class Hospital2_upgrade_ui : MonoBehaviour
                 {
                     PlayerPrefs.DeleteKey(num3.ToString());
                     PlayerPrefs.DeleteKey("Date2_" + num3);
-                    this.store_mode_obj.get_previous_time[num3 - 1 - 100] = 0L;
+                    this.store_mode_obj.get_previous_time[num3 - 1 - 100] = 0;
                 }
                 else
                 {

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class GoogleIABEventListener : MonoBehaviour {
+	public static bool isTransactionAlreadyDone;
+}
