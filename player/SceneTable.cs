@@ -4,7 +4,8 @@
 //   components: "-", or a comma list of type names (the game's scripts, engine and NGUI components)
 //   fields:     "name=value" or "Type.name=value", separated by ";"; lists and arrays take "a,b,c",
 //               vectors "x y z"; objects are paths ("UI Root/Panel/ok"), prefabs their names,
-//               sprites and clips blank assets of the given name.
+//               sprites and clips blank assets of the given name. "name[i].member=value" sets a
+//               member of element i of an array of a serializable class (the array grows to fit).
 // A public reference field still null afterwards is linked to the scene object of the same name,
 // else gets a blank placeholder (a child object, sprite or clip named after the field).
 using System;
@@ -85,8 +86,15 @@ public class SceneTable
 			int eq = setting.IndexOf('=');
 			var key = setting.Substring(0, eq).Trim();
 			var value = setting.Substring(eq + 1).Trim();
-			string typeName = null, member = key;
-			if (key.Contains('.')) { typeName = key.Substring(0, key.IndexOf('.')); member = key.Substring(key.IndexOf('.') + 1); }
+			string typeName = null, member = key, element = null;
+			int dot = key.IndexOf('.'), index = 0;
+			if (dot > 0 && !key.Substring(0, dot).Contains('[')) { typeName = key.Substring(0, dot); member = key.Substring(dot + 1); }
+			if (member.Contains('['))
+			{
+				index = int.Parse(member.Substring(member.IndexOf('[') + 1, member.IndexOf(']') - member.IndexOf('[') - 1));
+				element = member.Substring(member.IndexOf("].") + 2);
+				member = member.Substring(0, member.IndexOf('['));
+			}
 			bool done = false;
 			foreach (var c in go.GetComponents<Component>())
 			{
@@ -94,13 +102,29 @@ public class SceneTable
 				var f = c.GetType().GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				var p = f == null ? c.GetType().GetProperty(member, BindingFlags.Instance | BindingFlags.Public) : null;
 				if (f == null && (p == null || !p.CanWrite)) continue;
-				var v = Parse(f != null ? f.FieldType : p.PropertyType, value);
-				if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
+				if (element != null) SetElement(c, f, index, element, value);
+				else
+				{
+					var v = Parse(f != null ? f.FieldType : p.PropertyType, value);
+					if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
+				}
 				done = true;
 				break;
 			}
 			if (!done) output.WriteLine("error: scene table: " + go.name + " has no field " + key);
 		}
+	}
+
+	void SetElement(Component c, FieldInfo f, int index, string member, string value)
+	{
+		var et = f.FieldType.GetElementType();
+		var old = (Array)f.GetValue(c);
+		var arr = Array.CreateInstance(et, Math.Max(index + 1, old == null ? 0 : old.Length));
+		if (old != null) Array.Copy(old, arr, old.Length);
+		for (int i = 0; i < arr.Length; i++) if (arr.GetValue(i) == null) arr.SetValue(Activator.CreateInstance(et), i);
+		var ef = et.GetField(member);
+		ef.SetValue(arr.GetValue(index), Parse(ef.FieldType, value));
+		f.SetValue(c, arr);
 	}
 
 	object Parse(Type t, string s)
