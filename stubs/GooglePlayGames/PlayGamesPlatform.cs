@@ -1,7 +1,10 @@
 // Stand-in for Google Play Games: signs in a local stand-in player, for whom achievements
-// and the leaderboard are kept while the player runs.
+// and the leaderboard are kept while the player runs, and saved games are kept in a local file
+// beside the PlayerPrefs file (the player's "server").
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 
@@ -45,6 +48,49 @@ namespace GooglePlayGames
 		public void ShowLeaderboardUI(string leaderboardId)
 		{
 			EngineLoop.Out.WriteLine("play games: leaderboard " + leaderboardId + (authenticated && scores.TryGetValue(leaderboardId, out var s) ? ", best " + s : ""));
+		}
+
+		public SavedGameClient SavedGame { get { return savedGame; } }
+		readonly SavedGameClient savedGame = new SavedGameClient();
+	}
+
+	public enum SavedGameRequestStatus { Success, AuthenticationError }
+
+	// The signed-in player's saved games, by name; one a line in the file: name <TAB> base64 data.
+	public class SavedGameClient
+	{
+		static string FilePath
+		{
+			get
+			{
+				var prefs = Path.GetFullPath(PlayerPrefs.path);
+				return Path.Combine(Path.GetDirectoryName(prefs), Path.GetFileNameWithoutExtension(prefs) + "-savedgames.txt");
+			}
+		}
+
+		static Dictionary<string, string> Load()
+		{
+			var games = new Dictionary<string, string>();
+			if (File.Exists(FilePath))
+				foreach (var line in File.ReadAllLines(FilePath).Select(l => l.Split('\t')).Where(p => p.Length == 2)) games[line[0]] = line[1];
+			return games;
+		}
+
+		// A saved game never written reads as empty data.
+		public void ReadBinaryData(string filename, Action<SavedGameRequestStatus, byte[]> callback)
+		{
+			if (!PlayGamesPlatform.Instance.authenticated) { callback(SavedGameRequestStatus.AuthenticationError, null); return; }
+			callback(SavedGameRequestStatus.Success, Load().TryGetValue(filename, out var data) ? Convert.FromBase64String(data) : new byte[0]);
+		}
+
+		public void CommitUpdate(string filename, byte[] data, Action<SavedGameRequestStatus> callback)
+		{
+			if (!PlayGamesPlatform.Instance.authenticated) { callback?.Invoke(SavedGameRequestStatus.AuthenticationError); return; }
+			var games = Load();
+			games[filename] = Convert.ToBase64String(data);
+			File.WriteAllLines(FilePath, games.Select(g => g.Key + "\t" + g.Value));
+			EngineLoop.Out.WriteLine("play games: saved game " + filename + " written (" + data.Length + " bytes)");
+			callback?.Invoke(SavedGameRequestStatus.Success);
 		}
 	}
 }
