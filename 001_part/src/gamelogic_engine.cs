@@ -44,11 +44,15 @@ public class gamelogic_engine : MonoBehaviour, IAgentListener {
 	}
 
 	public void UnHide_Ads () {
-		GreedyGameAgent.Instance.showBanner ();
+		if (!StoreManagerScript.isRemoveAds) {
+			GreedyGameAgent.Instance.showBanner ();
+		}
 	}
 
 	public void fullAd () {
-		GreedyGameAgent.Instance.showInterstitial ();
+		if (!StoreManagerScript.isInterestialAds) {
+			GreedyGameAgent.Instance.showInterstitial ();
+		}
 	}
 
 	public void videoAd () {
