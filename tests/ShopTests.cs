@@ -28,7 +28,7 @@ public class ShopTests
 		Assert.Equal("6", g.Label(Gems));
 		Assert.Equal("3600", g.Pref("10001"));
 		Assert.True(g.Active(C + "Energy_Anim"));
-		g.Run("press \"" + C + "Energy_Anim\" Energy_Purchased", "wait 1.1");
+		g.Run("wait 2.1");
 		Assert.Equal("13/15", g.Label(Energy));
 		Assert.False(g.Active(R + "In_appPrompt"));
 

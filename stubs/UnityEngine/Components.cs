@@ -41,10 +41,19 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) { bools[name] = value; }
 	}
 
+	// A clip's animation event (scene data: clipEvent, sent clipLength seconds after Play) is the
+	// only part of playback the game's logic needs.
 	public class Animation : Behaviour
 	{
 		public string playing;
-		public bool Play() { playing = "default"; return true; }
+		public string clipEvent;
+		public float clipLength = 1f;
+		public bool Play()
+		{
+			playing = "default";
+			if (!string.IsNullOrEmpty(clipEvent)) EngineLoop.ScheduleMessage(gameObject, clipEvent, clipLength);
+			return true;
+		}
 		public bool Play(string animation) { playing = animation; return true; }
 		public void Stop() { playing = null; }
 	}

@@ -21,7 +21,7 @@ namespace UnityEngine
 		internal static string pendingLoad;
 		internal static long backFrame = -1;
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<(double due, MonoBehaviour host, string method)> invokes = new List<(double, MonoBehaviour, string)>();
+		static readonly List<(double due, Action call)> invokes = new List<(double, Action)>();
 		static readonly List<(double due, Object target)> destroys = new List<(double, Object)>();
 
 		public static void Boot(string scene) { LoadNow(scene); }
@@ -62,10 +62,10 @@ namespace UnityEngine
 				if (timed == null && inv < 0) break;
 				if (inv >= 0 && (timed == null || invokes[inv].due < timed.due))
 				{
-					var (due, host, method) = invokes[inv];
+					var (due, call) = invokes[inv];
 					invokes.RemoveAt(inv);
 					now = due;
-					if (!host.destroyed) Messages.Call(host, method);
+					call();
 				}
 				else { now = timed.due; Resume(timed); }
 			}
@@ -87,7 +87,8 @@ namespace UnityEngine
 				if (c.host == (object)host && (name == null || c.name == name)) { c.done = true; coroutines.Remove(c); }
 		}
 
-		internal static void ScheduleInvoke(MonoBehaviour host, string method, float t) { invokes.Add((now + t, host, method)); }
+		internal static void ScheduleInvoke(MonoBehaviour host, string method, float t) { invokes.Add((now + t, () => { if (!host.destroyed) Messages.Call(host, method); })); }
+		internal static void ScheduleMessage(GameObject target, string method, float t) { invokes.Add((now + t, () => { if (!target.destroyed) target.SendMessage(method); })); }
 		internal static void ScheduleDestroy(Object o, float t) { destroys.Add((t <= 0 ? double.MinValue : now + t, o)); }
 
 		static void EndOfFrame()
