@@ -7,7 +7,7 @@ public class Hospital2_Store_wheelchair : MonoBehaviour
     // Use this for initialization
 	void Start () {
 
-        if (home_script.mode3_level_no >= 25)
+        if (home_script.mode4_level_no >= 25)
         {
             WheelChair.SetActive(true);
         }

@@ -386,7 +386,7 @@ public class Hospital2_store : MonoBehaviour
 		if (gamelogic_engine.isnotification_block)
 		{
 			UnityEngine.PlayerPrefs.SetString(Hospital2_store.Energy_Id.ToString(), time.ToString());
-			UnityEngine.PlayerPrefs.SetString("Date2_" + Hospital2_store.Energy_Id, System.DateTime.Now.ToBinary().ToString());
+			UnityEngine.PlayerPrefs.SetString("Date_" + Hospital2_store.Energy_Id, System.DateTime.Now.ToBinary().ToString());
 		}
 		else
 		{
@@ -435,10 +435,10 @@ public class Hospital2_store : MonoBehaviour
 	{
 		if (gamelogic_engine.isnotification_block)
 		{
-			if (UnityEngine.PlayerPrefs.HasKey(Hospital2_store.Energy_Id.ToString()) && UnityEngine.PlayerPrefs.HasKey("Date2_" + Hospital2_store.Energy_Id))
+			if (UnityEngine.PlayerPrefs.HasKey(Hospital2_store.Energy_Id.ToString()) && UnityEngine.PlayerPrefs.HasKey("Date_" + Hospital2_store.Energy_Id))
 			{
 				string value = UnityEngine.PlayerPrefs.GetString(Hospital2_store.Energy_Id.ToString());
-				long num = System.Convert.ToInt64(UnityEngine.PlayerPrefs.GetString("Date2_" + Hospital2_store.Energy_Id));
+				long num = System.Convert.ToInt64(UnityEngine.PlayerPrefs.GetString("Date_" + Hospital2_store.Energy_Id));
 				System.DateTime dt = System.DateTime.FromBinary(num);
 				System.DateTime now = System.DateTime.Now;
 				System.TimeSpan timeSpan = now.Subtract(dt);

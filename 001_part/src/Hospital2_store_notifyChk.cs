@@ -50,7 +50,7 @@ public class Hospital2_store_notifyChk : MonoBehaviour
 	{
 		for (int i = 0; i < this.level_chk.Length; i++)
 		{
-			if (home_script.mode3_level_no == this.level_chk[i] && !PlayerPrefsX.GetBool("Hospital2notification_" + this.level_chk[i].ToString()))
+			if (home_script.mode4_level_no == this.level_chk[i] && !PlayerPrefsX.GetBool("Hospital2notification_" + this.level_chk[i].ToString()))
 			{
 				PlayerPrefsX.SetBool("Hospital2notification_" + this.level_chk[i].ToString(), true);
 				this.notify_panel.SetActive(true);
@@ -62,7 +62,7 @@ public class Hospital2_store_notifyChk : MonoBehaviour
 	
 	public void chkForEnergyNotify()
 	{
-		if (home_script.mode3_level_no == 16 && !PlayerPrefsX.GetBool("Hospital2energynotification_16"))
+		if (home_script.mode4_level_no == 16 && !PlayerPrefsX.GetBool("Hospital2energynotification_16"))
 		{
 			PlayerPrefsX.SetBool("Hospital2energynotification_16", true);
 			this.Energy_Notify_Prompt.SetActive(true);
@@ -70,7 +70,7 @@ public class Hospital2_store_notifyChk : MonoBehaviour
 			this.Energy_Notify_Prompt.transform.Find("call_out/Label").gameObject.SetActive(true);
 			this.Energy_Notify_Prompt.transform.Find("call_out/Label1").gameObject.SetActive(false);
 		}
-		else if (home_script.mode3_level_no == 31 && !PlayerPrefsX.GetBool("Hospital2energynotification_31"))
+		else if (home_script.mode4_level_no == 31 && !PlayerPrefsX.GetBool("Hospital2energynotification_31"))
 		{
 			PlayerPrefsX.SetBool("Hospital2energynotification_31", true);
 			this.Energy_Notify_Prompt.SetActive(true);
@@ -78,7 +78,7 @@ public class Hospital2_store_notifyChk : MonoBehaviour
 			this.Energy_Notify_Prompt.transform.Find("call_out/Label").gameObject.SetActive(false);
 			this.Energy_Notify_Prompt.transform.Find("call_out/Label1").gameObject.SetActive(true);
 		}
-		else if (home_script.mode3_level_no == 51 && !PlayerPrefsX.GetBool("Hospital2energynotification_51"))
+		else if (home_script.mode4_level_no == 51 && !PlayerPrefsX.GetBool("Hospital2energynotification_51"))
 		{
 			PlayerPrefsX.SetBool("Hospital2energynotification_51", true);
 			this.Energy_Notify_Prompt.SetActive(true);
