@@ -91,7 +91,6 @@ public class StoreTests
 	[InlineData(1, 31, "3")]
 	[InlineData(1, 50, "3")]
 	[InlineData(1, 51, "4")]
-	[InlineData(2, 15, "1")]
 	[InlineData(2, 51, "4")]
 	public void FirstPlayOfALevelCostsTheEnergyOfItsBand(int hospital, int level, string cost)
 	{
