@@ -31,6 +31,7 @@ public sealed class Game
 		return output.ToString().Substring(mark);
 	}
 
+	public string Tap(string path) { return Run("tap \"" + path + "\""); }
 	public string Output { get { return output.ToString(); } }
 	public string Pref(string key) { return Run("prefs " + key).Trim().Substring(key.Length + 3); }
 	public int IntPref(string key) { return int.Parse(Pref(key)); }

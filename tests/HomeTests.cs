@@ -46,8 +46,6 @@ public static class Home
 	{
 		return new object[] { "Total_energy", energy, "10001", seconds.ToString(), "Date_10001", Ago(minutesAgo), "last_time_energy_notification_set", seconds.ToString() };
 	}
-
-	public static string Tap(this Game g, string path) { return g.Run("tap \"" + path + "\""); }
 }
 
 public class HomeTests

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Xunit;
 
 // A player past the story, whose prefs are written before the start, presses a level on home.
@@ -33,15 +32,21 @@ public static class Stores
 	// From the start (or home) through the loading bar into the store of that level.
 	public static Game Press(Game g, int hospital, int level)
 	{
-		int mode = hospital + 2;
-		g.Run("wait 2.5", "press " + Ui + " level_press_mode" + mode + " mode" + mode + "_panel/screen" + ((level + 9) / 10) + "/" + level, "wait 2.5");
+		int mode = hospital + 2, screen = (level + 9) / 10;
+		string grid = "UI Root/Level_prompt_mode" + mode + "/mode" + mode + "_panel/";
+		g.Run("wait 2.5");
+		g.Tap("UI Root/level_screen_scroll/mode" + mode + "_go");
+		int shown = Enumerable.Range(1, 8).First(k => g.Active(grid + "screen" + k));
+		for (; shown < screen; shown++) g.Tap(grid + "next_mode" + mode);
+		for (; shown > screen; shown--) g.Tap(grid + "back_mode" + mode);
+		g.Tap(grid + "screen" + screen + "/" + level);
+		g.Run("wait 2.5");
 		return g;
 	}
 
 	// Closes the briefing; the store's colliders come on 0.3 s later.
 	public static Game Brief(this Game g) { g.Tap("UI Root/briefing_panel/Panel/ok_btn"); g.Run("wait 0.5"); return g; }
 
-	public static string Tap(this Game g, string path) { return g.Run("tap " + (path.StartsWith("UI Root") ? "\"" + path + "\"" : path)); }
 	public static bool Has(this Game g, string key) { return g.Pref(key) != "(none)"; }
 
 	// Sets a clock date kept as DateTime.ToBinary in the prefs file to some minutes ago.
@@ -49,13 +54,6 @@ public static class Stores
 	{
 		var date = DateTime.Now.AddMinutes(-minutes).ToBinary();
 		File.WriteAllLines(g.PrefsFile, File.ReadAllLines(g.PrefsFile).Select(l => l.StartsWith(key + "\t") ? Str(key, date.ToString()).TrimEnd('\n') : l));
-	}
-
-	public static void SetStatic(Game g, string type, string member, object value)
-	{
-		var t = g.Type(type);
-		var f = t.GetField(member, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-		if (f != null) f.SetValue(null, value); else t.GetProperty(member).SetValue(null, value);
 	}
 }
 
@@ -108,9 +106,7 @@ public class StoreTests
 		Assert.Equal("15", g.Pref("Total_energy"));
 		Assert.False(g.Has("10001"));
 
-		g = Stores.Start(1, 40);
-		Stores.SetStatic(g, "StoreManagerScript", "isUnlimited_energy", true);
-		g = Stores.Press(g, 1, 40);
+		g = Stores.Open(1, 40, Stores.Int("isUnlimited_energy", 1));
 		Assert.Equal("0", g.Label("UI Root/base_ui/start_btn/Energy_Label"));
 		Assert.False(g.Active("UI Root/base_ui/energy_bg/bg/buy_energy"));
 	}
