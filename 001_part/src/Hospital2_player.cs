@@ -106,7 +106,7 @@ public class Hospital2_player : MonoBehaviour
 			all_rooms.Remove (GameObject.Find ("room19"));
 			disable_room.Add (GameObject.Find ("room19"));
 		}
-		if (home_script.mode3_level_no <= 25) {
+		if (home_script.mode4_level_no <= 25) {
 			RCM.initial_customer = 4;
 		} else {
 			RCM.initial_customer = 3;
