@@ -4,7 +4,8 @@
 //   components: "-", or a comma list of type names (the game's scripts, engine and NGUI components)
 //   fields:     "name=value" or "Type.name=value", separated by ";"; lists and arrays take "a,b,c",
 //               vectors "x y z"; objects are paths ("UI Root/Panel/ok"), prefabs their names,
-//               sprites and clips blank assets of the given name.
+//               sprites and clips blank assets of the given name; "none" leaves a reference
+//               empty (None in the Inspector: it is neither linked nor given a placeholder).
 // A public reference field still null afterwards is linked to the scene object of the same name,
 // else gets a blank placeholder (a child object, sprite or clip named after the field).
 using System;
@@ -22,6 +23,7 @@ public class SceneTable
 	readonly List<string[]> lines = new List<string[]>();
 	readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 	readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
+	readonly HashSet<(Component, string)> empty = new HashSet<(Component, string)>();
 	readonly TextWriter output;
 
 	public SceneTable(string path, TextWriter output)
@@ -37,6 +39,7 @@ public class SceneTable
 	public bool Build(string scene)
 	{
 		prefabs.Clear();
+		empty.Clear();
 		var rows = lines.Where(l => l[0] == scene).ToList();
 		var built = new List<(GameObject go, string[] row)>();
 		foreach (var row in rows) built.Add((Create(row), row));
@@ -94,7 +97,8 @@ public class SceneTable
 				var f = c.GetType().GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				var p = f == null ? c.GetType().GetProperty(member, BindingFlags.Instance | BindingFlags.Public) : null;
 				if (f == null && (p == null || !p.CanWrite)) continue;
-				var v = Parse(f != null ? f.FieldType : p.PropertyType, value);
+				var v = value == "none" ? null : Parse(f != null ? f.FieldType : p.PropertyType, value);
+				if (value == "none") empty.Add((c, member));
 				if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
 				done = true;
 				break;
@@ -154,6 +158,7 @@ public class SceneTable
 			{
 				var v = f.GetValue(c);
 				if (v is Object o ? o != null : v != null) continue;
+				if (empty.Contains((c, f.Name))) continue;
 				var ft = f.FieldType;
 				if (ft == typeof(string)) f.SetValue(c, "");
 				else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
