@@ -87,15 +87,16 @@ public class Hospital_Level_manager_resort : MonoBehaviour
             custType.Add(type);
             int orders = 1;
             if (type == 1) orders = 1 + custOrderNO.Count % System.Math.Min(3, 1 + level_no / 5);
+            if (type == 2) orders = 2;
             if (type == 3) orders = 2 + custOrderNO.Count % 2;
             if (type == 1 || type == 3) custOrderNO.Add(orders);
             for (int order = 1; order <= orders; order++)
             {
                 string item = items[custItemNO.Count % items.Count];
                 custItemNO.Add(item);
-                if (type == 3 && order == 2)
+                if ((type == 2 || type == 3) && order == 2)
                 {
-                    // A couple's second order is soup or Food5; it still takes an item from the stock list.
+                    // A sofa or couple patient's second order (served on the sofa) is soup or Food5; it still takes an item from the stock list.
                     string unlimited = level_no >= 21 && custItemNO_Unlimited.Count % 2 == 0 ? "Food4" : "Food5";
                     custItemNO_Unlimited.Add(unlimited);
                     item_money += unlimited == "Food4" ? Food4_Cost : Food5_Cost;

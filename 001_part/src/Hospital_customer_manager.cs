@@ -228,7 +228,7 @@ public class Hospital_customer_manager : MonoBehaviour
 						LMR.custOrderNO.RemoveAt(0);
 						break;
 					case 2:// sofa
-						gen.GetComponent <Hospital_customer> ().cust_no_of_order = 1;
+						gen.GetComponent <Hospital_customer> ().cust_no_of_order = 2;
 						LMR.custType.RemoveAt(0);
 						break;
 					case 3://pair

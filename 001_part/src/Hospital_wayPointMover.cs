@@ -1,11 +1,197 @@
+using System.Collections.Generic;
 using UnityEngine;
 
-public class Hospital_wayPointMover : MonoBehaviour {
+// Walks the nurse ("Player") along the path Hospital_wayPointHolder plans and, where it ends,
+// does the task queued there: picks an item at a counter, serves a room or sofa, takes or
+// parks the wheelchair, picks luggage at a trolley, empties the cart at the dustbin.
+public class Hospital_wayPointMover : wayPoint_walker {
 	public static int previousWaypoint, currentWaypoint;
 	public static bool isStartMoving;
 	public bool suspended;
 	public float movementSpeed;
 	public Hospital_wayPointHolder waypointsHolder;
+
+	Hospital_player ps_obj;
+	Vector3 target;
+
+	void Start () {
+		ps_obj = GetComponent<Hospital_player> ();
+		isStartMoving = false;
+		previousWaypoint = currentWaypoint = 0;
+	}
+
+	void Update () {
+		if (!isStartMoving || suspended) {
+			return;
+		}
+		List<wayPoint> path = waypointsHolder.waypoints;
+		if (!walk_path (path, ref currentWaypoint, ref previousWaypoint, ref target, movementSpeed)) {
+			return;
+		}
+		switch (ps_obj.facing_val_save) {
+		case 1:
+			ps_obj.idle_stand_left_anim ();
+			break;
+		case 2:
+			ps_obj.idle_stand_front_anim ();
+			break;
+		case 3:
+			ps_obj.idle_stand_right_anim ();
+			break;
+		default:
+			ps_obj.idle_stand_back_anim ();
+			break;
+		}
+		if (ps_obj.Food_counter_name_list.Count > 0 && path.Count > 0 && path [path.Count - 1].name == "waypoint " + ps_obj.Food_counter_name_list [0].Substring (4)) {
+			do_task (ps_obj.Food_counter_name_list [0]);
+		}
+		waypointsHolder.remove_food_item ();
+		if (!isStartMoving && ps_obj.Food_counter_filling_list.Count > 0) {
+			waypointsHolder.click_on_item ();
+		}
+	}
+
+	protected override void turn (int facing) {
+		switch (facing) {
+		case 1:
+			ps_obj.change_img_to_1 ();
+			break;
+		case 2:
+			ps_obj.change_img_to_1_rotate ();
+			break;
+		case 3:
+			ps_obj.change_img_to_2 ();
+			break;
+		default:
+			ps_obj.change_img_to_2_rotate ();
+			break;
+		}
+	}
+
+	void do_task (string task) {
+		string kind = task.Substring (0, 4);
+		if (kind == "Food") {
+			pick_item (task);
+		} else if (task == "room7") {
+			wheel_chair_stand ();
+		} else if (kind == "room" || kind == "sofa") {
+			serve (task);
+		} else if (kind == "lugg") {
+			pick_luggage (GameObject.Find (task).GetComponent<Hospital_trolly_pickup> ());
+		} else if (GameObject.Find (task).GetComponent<Hospital_dustbin> () != null) {
+			empty_cart ();
+		}
+	}
+
+	bool cart_full () {
+		if (ps_obj.Player_cart_health < ps_obj.Player_cart_max_health) {
+			return false;
+		}
+		ps_obj.hand_full_anim_play ();
+		return true;
+	}
+
+	void pick_item (string item) {
+		if (cart_full ()) {
+			return;
+		}
+		ps_obj.cart_items.Add (item);
+		ps_obj.Player_cart_health++;
+		if (item == "Food4") {
+			SoundHandler.ismicrowave_sound = true;
+		} else {
+			SoundHandler.is_item_pick = true;
+		}
+		if (PlayerPrefsX.GetBool ("isHospitalTutorial") && PlayerPrefsX.GetBool ("is_tuto_Level_1")) {
+			Transform tutorial = GameObject.Find ("tutorial").transform;
+			GameObject tuto_cust = GameObject.Find ("room11").GetComponent<Hospital_rooms> ().room_customer;
+			if (tutorial.Find ("tut_itemAdd").gameObject.activeSelf) {
+				tutorial.Find ("tut_itemAdd").gameObject.SetActive (false);
+			} else if (tuto_cust != null && tuto_cust.GetComponent<Hospital_customer> ().is_tuto_cust && tuto_cust.GetComponent<Hospital_customer> ().requesting_item) {
+				Time.timeScale = 0;
+				tutorial.Find ("tut_itemRequest2").gameObject.SetActive (true);
+				GameObject.Find ("room11").GetComponent<BoxCollider2D> ().enabled = true;
+			}
+		}
+	}
+
+	void pick_luggage (Hospital_trolly_pickup trolly) {
+		if (cart_full ()) {
+			ps_obj.trolly_carpet_select.Remove ("lugg" + trolly.room_no);
+			return;
+		}
+		ps_obj.cart_items.Add ("lugg" + trolly.room_no);
+		ps_obj.Player_cart_health++;
+		SoundHandler.is_item_pick = true;
+		GameObject.Find ("player_cart_panel").transform.Find ("lugg" + trolly.room_no).gameObject.SetActive (true);
+	}
+
+	void empty_cart () {
+		foreach (string item in ps_obj.cart_items) {
+			if (item.Substring (0, 4) == "lugg") {
+				GameObject.Find ("player_cart_panel").GetComponent<Hospital_cart_slider> ().reset_lagguage_ingame (int.Parse (item.Substring (4)));
+			}
+		}
+		ps_obj.cart_items.Clear ();
+		ps_obj.Player_cart_health = 0;
+	}
+
+	// A room or sofa: the patient there gets the item asked for, if the cart holds it.
+	void serve (string task) {
+		GameObject cust;
+		if (task == "sofa30") {
+			cust = GameObject.Find (ps_obj.sofa1_request_customer);
+		} else if (task == "sofa31") {
+			cust = GameObject.Find (ps_obj.sofa2_request_customer);
+		} else if (ps_obj.is_wheel_chair_Active) {
+			return;
+		} else {
+			cust = GameObject.Find ("rooms/" + task).GetComponent<Hospital_rooms> ().room_customer;
+		}
+		Hospital_customer patient = cust != null ? cust.GetComponent<Hospital_customer> () : null;
+		if (patient == null || !patient.requesting_item || patient.food_req_list.Count == 0 || !ps_obj.cart_items.Contains (patient.food_req_list [0])) {
+			SoundHandler.is_error = true;
+			return;
+		}
+		string item = patient.food_req_list [0];
+		ps_obj.cart_items.Remove (item);
+		ps_obj.Player_cart_health--;
+		cust.GetComponent<Hospital_wayHolder> ().total_money_given += item_price (item);
+		PlayerPrefs.SetInt ("Hospital_Served_Medicins", PlayerPrefs.GetInt ("Hospital_Served_Medicins") + 1);
+		cust.GetComponent<Hospital_wayHolder> ().remove_food_item_gen_next ();
+	}
+
+	// The wheelchair stand: the nurse takes the wheelchair (with the old patient waiting there,
+	// who is then led to the room of the disease), or brings it back.
+	void wheel_chair_stand () {
+		Hospital_rooms stand = GameObject.Find ("rooms/room7").GetComponent<Hospital_rooms> ();
+		if (ps_obj.is_wheel_chair_req) {
+			ps_obj.is_wheel_chair_req = false;
+			ps_obj.is_wheel_chair_Active = true;
+			stand.wheel_chair.SetActive (false);
+			if (ps_obj.Cust_on_wheelchair != null) {
+				Hospital_customer patient = ps_obj.Cust_on_wheelchair.GetComponent<Hospital_customer> ();
+				patient.cust_disease = patient.cust_disease_temp;
+				stand.room_customer = null;
+				stand.isroom_empty = true;
+				ps_obj.room_req_customer = patient.name;
+				ps_obj.Selected_Patient_Disease = int.Parse (patient.cust_disease.name);
+				ps_obj.Cust_Sit_on_wheelchair ();
+			}
+		} else if (ps_obj.is_wheel_chair_Active) {
+			ps_obj.is_wheel_chair_Active = false;
+			stand.wheel_chair.SetActive (true);
+		}
+	}
+
+	// The X-ray (Food10) goes on the bill of the patient whose scan starts.
 	public void X_Ray_Amount (GameObject cust) {
+		cust.GetComponent<Hospital_wayHolder> ().total_money_given += item_price ("Food10");
+	}
+
+	int item_price (string item) {
+		List<int> details = new List<int> ();
+		typeof (Hospital_counter_details).GetMethod (item + "_fn").Invoke (new Hospital_counter_details (), new object[] { details });
+		return details [3];
 	}
 }
