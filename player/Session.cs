@@ -103,6 +103,7 @@ public class Session
 			else if (c is SpriteRenderer r) line.Append(" sprite=" + (r.sprite != null ? r.sprite.name : "none") + (r.enabled ? "" : "(hidden)"));
 			else if (c is TextMesh t) line.Append(" text=\"" + t.text + "\"");
 			else if (c is Animator a && a.state != "") line.Append(" anim=" + a.state);
+			else if (c is Animation an && an.playing != null) line.Append(" animation=" + an.playing);
 			else if (c is AudioSource au)
 			{
 				if (au.clip != null) line.Append(" music=" + au.clip.name + (au.isPlaying ? "" : "(stopped)"));
