@@ -28,6 +28,9 @@ public class Hospital_wayPointMover : wayPoint_walker {
 		if (!walk_path (path, ref currentWaypoint, ref previousWaypoint, ref target, movementSpeed)) {
 			return;
 		}
+		if (ps_obj.Food_counter_name_list.Count > 0 && path.Count > 0 && path [path.Count - 1].name == "waypoint " + ps_obj.Food_counter_name_list [0].Substring (4)) {
+			do_task (ps_obj.Food_counter_name_list [0]);
+		}
 		switch (ps_obj.facing_val_save) {
 		case 1:
 			ps_obj.idle_stand_left_anim ();
@@ -41,9 +44,6 @@ public class Hospital_wayPointMover : wayPoint_walker {
 		default:
 			ps_obj.idle_stand_back_anim ();
 			break;
-		}
-		if (ps_obj.Food_counter_name_list.Count > 0 && path.Count > 0 && path [path.Count - 1].name == "waypoint " + ps_obj.Food_counter_name_list [0].Substring (4)) {
-			do_task (ps_obj.Food_counter_name_list [0]);
 		}
 		waypointsHolder.remove_food_item ();
 		if (!isStartMoving && ps_obj.Food_counter_filling_list.Count > 0) {
@@ -156,7 +156,12 @@ public class Hospital_wayPointMover : wayPoint_walker {
 		string item = patient.food_req_list [0];
 		ps_obj.cart_items.Remove (item);
 		ps_obj.Player_cart_health--;
-		cust.GetComponent<Hospital_wayHolder> ().total_money_given += item_price (item);
+		// a couple's child is served for its parent, who pays
+		Hospital_wayHolder bill = cust.GetComponent<Hospital_wayHolder> ();
+		if (bill.customer_parent != null) {
+			bill = bill.customer_parent.GetComponent<Hospital_wayHolder> ();
+		}
+		bill.total_money_given += item_price (item);
 		PlayerPrefs.SetInt ("Hospital_Served_Medicins", PlayerPrefs.GetInt ("Hospital_Served_Medicins") + 1);
 		cust.GetComponent<Hospital_wayHolder> ().remove_food_item_gen_next ();
 	}
