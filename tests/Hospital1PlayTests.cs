@@ -1,0 +1,315 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// Hospital 1's levels (resort_gameplay) played at the player: through home and the store into the
+// level, then patients, rooms, counters and the cash desk tapped as a player would.
+public static class Play1
+{
+	public static string Int(string key, int value) { return key + "\tint\t" + value + "\n"; }
+
+	// What the store (not complete in this branch) keeps for a level: its counters and rooms
+	// bought, room upgrades at 1.
+	public static string Store(int level)
+	{
+		var keys = new List<string> { "Hospitalfood3_buy", "Hospitalfood5_buy" };
+		for (int i = 1; i <= 6; i++) keys.Add("Hospitalroom" + i + "_upgrade");
+		if (level >= 5) keys.Add("Hospitalroom14_buy");
+		if (level >= 9) keys.Add("Hospitalfood2_buy");
+		if (level >= 12) keys.Add("Hospitalroom18_buy");
+		if (level >= 15) keys.Add("Hospitalfood1_buy");
+		if (level >= 19) keys.Add("Hospitalroom19_buy");
+		if (level >= 25) keys.Add("Hospitalroom16_buy");
+		return string.Concat(keys.Select(k => Int(k, 1)));
+	}
+
+	// A player past the tutorials with levels up to this one open, playing it.
+	public static Game Level(int level, string prefs = "")
+	{
+		var file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+		var open = string.Join(",", Enumerable.Range(1, 80).Select(i => i <= level ? "1" : "0"));
+		File.WriteAllText(file, "language_select\tstring\tenglish\n" + Int("story_entry", 1) + Int("isHospitalTutorial", 0) + Int("is_tuto_Level_1", 0)
+			+ Int("isHome_tuto", 0) + Int("is_tuto_Level_6", 0) + "mode3_level_unlock_key\tstring\t" + open + "\n" + Store(level) + prefs);
+		return Enter(new Game(file), level);
+	}
+
+	// From home through the store into the level.
+	public static Game Enter(Game g, int level)
+	{
+		g.Run("wait 3", "press \"UI Root\" level_press_mode3 mode3_panel/screen" + ((level + 9) / 10) + "/" + level, "wait 3", "press \"UI Root\" start_game", "wait 0.7");
+		Assert.Equal("resort_gameplay", g.Scene);
+		return g;
+	}
+
+	public static string Tap(this Game g, params string[] paths) { return g.Run(paths.Select(p => "tap " + p).ToArray()); }
+
+	// The line of a child of PATH as `show` prints it, "" when there is no such object.
+	public static string Child(this Game g, string path, string child)
+	{
+		var lines = g.Run("show " + path).Split('\n');
+		return lines[0].StartsWith("error") ? "" : lines.Skip(1).FirstOrDefault(l => l.StartsWith("  " + child + " ") || l == "  " + child) ?? "";
+	}
+
+	public static string Sprite(string line) { var m = Regex.Match(line, "sprite=(\\S+)"); return m.Success ? m.Groups[1].Value : ""; }
+	public static bool On(string line) { return line != "" && !line.Contains("(off)"); }
+
+	// What a patient asks for in its bubble (its disease at the reception, an item, the wheelchair, the bill); "" if none.
+	public static string Asks(this Game g, string patient) { var line = g.Child(patient, "request_item"); return On(line) ? Sprite(line) : ""; }
+
+	public static bool Result(this Game g) { return g.Active("UI Root/level_comp_prompt") || g.Active("UI Root/level_fail_panel"); }
+
+	// Serves every patient as a player would, each tap where it is asked for, until the result shows.
+	public static void PlayOut(this Game g)
+	{
+		var room = new Dictionary<string, string>();
+		string rider = null;
+		for (int step = 0; step < 600 && !g.Result(); step++)
+		{
+			int total = (int)g.Static("Hospital_customer_manager", "customer_total");
+			foreach (var name in Enumerable.Range(1, total).SelectMany(i => new[] { "cust" + i, "cust" + i + "_child" }))
+			{
+				var asks = g.Asks(name);
+				if (asks.All(char.IsDigit) && asks != "")
+				{
+					g.Tap(name, "rooms/room" + asks);
+					room[name] = asks;
+					if (asks == "7") rider = name;
+				}
+				else if (asks.StartsWith("Food"))
+				{
+					g.Tap("floor_Counters/" + asks);
+					g.Run("wait 0.3");
+					if (On(g.Child(name, "sitting_anim"))) g.Tap("sofa30", "sofa31");
+					else g.Tap("rooms/room" + room[name]);
+				}
+				else if (asks == "wheel_chair") g.Tap("rooms/room7");
+			}
+			if (rider != null && g.Active("room_black_screen"))
+			{
+				var lit = new[] { "11", "12", "14", "16", "18" }.FirstOrDefault(r => On(g.Child("rooms/room" + r, "entry_arrow")));
+				if (lit != null) { g.Tap("rooms/room" + lit); room[rider] = lit; rider = null; }
+			}
+			else if (rider != null && !g.Active("room_black_screen")) g.Tap("rooms/room7");
+			if (g.Active("floor_Counters/Exit_reception/request_bg")) g.Tap("floor_Counters/Exit_reception");
+			g.Run("wait 0.5");
+		}
+		g.Run("wait 5.5");
+	}
+}
+
+public class Hospital1PlayTests
+{
+	[Fact]
+	public void LevelStartsItsClockAndBriefingAndPatientsComeOneByOneToTheReception()
+	{
+		var g = Play1.Level(2);
+		g.Run("wait 1.1");
+		Assert.Equal("01:35", g.Label("UI Root/time_label"));
+		g.Tap("UI Root/brief_btn");
+		Assert.Equal("67", g.Label("UI Root/brief_panel/Panel/target_value"));
+		Assert.Equal("3", g.Label("UI Root/brief_panel/Panel/customer_value"));
+		g.Tap("UI Root/brief_panel/Panel/close");
+		Assert.False(g.Active("cust1"));
+		g.Run("wait 4");
+		Assert.Equal("11", g.Asks("cust1"));
+		Assert.Contains("CustomerBar(Clone)", g.Run("show cust1"));
+		Assert.False(g.Active("cust2"));
+		g.Run("wait 5");
+		Assert.Equal("12", g.Asks("cust2"));
+		Assert.Equal("01:26", g.Label("UI Root/time_label"));
+	}
+
+	[Fact]
+	public void ServingAPatientLightsItsRoomsFetchesItsItemAndCollectsTheRoomsFee()
+	{
+		var g = Play1.Level(2, Play1.Int("Hospitalroom1_upgrade", 2));
+		g.Run("wait 5");
+		g.Tap("cust1");
+		Assert.True(g.Active("room_black_screen"));
+		Assert.True(Play1.On(g.Child("rooms/room11", "entry_arrow")));
+		Assert.True(Play1.On(g.Child("rooms/room12", "not_empty_screen")));
+		g.Tap("rooms/room11");
+		g.Run("wait 0.3");
+		Assert.False(g.Active("room_black_screen"));
+		Assert.Equal("Food3", g.Asks("cust1"));
+		g.Tap("floor_Counters/Food3");
+		g.Run("wait 0.5");
+		g.Tap("rooms/room11");
+		g.Run("wait 0.5");
+		Assert.Equal("", g.Asks("cust1"));
+		Assert.Equal(1, g.IntPref("Hospital_Served_Medicins"));
+		g.Run("wait 2.5");
+		Assert.Equal("invoice_img", g.Asks("cust1"));
+		Assert.True(g.Active("floor_Counters/Exit_reception/request_bg"));
+		g.Tap("floor_Counters/Exit_reception");
+		Assert.Equal("50", g.Label("UI Root/cash_amount_label"));
+		Assert.Equal(1, g.IntPref("Hospital_Cure_Patients"));
+		Assert.Equal(1, (int)g.Static("Hospital_customer_manager", "customer_served"));
+		g.Run("wait 2.5");
+		Assert.False(g.Active("cust1"));
+	}
+
+	[Fact]
+	public void WrongOrTakenRoomsAssignNothingACounterQueuesOnceAWrongItemIsRefusedAFullCartShowsHandsFull()
+	{
+		var g = Play1.Level(2);
+		g.Run("wait 12");
+		g.Tap("cust1", "rooms/room12");
+		Assert.Equal("11", g.Asks("cust1"));
+		g.Tap("rooms/room11");
+		Assert.Equal("11", g.Asks("cust3"));
+		g.Tap("cust3");
+		Assert.False(Play1.On(g.Child("rooms/room11", "entry_arrow")));
+		g.Tap("rooms/room11");
+		Assert.Equal("11", g.Asks("cust3"));
+		g.Run("wait 0.5");
+		g.Tap("floor_Counters/Food5");
+		g.Run("wait 0.5");
+		g.Tap("rooms/room11");
+		g.Run("wait 0.5");
+		Assert.Equal("Food3", g.Asks("cust1"));
+		g.Tap("floor_Counters/Food5", "floor_Counters/Food5", "floor_Counters/Food3");
+		Assert.Contains("text=\"2\"", g.Child("floor_Counters/Food3", "orderNumber"));
+		g.Run("wait 0.5");
+		Assert.False(g.Active("Player/hand_full_anim/anim_1"));
+		g.Tap("floor_Counters/Food5");
+		g.Run("wait 0.5");
+		Assert.Equal("Hands Full", g.Run("show Player/hand_full_anim/anim_1").Split('"')[1]);
+		Assert.True(g.Active("Player/hand_full_anim/anim_1"));
+		Assert.Equal(0, g.IntPref("Hospital_Served_Medicins"));
+	}
+
+	[Fact]
+	public void PatientsWhosePatienceRunsOutLeaveAndAllLostFailsTheLevel()
+	{
+		var g = Play1.Level(2);
+		g.Run("wait 40");
+		Assert.False(g.Active("cust1"));
+		Assert.True((int)g.Static("Hospital_customer_manager", "customer_lost") >= 1);
+		g.Run("wait 20");
+		Assert.Equal(3, (int)g.Static("Hospital_customer_manager", "customer_lost"));
+		Assert.Equal(3, g.IntPref("Hospital_Lost_Patients"));
+		Assert.True(g.Active("UI Root/level_fail_panel"));
+		Assert.Equal("3", g.Label("UI Root/level_fail_panel/Panel/lost_value"));
+		Assert.Contains("sprite=brown_star1", g.Run("show UI Root/level_fail_panel/Panel/star1"));
+		Assert.Equal(1300, g.IntPref("Total_money"));
+		Assert.StartsWith("0,", g.Pref("mode3_level_star_key").Substring(2));
+		g.Tap("UI Root/level_fail_panel/Panel/home");
+		Assert.Contains("scene loaded: home", g.Run("wait 3"));
+	}
+
+	[Fact]
+	public void PauseStopsTheClockResumeGoesOnRestartReturnsToTheStore()
+	{
+		var g = Play1.Level(2);
+		g.Run("wait 2");
+		g.Tap("UI Root/pause_btn");
+		Assert.True(g.Active("UI Root/pause_pmpt"));
+		var clock = g.Label("UI Root/time_label");
+		g.Run("wait 5");
+		Assert.Equal(clock, g.Label("UI Root/time_label"));
+		Assert.False(g.Active("cust1"));
+		g.Tap("UI Root/pause_pmpt/Panel/resume");
+		Assert.False(g.Active("UI Root/pause_pmpt"));
+		g.Run("wait 2");
+		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
+		g.Tap("UI Root/pause_btn", "UI Root/pause_pmpt/Panel/restart");
+		Assert.Contains("scene loaded: resort_store", g.Run("wait 3"));
+		Assert.Equal(2, g.IntPref("current_level_mode3"));
+	}
+
+	[Fact]
+	public void AtTimeOutTheHospitalClosesPatientsInsideFinishThenTheResultShowsAndBestStarsAreKept()
+	{
+		var g = Play1.Level(2, "mode3_level_star_key\tstring\t0,3" + string.Concat(Enumerable.Repeat(",0", 78)) + "\n");
+		g.Run("wait 12");
+		g.Tap("cust1", "rooms/room11", "cust2", "rooms/room12");
+		g.Run("wait 0.5");
+		g.Tap("floor_Counters/Food3");
+		g.Run("wait 0.5");
+		g.Tap("floor_Counters/Food3");
+		g.Run("wait 0.5");
+		g.Tap("rooms/room11", "rooms/room12");
+		g.Run("wait 84");
+		Assert.Equal("00:00", g.Label("UI Root/time_label"));
+		Assert.True((bool)g.Static("Hospital_customer_manager", "isTimeOut"));
+		Assert.True(g.Active("UI Root/Close_Stand"));
+		Assert.True(g.Active("UI Root/Hospital_Close_prompt"));
+		Assert.Equal("invoice_img", g.Asks("cust1"));
+		g.Tap("floor_Counters/Exit_reception");
+		g.Run("wait 0.5");
+		Assert.False(g.Result());
+		g.Tap("floor_Counters/Exit_reception");
+		Assert.True(g.Active("UI Root/comp_prompt2"));
+		g.Run("wait 5.5");
+		Assert.Equal("90", g.Label("UI Root/level_comp_prompt/Panel/earning_value"));
+		Assert.Equal("1", g.Label("UI Root/level_comp_prompt/Panel/lost_value"));
+		Assert.StartsWith("0,3,0", g.Pref("mode3_level_star_key"));
+	}
+
+	// A first start: the level-1 tutorial leads through one patient, then two more come.
+	[Fact]
+	public void Level1TutorialLeadsStepByStepToThankYouThenThreeStarsAndTheNextLevel()
+	{
+		var g = new Game();
+		g.Run("wait 3", "tap language_prompt/Panel/ok_btn", "tap Story/skip_btn", "wait 3");
+		File.AppendAllText(g.PrefsFile, Play1.Store(1));
+		g = Play1.Enter(g.Restart(), 1);
+		g.Run("wait 1.5");
+		Assert.True(g.Active("tutorial/tut_tapKey"));
+		g.Tap("cust1");
+		Assert.True(g.Active("tutorial/tut_selectRoom"));
+		Assert.Contains("tap ignored", g.Tap("rooms/room12"));
+		g.Tap("rooms/room11");
+		g.Run("wait 0.5");
+		Assert.True(g.Active("tutorial/tut_itemRequest"));
+		Assert.Contains("tap ignored", g.Tap("floor_Counters/Food3"));
+		g.Tap("tutorial/tut_itemRequest/ok");
+		Assert.True(g.Active("tutorial/tut_waterTap"));
+		g.Tap("floor_Counters/Food3");
+		g.Run("wait 0.5");
+		Assert.False(g.Active("tutorial/tut_waterTap"));
+		Assert.True(g.Active("tutorial/tut_itemRequest2"));
+		g.Tap("rooms/room11");
+		g.Run("wait 2");
+		Assert.True(g.Active("tutorial/tut_collectMoney"));
+		g.Tap("floor_Counters/Exit_reception");
+		g.Run("wait 1");
+		Assert.True(g.Active("tutorial/tut_itemAdd"));
+		g.Tap("floor_Counters/Food3");
+		g.Run("wait 0.5");
+		Assert.False(g.Active("tutorial/tut_itemAdd"));
+		Assert.Equal("12", g.Asks("cust2"));
+		g.Tap("cust2", "rooms/room12");
+		g.Run("wait 0.5");
+		g.Tap("rooms/room12");
+		g.Run("wait 3");
+		g.Tap("floor_Counters/Exit_reception", "cust3", "rooms/room11");
+		g.Run("wait 0.5");
+		g.Tap("floor_Counters/Food3");
+		g.Run("wait 0.5");
+		g.Tap("rooms/room11");
+		g.Run("wait 3");
+		g.Tap("floor_Counters/Exit_reception");
+		g.Run("wait 1");
+		Assert.True(g.Active("tutorial/tut_Tankyou_Panel"));
+		Assert.Equal(1, g.IntPref("is_tuto_Level_1"));
+		g.Tap("tutorial/tut_Tankyou_Panel/black_screen");
+		Assert.Equal(0, g.IntPref("is_tuto_Level_1"));
+		Assert.True(g.Active("UI Root/comp_prompt1"));
+		g.Run("wait 5.5");
+		Assert.Equal("135", g.Label("UI Root/level_comp_prompt/Panel/earning_value"));
+		Assert.Contains("sprite=yellow_star1", g.Run("show UI Root/level_comp_prompt/Panel/star3"));
+		Assert.Equal(1435, g.IntPref("Total_money"));
+		Assert.Equal(135, g.IntPref("Hospital_Total_Earn_Coin"));
+		Assert.StartsWith("3,0", g.Pref("mode3_level_star_key"));
+		Assert.StartsWith("1,1,0", g.Pref("mode3_level_unlock_key"));
+		Assert.Equal(2, g.IntPref("current_level_mode3"));
+		g.Tap("UI Root/level_comp_prompt/Panel/next_level");
+		Assert.Contains("scene loaded: resort_store", g.Run("wait 3"));
+		Assert.Equal(2, (int)g.Static("home_script", "mode3_level_no"));
+	}
+}
