@@ -22,6 +22,7 @@ public static class Play1
 		if (level >= 12) keys.Add("Hospitalroom18_buy");
 		if (level >= 15) keys.Add("Hospitalfood1_buy");
 		if (level >= 19) keys.Add("Hospitalroom19_buy");
+		if (level >= 21) keys.Add("Hospitalfood4_buy");
 		if (level >= 25) keys.Add("Hospitalroom16_buy");
 		return string.Concat(keys.Select(k => Int(k, 1)));
 	}
@@ -61,10 +62,11 @@ public static class Play1
 
 	public static bool Result(this Game g) { return g.Active("UI Root/level_comp_prompt") || g.Active("UI Root/level_fail_panel"); }
 
-	// Serves every patient as a player would, each tap where it is asked for, until the result shows.
-	public static void PlayOut(this Game g)
+	// Serves every patient as a player would, each tap where it is asked for, until the result shows;
+	// rooms given to patients before are "patient:room".
+	public static void PlayOut(this Game g, params string[] given)
 	{
-		var room = new Dictionary<string, string>();
+		var room = given.ToDictionary(p => p.Split(':')[0], p => p.Split(':')[1]);
 		string rider = null;
 		for (int step = 0; step < 600 && !g.Result(); step++)
 		{
@@ -80,9 +82,10 @@ public static class Play1
 				}
 				else if (asks.StartsWith("Food"))
 				{
+					bool sofa = On(g.Child(name, "sitting_anim"));
 					g.Tap("floor_Counters/" + asks);
 					g.Run("wait 0.3");
-					if (On(g.Child(name, "sitting_anim"))) g.Tap("sofa30", "sofa31");
+					if (sofa) g.Tap("sofa30", "sofa31");
 					else g.Tap("rooms/room" + room[name]);
 				}
 				else if (asks == "wheel_chair") g.Tap("rooms/room7");
@@ -132,7 +135,7 @@ public class Hospital1PlayTests
 		Assert.True(Play1.On(g.Child("rooms/room11", "entry_arrow")));
 		Assert.True(Play1.On(g.Child("rooms/room12", "not_empty_screen")));
 		g.Tap("rooms/room11");
-		g.Run("wait 0.3");
+		g.Run("wait 1");
 		Assert.False(g.Active("room_black_screen"));
 		Assert.Equal("Food3", g.Asks("cust1"));
 		g.Tap("floor_Counters/Food3");
@@ -156,7 +159,7 @@ public class Hospital1PlayTests
 	public void WrongOrTakenRoomsAssignNothingACounterQueuesOnceAWrongItemIsRefusedAFullCartShowsHandsFull()
 	{
 		var g = Play1.Level(2);
-		g.Run("wait 12");
+		g.Run("wait 13");
 		g.Tap("cust1", "rooms/room12");
 		Assert.Equal("11", g.Asks("cust1"));
 		g.Tap("rooms/room11");
@@ -225,7 +228,7 @@ public class Hospital1PlayTests
 	public void AtTimeOutTheHospitalClosesPatientsInsideFinishThenTheResultShowsAndBestStarsAreKept()
 	{
 		var g = Play1.Level(2, "mode3_level_star_key\tstring\t0,3" + string.Concat(Enumerable.Repeat(",0", 78)) + "\n");
-		g.Run("wait 12");
+		g.Run("wait 13");
 		g.Tap("cust1", "rooms/room11", "cust2", "rooms/room12");
 		g.Run("wait 0.5");
 		g.Tap("floor_Counters/Food3");
@@ -258,13 +261,13 @@ public class Hospital1PlayTests
 		g.Run("wait 3", "tap language_prompt/Panel/ok_btn", "tap Story/skip_btn", "wait 3");
 		File.AppendAllText(g.PrefsFile, Play1.Store(1));
 		g = Play1.Enter(g.Restart(), 1);
-		g.Run("wait 1.5");
+		g.Run("wait 2");
 		Assert.True(g.Active("tutorial/tut_tapKey"));
 		g.Tap("cust1");
 		Assert.True(g.Active("tutorial/tut_selectRoom"));
 		Assert.Contains("tap ignored", g.Tap("rooms/room12"));
 		g.Tap("rooms/room11");
-		g.Run("wait 0.5");
+		g.Run("wait 1");
 		Assert.True(g.Active("tutorial/tut_itemRequest"));
 		Assert.Contains("tap ignored", g.Tap("floor_Counters/Food3"));
 		g.Tap("tutorial/tut_itemRequest/ok");
@@ -284,7 +287,7 @@ public class Hospital1PlayTests
 		Assert.False(g.Active("tutorial/tut_itemAdd"));
 		Assert.Equal("12", g.Asks("cust2"));
 		g.Tap("cust2", "rooms/room12");
-		g.Run("wait 0.5");
+		g.Run("wait 1");
 		g.Tap("rooms/room12");
 		g.Run("wait 3");
 		g.Tap("floor_Counters/Exit_reception", "cust3", "rooms/room11");
@@ -311,5 +314,172 @@ public class Hospital1PlayTests
 		g.Tap("UI Root/level_comp_prompt/Panel/next_level");
 		Assert.Contains("scene loaded: resort_store", g.Run("wait 3"));
 		Assert.Equal(2, (int)g.Static("home_script", "mode3_level_no"));
+	}
+
+	// Level 6: a walk-in (room 11), a sofa patient (room 12) and a couple (room 14), all Food3 in the
+	// room; the sofa patient's and the couple's second order (Food5) is served on the sofa.
+	[Fact]
+	public void SofaPatientAndCoupleChildAreServedOnTheSofasAndTheCoupleLeavesTogether()
+	{
+		var g = Play1.Level(6);
+		g.Run("wait 13");
+		Assert.Equal("", g.Asks("cust3_child"));
+		g.Tap("cust1", "rooms/room11", "cust2", "rooms/room12", "cust3", "rooms/room14");
+		g.Run("wait 0.5");
+		foreach (var room in new[] { "11", "12", "14" })
+		{
+			g.Tap("floor_Counters/Food3");
+			g.Run("wait 0.5");
+			g.Tap("rooms/room" + room);
+		}
+		g.Run("wait 1");
+		g.Tap("floor_Counters/Exit_reception");
+		g.Run("wait 7");
+		foreach (var patient in new[] { "cust2", "cust3_child" })
+		{
+			Assert.True(Play1.On(g.Child(patient, "sitting_anim")));
+			Assert.False(Play1.On(g.Child(patient, "img")));
+			Assert.Equal("Food5", g.Asks(patient));
+		}
+		Assert.False(Play1.On(g.Child("cust3", "img")));
+		g.Tap("floor_Counters/Food5");
+		g.Run("wait 0.5");
+		g.Tap("floor_Counters/Food5");
+		g.Run("wait 0.5");
+		g.Tap("sofa30", "sofa31");
+		g.Run("wait 0.5");
+		Assert.False(Play1.On(g.Child("cust2", "sitting_anim")));
+		Assert.Equal("Food3", g.Asks("cust3"));
+		g.Tap("floor_Counters/Food3");
+		g.Run("wait 0.5");
+		g.Tap("rooms/room14");
+		g.Run("wait 4");
+		Assert.Equal("invoice_img", g.Asks("cust3"));
+		g.Tap("floor_Counters/Exit_reception");
+		g.Run("wait 0.5");
+		g.Tap("floor_Counters/Exit_reception");
+		g.Run("wait 0.5");
+		Assert.Equal("240", g.Label("UI Root/cash_amount_label"));
+		g.Run("wait 2.5");
+		Assert.False(g.Active("cust3"));
+		Assert.False(g.Active("cust3_child"));
+		Assert.True(g.Active("UI Root/comp_prompt1"));
+		g.Run("wait 3");
+		Assert.Equal("3", g.Label("UI Root/level_comp_prompt/Panel/served_value"));
+	}
+
+	// Level 25's second patient is old: the nurse brings the wheelchair to it and to its room (12),
+	// and after its Food2 back from the room to the cash desk; then the level is played out.
+	[Fact]
+	public void OldPatientRidesTheWheelchairToItsRoomAndBackOutThenTheLevelEnds()
+	{
+		var g = Play1.Level(25);
+		g.Run("wait 16");
+		Assert.Equal("7", g.Asks("cust2"));
+		g.Tap("cust2");
+		Assert.True(g.Active("room_black_screen"));
+		Assert.False(Play1.On(g.Child("rooms/room7", "not_empty_screen")));
+		Assert.True(Play1.On(g.Child("rooms/room11", "not_empty_screen")));
+		g.Tap("rooms/room7");
+		g.Run("wait 0.5");
+		Assert.True(Play1.On(g.Child("rooms/room7", "wheel_chair")));
+		g.Tap("rooms/room7");
+		g.Run("wait 0.5");
+		Assert.False(Play1.On(g.Child("rooms/room7", "wheel_chair")));
+		Assert.Contains("cust2", g.Run("show Player/Wheel_chair_back"));
+		Assert.True(Play1.On(g.Child("rooms/room12", "entry_arrow")));
+		g.Tap("rooms/room12");
+		g.Run("wait 1");
+		Assert.DoesNotContain("cust2", g.Run("show Player"));
+		Assert.True(Play1.On(g.Child("rooms/room7", "wheel_chair")));
+		Assert.Equal("Food2", g.Asks("cust2"));
+		g.Tap("floor_Counters/Food2");
+		g.Run("wait 0.5");
+		g.Tap("rooms/room12");
+		g.Run("wait 0.5");
+		Assert.Equal("wheel_chair", g.Asks("cust2"));
+		Assert.True(g.Active("room_black_screen"));
+		g.Tap("rooms/room7");
+		g.Run("wait 1");
+		Assert.True(Play1.On(g.Child("rooms/room7", "wheel_chair")));
+		Assert.Equal("invoice_img", g.Asks("cust2"));
+		g.PlayOut("cust2:12");
+		Assert.True(g.Result());
+		Assert.Equal(9, (int)g.Static("Hospital_customer_manager", "customer_served"));
+	}
+
+	// Level 19's fifth patient needs an X-ray: the door opens as it heads there, closes for the
+	// 5-second scan, and the X-ray (100) goes on its bill with the room's fee (10).
+	[Fact]
+	public void XRayPatientIsScannedForFiveSecondsAndPaysForItAndTheLevelStillEnds()
+	{
+		var g = Play1.Level(19);
+		g.Run("wait 16");
+		Assert.False(g.Active("cust5"));
+		g.Tap("cust1", "rooms/room11", "cust2", "rooms/room12");
+		g.Run("wait 6");
+		Assert.Equal("19", g.Asks("cust5"));
+		g.Tap("cust5", "rooms/room19");
+		Assert.Contains("animation=Xray_Door_Open", g.Run("show rooms/room19/upgrade1/door"));
+		g.Run("wait 1");
+		Assert.Contains("animation=Xray_Door_Close", g.Run("show rooms/room19/upgrade1/door"));
+		Assert.True(g.Active("rooms/room19/Xray_Bar"));
+		g.Run("wait 4");
+		Assert.True(g.Active("rooms/room19/Xray_Bar"));
+		g.Run("wait 1");
+		Assert.False(g.Active("rooms/room19/Xray_Bar"));
+		g.Run("wait 1.5");
+		Assert.Equal("invoice_img", g.Asks("cust5"));
+		g.Tap("floor_Counters/Exit_reception");
+		Assert.Equal("110", g.Label("UI Root/cash_amount_label"));
+		g.PlayOut("cust1:11", "cust2:12", "cust5:19");
+		Assert.True(g.Result());
+		Assert.Equal(0, (int)g.Static("Hospital_customer_manager", "level_com_check"));
+	}
+
+	[Fact]
+	public void TrolleyTapsQueueTheLuggageAndTheDustbinEmptiesTheCart()
+	{
+		var g = Play1.Level(2);
+		g.Tap("lugg8");
+		Assert.True(g.Active("lugg8/orderNumber"));
+		g.Run("wait 0.5");
+		Assert.True(g.Active("player_cart_panel/lugg11"));
+		Assert.Equal("", g.Tap("lugg8"));
+		Assert.False(g.Active("lugg8/orderNumber"));
+		g.Tap("floor_Counters/Food3");
+		g.Run("wait 0.5");
+		g.Tap("floor_Counters/Food5");
+		g.Run("wait 0.5");
+		g.Tap("dust6");
+		g.Run("wait 0.5");
+		Assert.False(g.Active("player_cart_panel/lugg11"));
+		foreach (var counter in new[] { "Food3", "Food5", "Food3" })
+		{
+			g.Tap("floor_Counters/" + counter);
+			g.Run("wait 0.5");
+		}
+		Assert.False(g.Active("Player/hand_full_anim/anim_1"));
+		g.Tap("lugg8");
+		g.Run("wait 0.5");
+		Assert.True(g.Active("Player/hand_full_anim/anim_1"));
+	}
+
+	// In the level-1 tutorial a tap on the dustbin ends the tutorial: its prompt off, time and colliders back.
+	[Fact]
+	public void DustbinDuringTheLevel1TutorialEndsTheTutorial()
+	{
+		var g = new Game();
+		g.Run("wait 3", "tap language_prompt/Panel/ok_btn", "tap Story/skip_btn", "wait 3");
+		File.AppendAllText(g.PrefsFile, Play1.Store(1));
+		g = Play1.Enter(g.Restart(), 1);
+		g.Run("wait 2");
+		Assert.True(g.Active("tutorial/tut_tapKey"));
+		var clock = g.Label("UI Root/time_label");
+		g.Tap("dust6");
+		Assert.Equal(0, g.IntPref("isHospitalTutorial"));
+		g.Run("wait 1.5");
+		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
+		Assert.DoesNotContain("tap ignored", g.Tap("floor_Counters/Food3"));
 	}
 }

@@ -100,6 +100,8 @@ public class Hospital_waymover : wayPoint_walker {
 			// a couple's child: with its parent in the room, or behind it at the exit reception
 			if (last == "way Exit") {
 				cust_manage_obj.customer_onExitreception_Queue.Add (gameObject);
+			} else {
+				cust.idle_wait_front_anim_1 ();
 			}
 		} else {
 			take_chair ();
