@@ -4,10 +4,10 @@
 //   components: "-", or a comma list of type names (the game's scripts, engine and NGUI components)
 //   fields:     "name=value" or "Type.name=value", separated by ";"; lists and arrays take "a,b,c",
 //               vectors "x y z"; objects are paths ("UI Root/Panel/ok"), prefabs their names,
-//               sprites and clips blank assets of the given name; "none" leaves a reference
-//               empty (None in the Inspector: it is neither linked nor given a placeholder).
+//               sprites and clips blank assets of the given name.
 // A public reference field still null afterwards is linked to the scene object of the same name,
 // else gets a blank placeholder (a child object, sprite or clip named after the field).
+// A reference set to "none" stays empty (None in the Inspector): neither linked nor given a placeholder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -23,7 +23,6 @@ public class SceneTable
 	readonly List<string[]> lines = new List<string[]>();
 	readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 	readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
-	readonly HashSet<(Component, string)> empty = new HashSet<(Component, string)>();
 	readonly TextWriter output;
 
 	public SceneTable(string path, TextWriter output)
@@ -39,13 +38,12 @@ public class SceneTable
 	public bool Build(string scene)
 	{
 		prefabs.Clear();
-		empty.Clear();
 		var rows = lines.Where(l => l[0] == scene).ToList();
 		var built = new List<(GameObject go, string[] row)>();
 		foreach (var row in rows) built.Add((Create(row), row));
 		foreach (var (go, row) in built) Assign(go, Column(row, 4));
-		foreach (var (go, _) in built.ToList())
-			foreach (var c in go.GetComponents<MonoBehaviour>()) Complete(c);
+		foreach (var (go, row) in built.ToList())
+			foreach (var c in go.GetComponents<MonoBehaviour>()) Complete(c, Column(row, 4).Split(';').Select(s => s.Trim()).ToList());
 		return rows.Count > 0;
 	}
 
@@ -97,8 +95,7 @@ public class SceneTable
 				var f = c.GetType().GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				var p = f == null ? c.GetType().GetProperty(member, BindingFlags.Instance | BindingFlags.Public) : null;
 				if (f == null && (p == null || !p.CanWrite)) continue;
-				var v = value == "none" ? null : Parse(f != null ? f.FieldType : p.PropertyType, value);
-				if (value == "none") empty.Add((c, member));
+				var v = Parse(f != null ? f.FieldType : p.PropertyType, value);
 				if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
 				done = true;
 				break;
@@ -109,6 +106,7 @@ public class SceneTable
 
 	object Parse(Type t, string s)
 	{
+		if (s == "none" && !t.IsValueType && t != typeof(string)) return null;
 		if (t == typeof(string)) return s;
 		if (t.IsEnum) return Enum.Parse(t, s);
 		if (t.IsPrimitive) return Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
@@ -149,7 +147,7 @@ public class SceneTable
 
 	// Unity never leaves a serialized array, list or string null; references the table leaves
 	// unset meet the scene object of their name, else a blank placeholder.
-	void Complete(MonoBehaviour c)
+	void Complete(MonoBehaviour c, List<string> settings)
 	{
 		var t = c.GetType();
 		if (t.Assembly != typeof(gamelogic_engine).Assembly) return;
@@ -158,7 +156,7 @@ public class SceneTable
 			{
 				var v = f.GetValue(c);
 				if (v is Object o ? o != null : v != null) continue;
-				if (empty.Contains((c, f.Name))) continue;
+				if (settings.Any(s => s == f.Name + "=none" || s.EndsWith("." + f.Name + "=none"))) continue;
 				var ft = f.FieldType;
 				if (ft == typeof(string)) f.SetValue(c, "");
 				else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
