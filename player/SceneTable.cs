@@ -8,6 +8,7 @@
 //               member of element i of an array of a serializable class (the array grows to fit).
 // A public reference field still null afterwards is linked to the scene object of the same name,
 // else gets a blank placeholder (a child object, sprite or clip named after the field).
+// A reference set to "none" stays empty (None in the Inspector): neither linked nor given a placeholder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -42,8 +43,8 @@ public class SceneTable
 		var built = new List<(GameObject go, string[] row)>();
 		foreach (var row in rows) built.Add((Create(row), row));
 		foreach (var (go, row) in built) Assign(go, Column(row, 4));
-		foreach (var (go, _) in built.ToList())
-			foreach (var c in go.GetComponents<MonoBehaviour>()) Complete(c);
+		foreach (var (go, row) in built.ToList())
+			foreach (var c in go.GetComponents<MonoBehaviour>()) Complete(c, Column(row, 4).Split(';').Select(s => s.Trim()).ToList());
 		return rows.Count > 0;
 	}
 
@@ -129,6 +130,7 @@ public class SceneTable
 
 	object Parse(Type t, string s)
 	{
+		if (s == "none" && !t.IsValueType && t != typeof(string)) return null;
 		if (t == typeof(string)) return s;
 		if (t.IsEnum) return Enum.Parse(t, s);
 		if (t.IsPrimitive) return Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
@@ -169,7 +171,7 @@ public class SceneTable
 
 	// Unity never leaves a serialized array, list or string null; references the table leaves
 	// unset meet the scene object of their name, else a blank placeholder.
-	void Complete(MonoBehaviour c)
+	void Complete(MonoBehaviour c, List<string> settings)
 	{
 		var t = c.GetType();
 		if (t.Assembly != typeof(gamelogic_engine).Assembly) return;
@@ -178,6 +180,7 @@ public class SceneTable
 			{
 				var v = f.GetValue(c);
 				if (v is Object o ? o != null : v != null) continue;
+				if (settings.Any(s => s == f.Name + "=none" || s.EndsWith("." + f.Name + "=none"))) continue;
 				var ft = f.FieldType;
 				if (ft == typeof(string)) f.SetValue(c, "");
 				else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
