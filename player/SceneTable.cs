@@ -40,17 +40,19 @@ public class SceneTable
 	{
 		prefabs.Clear();
 		var rows = lines.Where(l => l[0] == scene).ToList();
-		var built = new List<(GameObject go, string[] row)>();
-		foreach (var row in rows) built.Add((Create(row), row));
-		foreach (var (go, row) in built) Assign(go, Column(row, 4));
-		foreach (var (go, row) in built.ToList())
+		var built = new List<(GameObject go, string[] row, List<Component> added)>();
+		foreach (var row in rows) { var added = new List<Component>(); built.Add((Create(row, added), row, added)); }
+		foreach (var (go, row, added) in built) Assign(go, added, Column(row, 4));
+		foreach (var (go, row, _) in built.ToList())
 			foreach (var c in go.GetComponents<MonoBehaviour>()) Complete(c, Column(row, 4).Split(';').Select(s => s.Trim()).ToList());
 		return rows.Count > 0;
 	}
 
 	static string Column(string[] row, int i) { return row.Length > i && row[i].Trim() != "-" ? row[i].Trim() : ""; }
 
-	GameObject Create(string[] row)
+	// A row adds the components it lists (a second row of the same object can add a second
+	// UIButtonMessage, as a button wired to two methods has); its fields go to those first.
+	GameObject Create(string[] row, List<Component> added)
 	{
 		var path = Column(row, 1);
 		var flags = Column(row, 2).Split(',').Select(f => f.Trim()).Where(f => f.Length > 0).ToList();
@@ -75,12 +77,12 @@ public class SceneTable
 		foreach (var name in Column(row, 3).Split(',').Select(n => n.Trim()).Where(n => n.Length > 0))
 		{
 			if (!types.TryGetValue(name, out var t)) { output.WriteLine("error: scene table: no component type " + name); continue; }
-			if (go.GetComponents<Component>().All(c => c.GetType() != t)) go.AddComponent(t);
+			added.Add(go.GetComponents<Component>().FirstOrDefault(c => c.GetType() == t && !added.Contains(c)) is Component had && !typeof(UIButtonMessage).IsAssignableFrom(t) ? had : go.AddComponent(t));
 		}
 		return go;
 	}
 
-	void Assign(GameObject go, string fields)
+	void Assign(GameObject go, List<Component> added, string fields)
 	{
 		foreach (var setting in fields.Split(';').Select(s => s.Trim()).Where(s => s.Length > 0))
 		{
@@ -97,7 +99,7 @@ public class SceneTable
 				member = member.Substring(0, member.IndexOf('['));
 			}
 			bool done = false;
-			foreach (var c in go.GetComponents<Component>())
+			foreach (var c in added.Concat(go.GetComponents<Component>().Except(added)))
 			{
 				if (typeName != null && c.GetType().Name != typeName) continue;
 				var f = c.GetType().GetField(member, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

@@ -40,7 +40,9 @@ public static class Play1
 	// From home through the store into the level.
 	public static Game Enter(Game g, int level)
 	{
-		g.Run("wait 3", "press \"UI Root\" level_press_mode3 mode3_panel/screen" + ((level + 9) / 10) + "/" + level, "wait 3", "press \"UI Root\" start_game", "wait 0.7");
+		Stores.Press(g, 1, level).Brief();
+		g.Tap("UI Root/base_ui/start_btn");
+		for (int i = 0; i < 30 && g.Scene != "resort_gameplay"; i++) g.Run("wait 0.1");
 		Assert.Equal("resort_gameplay", g.Scene);
 		return g;
 	}
@@ -302,6 +304,7 @@ public class Hospital1PlayTests
 		Assert.Equal(1, g.IntPref("is_tuto_Level_1"));
 		g.Tap("tutorial/tut_Tankyou_Panel/black_screen");
 		Assert.Equal(0, g.IntPref("is_tuto_Level_1"));
+		Assert.Equal(0, g.IntPref("isHospitalTutorial"));
 		Assert.True(g.Active("UI Root/comp_prompt1"));
 		g.Run("wait 5.5");
 		Assert.Equal("135", g.Label("UI Root/level_comp_prompt/Panel/earning_value"));

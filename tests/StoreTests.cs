@@ -76,7 +76,7 @@ public class StoreTests
 
 		g = Stores.Open(1, 20);
 		Assert.Equal("20", g.Label("UI Root/briefing_panel/Panel/level_no"));
-		Assert.Equal("492", g.Label("UI Root/briefing_panel/Panel/target_value"));
+		Assert.Equal("498", g.Label("UI Root/briefing_panel/Panel/target_value"));
 		Assert.Equal("7", g.Label("UI Root/briefing_panel/Panel/customer_value"));
 		Assert.Equal("2:24", g.Label("UI Root/briefing_panel/Panel/Time_value"));
 		Assert.Equal("2", g.Label("UI Root/base_ui/start_btn/Energy_Label"));
