@@ -1,20 +1,13 @@
-using System.Collections.Generic;
 using UnityEngine;
-using System.Reflection;
 
+// Hospital 2's medicine counters ("floor_Counters/FoodN"): a tap queues the nurse's trip to the
+// counter, as Hospital_food_counter does in hospital 1 (hospital 2 has no tutorial).
 public class Hospital2_food_counter : MonoBehaviour
 {
-	public string food_name = string.Empty;
 	public int counter_number;
-	public int max_health;
-	public int health;
-	public int waiting_time_in_sec;
-	public int upgrade_value = 1;
 	string food_counter_name;
 	Hospital2_player player_obj;
 	Hospital2_wayPointHolder wphold;
-	Hospital2_counter_details rc_details;
-	public List<int> get_counter_details = new List<int> ();
 
 	void Awake()
 	{
@@ -26,7 +19,6 @@ public class Hospital2_food_counter : MonoBehaviour
 
 	void Start()
 	{
-		upgrade_value = PlayerPrefs.GetInt ("Hospital2Food"+counter_number+"_upgrade");
 		food_counter_name = this.gameObject.name;
 		counter_number = int.Parse (food_counter_name.Substring (4));
 
@@ -40,14 +32,6 @@ public class Hospital2_food_counter : MonoBehaviour
 		wphold = GameObject.Find("WaypointsHolder").GetComponent<Hospital2_wayPointHolder>();
 		transform.Find("orderNumber").gameObject.SetActive(false);
 		transform.Find("order_img").gameObject.SetActive(false);
-
-		rc_details = new Hospital2_counter_details ();
-		string food_name1 = food_name+"_fn";
-		object[] myMethodArguments = new object[] { get_counter_details };
-		typeof(Hospital2_counter_details).GetMethod (food_name1).Invoke (rc_details, myMethodArguments);
-		max_health = get_counter_details[1];
-		health =  get_counter_details[1];
-		waiting_time_in_sec = get_counter_details[2];
 	}
 
 	void OnMouseDown()

@@ -31,40 +31,10 @@ public class Hospital_wayPointMover : wayPoint_walker {
 		if (ps_obj.Food_counter_name_list.Count > 0 && path.Count > 0 && path [path.Count - 1].name == "waypoint " + ps_obj.Food_counter_name_list [0].Substring (4)) {
 			do_task (ps_obj.Food_counter_name_list [0]);
 		}
-		switch (ps_obj.facing_val_save) {
-		case 1:
-			ps_obj.idle_stand_left_anim ();
-			break;
-		case 2:
-			ps_obj.idle_stand_front_anim ();
-			break;
-		case 3:
-			ps_obj.idle_stand_right_anim ();
-			break;
-		default:
-			ps_obj.idle_stand_back_anim ();
-			break;
-		}
+		stand (ps_obj.facing_val_save);
 		waypointsHolder.remove_food_item ();
 		if (!isStartMoving && ps_obj.Food_counter_filling_list.Count > 0) {
 			waypointsHolder.click_on_item ();
-		}
-	}
-
-	protected override void turn (int facing) {
-		switch (facing) {
-		case 1:
-			ps_obj.change_img_to_1 ();
-			break;
-		case 2:
-			ps_obj.change_img_to_1_rotate ();
-			break;
-		case 3:
-			ps_obj.change_img_to_2 ();
-			break;
-		default:
-			ps_obj.change_img_to_2_rotate ();
-			break;
 		}
 	}
 

@@ -47,23 +47,6 @@ public class Hospital_waymover : wayPoint_walker {
 		}
 	}
 
-	protected override void turn (int facing) {
-		switch (facing) {
-		case 1:
-			cust.change_img_to_1 ();
-			break;
-		case 2:
-			cust.change_img_to_1_rotate ();
-			break;
-		case 3:
-			cust.change_img_to_2 ();
-			break;
-		default:
-			cust.change_img_to_2_rotate ();
-			break;
-		}
-	}
-
 	static bool tutorial () {
 		return PlayerPrefsX.GetBool ("isHospitalTutorial") && PlayerPrefsX.GetBool ("is_tuto_Level_1");
 	}

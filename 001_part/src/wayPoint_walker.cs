@@ -2,9 +2,14 @@ using System.Collections.Generic;
 using UnityEngine;
 
 // What the movers of patients and nurse share in both hospitals: walking a list of path
-// nodes at a speed, one node after the other, turned the way the walker goes.
+// nodes at a speed, one node after the other, turned the way the walker goes. The walk and
+// stand sprites are set by name on the walker's own sprite script (Hospital*_customer or
+// Hospital*_player, the same names in both hospitals).
 public abstract class wayPoint_walker : MonoBehaviour {
 
+	// 1 front, 2 front turned, 3 back, 4 back turned
+	static readonly string[] walk_sprite = { "change_img_to_1", "change_img_to_1_rotate", "change_img_to_2", "change_img_to_2_rotate" };
+	static readonly string[] stand_sprite = { "idle_stand_left_anim", "idle_stand_front_anim", "idle_stand_right_anim", "idle_stand_back_anim" };
 	int facing;
 
 	// One frame's walk along path from node current on; true once the last node is reached.
@@ -30,10 +35,12 @@ public abstract class wayPoint_walker : MonoBehaviour {
 		int now = (dy > 0f ? 3 : 1) + (dx > 0f ? 1 : 0);
 		if (now != facing) {
 			facing = now;
-			turn (now);
+			SendMessage (walk_sprite [now - 1]);
 		}
 	}
 
-	// 1 front, 2 front turned, 3 back, 4 back turned: the walk sprites of the change_img_to_* calls.
-	protected abstract void turn (int facing);
+	// Stands still the way it last faced (numbered as walk_sprite).
+	protected void stand (int facing) {
+		SendMessage (stand_sprite [facing - 1]);
+	}
 }
