@@ -64,15 +64,17 @@ public static class Play1
 
 	public static bool Result(this Game g) { return g.Active("UI Root/level_comp_prompt") || g.Active("UI Root/level_fail_panel"); }
 
-	// Serves every patient as a player would, each tap where it is asked for, until the result shows;
-	// rooms given to patients before are "patient:room".
-	public static void PlayOut(this Game g, params string[] given)
+	// Serves every patient as a player would (in either hospital), each tap where it is asked for,
+	// until the result shows; rooms given to patients before are "patient:room". Returns what was
+	// served where ("cust2 Food3 sofa", "cust1 Food3 room11").
+	public static List<string> PlayOut(this Game g, params string[] given)
 	{
 		var room = given.ToDictionary(p => p.Split(':')[0], p => p.Split(':')[1]);
+		var served = new List<string>();
 		string rider = null;
 		for (int step = 0; step < 600 && !g.Result(); step++)
 		{
-			int total = (int)g.Static("Hospital_customer_manager", "customer_total");
+			int total = (int)g.Static(g.Scene == "hospital2_gameplay" ? "Hospital2_customer_manager" : "Hospital_customer_manager", "customer_total");
 			foreach (var name in Enumerable.Range(1, total).SelectMany(i => new[] { "cust" + i, "cust" + i + "_child" }))
 			{
 				var asks = g.Asks(name);
@@ -89,6 +91,7 @@ public static class Play1
 					g.Run("wait 0.3");
 					if (sofa) g.Tap("sofa30", "sofa31");
 					else g.Tap("rooms/room" + room[name]);
+					served.Add(name + " " + asks + (sofa ? " sofa" : " room" + room[name]));
 				}
 				else if (asks == "wheel_chair") g.Tap("rooms/room7");
 			}
@@ -102,6 +105,7 @@ public static class Play1
 			g.Run("wait 0.5");
 		}
 		g.Run("wait 5.5");
+		return served;
 	}
 }
 
