@@ -268,6 +268,25 @@ public class Hospital2_customer_manager : MonoBehaviour
 		}
 	}
 
+	IEnumerator CheckReceptionChair()
+	{
+		yield return new WaitForSeconds (0.5f);
+		int check_count = 0;
+		for(int i =0;i<customer_onreception_chair.Count;i++)
+		{
+			if(customer_onreception_chair[i]=="Null")
+			{
+				check_count++;
+				if(check_count>=2)
+				{
+					StopCoroutine("gen_customer");
+					StartCoroutine ("gen_customer");
+					break;
+				}
+			}
+		}
+	}
+
 	public void Check_Customer_on_Waiting(Hospital2_rooms hos_room)
 	{
 		if(customer_chair_disease.Contains(hos_room.counter_number.ToString()))
