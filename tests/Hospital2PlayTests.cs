@@ -44,7 +44,8 @@ public static class Play2
 		throw new Exception("no patient for room " + room);
 	}
 
-	public static string Open(int level) { return "mode4_level_star_key\tstring\t" + level + string.Concat(Enumerable.Repeat(",0", 79)) + "\n"; }
+	// Level 1 won before with these stars.
+	public static string Stars(int stars) { return Stores.Str("mode4_level_star_key", stars + string.Concat(Enumerable.Repeat(",0", 79))); }
 }
 
 public class Hospital2PlayTests
@@ -192,7 +193,7 @@ public class Hospital2PlayTests
 	[Fact]
 	public void OneStarWithLostPatientsStillPassesAndKeepsTheBestStars()
 	{
-		var g = Play2.Level(1, Play2.Open(2));
+		var g = Play2.Level(1, Play2.Stars(2));
 		g.Run("wait 5");
 		var room = "rooms/room" + g.Asks("cust1");
 		g.Tap("cust1", room);
