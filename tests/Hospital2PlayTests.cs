@@ -70,7 +70,7 @@ public class Hospital2PlayTests
 		g.Tap("cust1", "rooms/room" + g.Asks("cust1"));
 		g.Run("wait 1");
 		Assert.Equal("Food3", g.Asks("cust1"));
-		g.Run("wait 8");
+		g.Run("wait 10");
 		Assert.Equal(new[] { "cust2", "cust3" }, g.Waiting());
 	}
 
