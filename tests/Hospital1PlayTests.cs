@@ -9,42 +9,24 @@ using Xunit;
 // level, then patients, rooms, counters and the cash desk tapped as a player would.
 public static class Play1
 {
-	public static string Int(string key, int value) { return key + "\tint\t" + value + "\n"; }
-
-	// What the store (not complete in this branch) keeps for a level: its counters and rooms
-	// bought, room upgrades at 1.
+	// The rooms a player at this level has bought in the store.
 	public static string Store(int level)
 	{
-		var keys = new List<string> { "Hospitalfood3_buy", "Hospitalfood5_buy" };
-		for (int i = 1; i <= 6; i++) keys.Add("Hospitalroom" + i + "_upgrade");
-		if (level >= 5) keys.Add("Hospitalroom14_buy");
-		if (level >= 9) keys.Add("Hospitalfood2_buy");
-		if (level >= 12) keys.Add("Hospitalroom18_buy");
-		if (level >= 15) keys.Add("Hospitalfood1_buy");
-		if (level >= 19) keys.Add("Hospitalroom19_buy");
-		if (level >= 21) keys.Add("Hospitalfood4_buy");
-		if (level >= 25) keys.Add("Hospitalroom16_buy");
-		return string.Concat(keys.Select(k => Int(k, 1)));
+		var rooms = new[] { 5, 12, 19, 25 }.Zip(new[] { 14, 18, 19, 16 }, (from, room) => level >= from ? Stores.Int("Hospitalroom" + room + "_buy", 1) : "");
+		return string.Concat(rooms);
 	}
 
 	// A player past the tutorials with levels up to this one open, playing it.
 	public static Game Level(int level, string prefs = "")
 	{
-		var file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-		var open = string.Join(",", Enumerable.Range(1, 80).Select(i => i <= level ? "1" : "0"));
-		File.WriteAllText(file, "language_select\tstring\tenglish\n" + Int("story_entry", 1) + Int("isHospitalTutorial", 0) + Int("is_tuto_Level_1", 0)
-			+ Int("isHome_tuto", 0) + Int("is_tuto_Level_6", 0) + "mode3_level_unlock_key\tstring\t" + open + "\n" + Store(level) + prefs);
-		return Enter(new Game(file), level);
+		var tutorials = Stores.Int("isHospitalTutorial", 0) + Stores.Int("isHome_tuto", 0) + Stores.Int("is_tuto_Level_6", 0);
+		return Enter(Stores.Start(1, level, tutorials + Store(level) + prefs), level);
 	}
 
 	// From home through the store into the level.
 	public static Game Enter(Game g, int level)
 	{
-		Stores.Press(g, 1, level).Brief();
-		g.Tap("UI Root/base_ui/start_btn");
-		for (int i = 0; i < 30 && g.Scene != "resort_gameplay"; i++) g.Run("wait 0.1");
-		Assert.Equal("resort_gameplay", g.Scene);
-		return g;
+		return Stores.Play(Stores.Press(g, 1, level), 1);
 	}
 
 	public static string Tap(this Game g, params string[] paths) { return g.Run(paths.Select(p => "tap " + p).ToArray()); }
@@ -134,7 +116,7 @@ public class Hospital1PlayTests
 	[Fact]
 	public void ServingAPatientLightsItsRoomsFetchesItsItemAndCollectsTheRoomsFee()
 	{
-		var g = Play1.Level(2, Play1.Int("Hospitalroom1_upgrade", 2));
+		var g = Play1.Level(2, Stores.Int("Hospitalroom1_upgrade", 2));
 		g.Run("wait 5");
 		g.Tap("cust1");
 		Assert.True(g.Active("room_black_screen"));
@@ -265,8 +247,7 @@ public class Hospital1PlayTests
 	{
 		var g = new Game();
 		g.Run("wait 3", "tap language_prompt/Panel/ok_btn", "tap Story/skip_btn", "wait 3");
-		File.AppendAllText(g.PrefsFile, Play1.Store(1));
-		g = Play1.Enter(g.Restart(), 1);
+		g = Play1.Enter(g, 1);
 		g.Run("wait 2");
 		Assert.True(g.Active("tutorial/tut_tapKey"));
 		g.Tap("cust1");
@@ -478,8 +459,7 @@ public class Hospital1PlayTests
 	{
 		var g = new Game();
 		g.Run("wait 3", "tap language_prompt/Panel/ok_btn", "tap Story/skip_btn", "wait 3");
-		File.AppendAllText(g.PrefsFile, Play1.Store(1));
-		g = Play1.Enter(g.Restart(), 1);
+		g = Play1.Enter(g, 1);
 		g.Run("wait 2");
 		Assert.True(g.Active("tutorial/tut_tapKey"));
 		var clock = g.Label("UI Root/time_label");

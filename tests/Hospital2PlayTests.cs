@@ -10,11 +10,7 @@ public static class Play2
 	// A player with hospital 2's levels open up to this one, playing it.
 	public static Game Level(int level, string prefs = "")
 	{
-		var g = Stores.Open(2, level, prefs).Brief();
-		g.Tap("UI Root/base_ui/start_btn");
-		for (int i = 0; i < 30 && g.Scene != "hospital2_gameplay"; i++) g.Run("wait 0.1");
-		Assert.Equal("hospital2_gameplay", g.Scene);
-		return g;
+		return Stores.Play(Stores.Open(2, level, prefs), 2);
 	}
 
 	// The patients now waiting at the reception (their bubble shows their disease's room).

@@ -44,6 +44,16 @@ public static class Stores
 		return g;
 	}
 
+	// Closes the briefing and starts the level: the energy animation ends in the gameplay scene.
+	public static Game Play(Game g, int hospital)
+	{
+		var scene = hospital == 1 ? "resort_gameplay" : "hospital2_gameplay";
+		g.Brief().Tap("UI Root/base_ui/start_btn");
+		for (int i = 0; i < 30 && g.Scene != scene; i++) g.Run("wait 0.1");
+		Assert.Equal(scene, g.Scene);
+		return g;
+	}
+
 	// Closes the briefing; the store's colliders come on 0.3 s later.
 	public static Game Brief(this Game g) { g.Tap("UI Root/briefing_panel/Panel/ok_btn"); g.Run("wait 0.5"); return g; }
 
