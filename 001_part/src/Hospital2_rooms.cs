@@ -154,12 +154,7 @@ public class Hospital2_rooms : MonoBehaviour{
 								ps_obj.room_no_allocate = counter_number;
 							}
 
-							ps_obj.Food_counter_filling_list.Add (counter_number.ToString ());
-							if (wphold.destination_point_name != counter_number.ToString ()) {
-								transform.Find ("orderNumber").gameObject.SetActive (true);
-								transform.Find ("order_img").gameObject.SetActive (true);
-							}
-							transform.Find ("orderNumber").GetComponent<TextMesh> ().text = ps_obj.Food_counter_filling_list.Count.ToString ();
+							queue_order ();
 							ps_obj.is_wheel_chair_req = true;
 
 							ps_obj.Food_counter_name_list.Add (room_counter_name);
@@ -167,12 +162,7 @@ public class Hospital2_rooms : MonoBehaviour{
 						}
 					}
 				} else if (!ps_obj.is_wheel_chair_Active && !ps_obj.is_wheel_chair_req) {
-					ps_obj.Food_counter_filling_list.Add (counter_number.ToString ());
-					if (wphold.destination_point_name != counter_number.ToString ()) {
-						transform.Find ("orderNumber").gameObject.SetActive (true);
-						transform.Find ("order_img").gameObject.SetActive (true);
-					}
-					transform.Find ("orderNumber").GetComponent<TextMesh> ().text = ps_obj.Food_counter_filling_list.Count.ToString ();
+					queue_order ();
 
 					ps_obj.Food_counter_name_list.Add (room_counter_name);
 					wphold.click_on_item ();
@@ -183,12 +173,7 @@ public class Hospital2_rooms : MonoBehaviour{
 
 	public void Player_Move_to_WheelChair(){
 		if (counter_number != 19) {
-			ps_obj.Food_counter_filling_list.Add (counter_number.ToString ());
-			if (wphold.destination_point_name != counter_number.ToString ()) {
-				transform.Find ("orderNumber").gameObject.SetActive (true);
-				transform.Find ("order_img").gameObject.SetActive (true);
-			}
-			transform.Find ("orderNumber").GetComponent<TextMesh> ().text = ps_obj.Food_counter_filling_list.Count.ToString ();
+			queue_order ();
 
 			ps_obj.Food_counter_name_list.Add (room_counter_name);
 			wphold.click_on_item ();
@@ -197,26 +182,26 @@ public class Hospital2_rooms : MonoBehaviour{
 
 	public void Towords_WheelChair(){
 		ps_obj.room_no_allocate = counter_number;
-		ps_obj.Food_counter_filling_list.Add (counter_number.ToString ());
-		if (wphold.destination_point_name != counter_number.ToString ()) {
-			transform.Find ("orderNumber").gameObject.SetActive (true);
-			transform.Find ("order_img").gameObject.SetActive (true);
-		}
-		transform.Find ("orderNumber").GetComponent<TextMesh> ().text = ps_obj.Food_counter_filling_list.Count.ToString ();
+		queue_order ();
 
 		ps_obj.Food_counter_name_list.Add (room_counter_name);
 	}
 
 	public void WheelChair_moveto_room(){
 		ps_obj.room_no_allocate = counter_number;
+		queue_order ();
+
+		ps_obj.Food_counter_name_list.Add (room_counter_name);
+		wphold.click_on_item ();
+	}
+
+	// Queues the nurse's trip to this room, its order number shown on the room.
+	void queue_order(){
 		ps_obj.Food_counter_filling_list.Add (counter_number.ToString ());
 		if (wphold.destination_point_name != counter_number.ToString ()) {
 			transform.Find ("orderNumber").gameObject.SetActive (true);
 			transform.Find ("order_img").gameObject.SetActive (true);
 		}
 		transform.Find ("orderNumber").GetComponent<TextMesh> ().text = ps_obj.Food_counter_filling_list.Count.ToString ();
-
-		ps_obj.Food_counter_name_list.Add (room_counter_name);
-		wphold.click_on_item ();
 	}
 }
