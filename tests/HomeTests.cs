@@ -344,32 +344,52 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void LeaderboardSignsInFirstAndASavedGameOnTheServerIsOfferedAndRestored()
+	public void TheStartSignsInAndASavedGameOnTheServerIsOfferedUntilDeclined()
 	{
 		var g = Home.Start(Home.Energy(8, 7 * 1800));
-		Assert.Contains("signed in", g.Tap(R + "base_ui/leader_btn"));
+		Assert.Contains("signed in", g.Output);
 		Assert.False(g.Active(R + "SaveData_Prompt"));
 		Assert.Contains("play games: leaderboard YOUR_LEADERBOARD_ID", g.Tap(R + "base_ui/leader_btn"));
 		g.Tap(R + "base_ui/energy_bg/bg/buy_energy");
 		g.Tap(Home.Shop + "Energy_purchase/Energy1/buy_btn");
 		Assert.Contains("saved game Hospital_SaveData written", g.Tap(Home.Confirm + "Coin/buy_btn_coin"));
 
-		g = Home.Restart(g, "Total_gem", 0, "Total_money", 7);
-		Assert.False(g.Active(R + "SaveData_Prompt"));
-		g.Tap(R + "base_ui/leader_btn");
+		g = Home.Restart(g);
 		Assert.True(g.Active(R + "SaveData_Prompt"));
-		Assert.Contains("scene loaded: home", g.Tap(R + "SaveData_Prompt/YesBtn"));
-		g.Run("wait 1");
-		Assert.Equal("6", g.Label(R + "base_ui/diamond_bg/bg/gem_label"));
-		Assert.Equal("1300", g.Label(R + "base_ui/money_bg/bg/coin_label"));
-		Assert.False(g.Active(R + "SaveData_Prompt"));
-
-		g = Home.Restart(g, "isLoadFromServer", 1);
-		g.Tap(R + "base_ui/leader_btn");
 		g.Tap(R + "SaveData_Prompt/NoBtn");
 		Assert.Equal("0", g.Pref("isLoadFromServer"));
 		g = Home.Restart(g);
-		g.Tap(R + "base_ui/leader_btn");
 		Assert.False(g.Active(R + "SaveData_Prompt"));
+	}
+
+	// An upgrade finished in the store saves the game; a new install (fresh prefs, the same saved
+	// games) is offered it on home and on Yes has its coins, energy, levels, upgrades, rooms and timers.
+	[Fact]
+	public void AnUpgradeFinishedInTheStoreIsSavedAndANewInstallRestoresIt()
+	{
+		const string Counter = "resort_upgrade/all_counters/counter";
+		var g = Stores.Open(1, 20, Stores.Energy(13) + Stores.Int("Total_money", 3000)).Brief();
+		g.Tap(Counter + "1");
+		g.Tap("UI Root/upgrade_panel/Panel/buy_btn");
+		g.Tap(Counter + "3");
+		g.Tap("UI Root/upgrade_panel/Panel/buy_btn");
+		g.Tap("resort_upgrade/room14/GameObject");
+		Assert.Contains("saved game Hospital_SaveData written", g.Run("wait 121"));
+
+		var fresh = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+		File.WriteAllText(fresh, Stores.Str("language_select", "english") + Stores.Int("story_entry", 1));
+		File.Copy(Path.ChangeExtension(g.PrefsFile, null) + "-savedgames.txt", Path.ChangeExtension(fresh, null) + "-savedgames.txt");
+		g = new Game(fresh);
+		g.Run("wait 3.5");
+		Assert.True(g.Active(R + "SaveData_Prompt"));
+		Assert.Contains("scene loaded: home", g.Tap(R + "SaveData_Prompt/YesBtn"));
+		g.Run("wait 1");
+		Assert.Equal("1500", g.Label(R + "base_ui/money_bg/bg/coin_label"));
+		Assert.Equal("13/15", g.Label(R + "base_ui/energy_bg/bg/energy_label"));
+		Assert.Equal(Stores.Levels(20), g.Pref("mode3_level_unlock_key"));
+		Assert.Equal("2", g.Pref("HospitalFood1_upgrade"));
+		Stores.Press(g, 1, 20).Brief().Run("wait 1");
+		Assert.Matches("text=\"[12]:\\d\\d\"", g.Run("show " + Counter + "3/timer_on"));
+		Assert.False(g.Active("resort_upgrade/room14"));
 	}
 }

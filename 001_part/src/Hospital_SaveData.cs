@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using GooglePlayGames;
@@ -14,11 +15,30 @@ public class Hospital_SaveData : MonoBehaviour {
 		"Achivement_Cure_Patients", "Achivement_Served_Medicins", "Achivement_Total_Earn_Coin", "Achivement_Lost_Patients", "Achivement_Unlock_Levels",
 		"Hospital2_Big_Tree1", "Hospital2_Big_Tree2", "Hospital2_Cylender", "Hospital2_Flowers", "Hospital2_Gamla1",
 		"Hospital2_Sofa_Table", "Hospital2_Sofa_mat", "Hospital2_Welcome_mat", "Hospital2_curtain",
-		"isInApp", "isUnlimited_energy", "isModeUnlock_byInapp"
+		"isInApp", "isUnlimited_energy", "isModeUnlock_byInapp",
+		"Hospital_upgrade_value_key", "Hospital2_upgrade_value_key", "counter_timer_on_hospital", "counter_timer_on_hospital2",
+		"Hospitalroom14_buy", "Hospitalroom16_buy", "Hospitalroom18_buy", "Hospitalroom19_buy",
+		"Hospital2room14_buy", "Hospital2room16_buy", "Hospital2room18_buy", "Hospital2room19_buy",
+		"10001", "Date_10001", "last_time_energy_notification_set"
 	};
 
 	void Awake () {
 		PlayGamesPlatform.Activate ();
+	}
+
+	void Start () {
+		login ();
+	}
+
+	// the progress keys, the stores' counters and their upgrade timers ("101".."116", set at "Date_" / "Date2_")
+	List<string> saved_keys () {
+		List<string> keys = new List<string> (progress_keys);
+		keys.AddRange (GetComponent<Hospital_store> ().counter_name);
+		keys.AddRange (GetComponent<Hospital2_store> ().counter_name);
+		for (int i = 101; i <= 116; i++) {
+			keys.AddRange (new string[] { i.ToString (), "Date_" + i, "Date2_" + i });
+		}
+		return keys;
 	}
 
 	void Update () {
@@ -26,7 +46,7 @@ public class Hospital_SaveData : MonoBehaviour {
 			isSaveDataOnServer = false;
 			if (Social.localUser.authenticated) {
 				StringBuilder data = new StringBuilder ();
-				foreach (string key in progress_keys) {
+				foreach (string key in saved_keys ()) {
 					if (PlayerPrefs.HasKey (key)) {
 						string s = PlayerPrefs.GetString (key);
 						data.Append (key + "\t" + (s != string.Empty ? "s\t" + s : "i\t" + PlayerPrefs.GetInt (key)) + "\n");
@@ -68,6 +88,9 @@ public class Hospital_SaveData : MonoBehaviour {
 			}
 			PlayerPrefsX.SetBool ("isLoadFromServer", false);
 			StoreManagerScript.isUnlimited_energy = PlayerPrefsX.GetBool ("isUnlimited_energy");
+			// the stores read the restored upgrades and timers again
+			GetComponent<Hospital_store> ().Invoke ("Start", 0f);
+			GetComponent<Hospital2_store> ().Invoke ("Start", 0f);
 			Application.LoadLevel ("home");
 		});
 	}
