@@ -73,6 +73,14 @@ public class Store2Tests
 	}
 
 	[Fact]
+	public void AThreeLevelCounterAtItsTopShowsItsTickOnEntry()
+	{
+		var g = Stores.Open(2, 20, Stores.Int("Hospital2room1_upgrade", 3)).Brief();
+		Assert.True(g.Active(Counter + "6/tick"));
+		Assert.DoesNotContain("exception", g.Output);
+	}
+
+	[Fact]
 	public void ATimerWhoseTimePassedWhileThePlayerWasClosedEndsAtTheNextStart()
 	{
 		var g = Stores.Open(2, 20).Brief();

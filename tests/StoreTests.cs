@@ -242,6 +242,20 @@ public class StoreTests
 		Assert.False(g.Active(Counter + "1/already_anim/anim1"));
 	}
 
+	// The code reads a price past a three-level counter's top whenever the counters refresh.
+	[Fact]
+	public void AnUpgradeBesideAThreeLevelCounterAtItsTopSpendsOnceAndClosesThePrompt()
+	{
+		var g = Stores.Open(1, 20, Stores.Int("Hospitalroom1_upgrade", 3)).Brief();
+		Assert.True(g.Active(Counter + "6/tick"));
+		g.Tap(Counter + "1");
+		g.Tap("UI Root/upgrade_panel/Panel/buy_btn");
+		Assert.False(g.Active("UI Root/upgrade_panel"));
+		Assert.Equal("1000", g.Pref("Total_money"));
+		Assert.DoesNotContain("collider=off", g.Run("show " + Counter + "2"));
+		Assert.DoesNotContain("exception", g.Output);
+	}
+
 	[Fact]
 	public void AnUpgradeOfNoGemsTakesThreeMinutes()
 	{
