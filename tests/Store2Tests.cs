@@ -22,6 +22,9 @@ public class Store2Tests
 		Assert.Equal("2:30", g.Label("UI Root/briefing_panel/Panel/Time_value"));
 		Assert.Equal("2", g.Label("UI Root/base_ui/start_btn/Energy_Label"));
 		Assert.True(g.Active("UI Root/base_ui/energy_bg/bg/buy_energy"));
+		g.Brief();
+		Assert.True(g.Active("UI Root/Energy_Notify_Prompt/call_out/Label"));
+		Assert.False(g.Active("UI Root/Energy_Notify_Prompt/call_out/Label2"));
 	}
 
 	// Hospital 1 stays at level 1 meanwhile: notices and the wheelchair follow hospital 2's level.

@@ -175,7 +175,8 @@ public class StoreTests
 	{
 		var g = Stores.Open(1, level).Brief();
 		Assert.True(g.Active("UI Root/Energy_Notify_Prompt"));
-		Assert.True(g.Active("UI Root/Energy_Notify_Prompt/call_out/" + label));
+		foreach (var line in new[] { "Label", "Label1", "Label2" })
+			Assert.Equal(line == label, g.Active("UI Root/Energy_Notify_Prompt/call_out/" + line));
 		Assert.Equal(text, g.Label("UI Root/Energy_Notify_Prompt/call_out/" + label));
 		Assert.Equal("1", g.Pref("Hospitalenergynotification_" + level));
 		Assert.Equal(level == 31, g.Active("UI Root/notify_panel"));
