@@ -3,7 +3,7 @@ using Xunit;
 // Hospital 2's store (mode 4): its own level, keys and level manager.
 public class Store2Tests
 {
-	const string Counter = "resort_upgrade/all_counters/counter";
+	const string Counter = "resort_upgrade/all_counters/counter", Shop = Home.Shop;
 
 	[Fact]
 	public void BriefingShowsHospitalTwosLevelManagerForTwoLevels()
@@ -117,8 +117,17 @@ public class Store2Tests
 	{
 		var g = Stores.Open(2, 40, Stores.Energy(2)).Brief();
 		g.Tap("UI Root/base_ui/start_btn");
-		Assert.True(g.Active("UI Root/INAppHandler/In_appPrompt/Panel/Energy_purchase"));
+		Assert.True(g.Active(Shop + "Energy_purchase"));
 		Assert.DoesNotContain("scene loaded", g.Run("wait 2"));
+		g.Tap(Shop + "Energy_purchase/Energy1/buy_btn");
+		g.Tap(Home.Confirm + "Coin/buy_btn_coin");
+		Assert.Equal("7", g.Pref("Total_energy"));
+		Assert.Equal("6", g.Pref("Total_gem"));
+		g.Run("wait 2.1");
+		Assert.False(g.Active("UI Root/In_appPrompt"));
+		Assert.Equal("7/15", g.Label("UI Root/energy_label"));
+		g.Tap("UI Root/base_ui/start_btn");
+		Assert.Contains("scene loaded: hospital2_gameplay", g.Run("wait 1.5"));
 	}
 
 	[Fact]
@@ -172,8 +181,14 @@ public class Store2Tests
 		var g = Stores.Open(2, 3, Stores.Int("Total_money", 499)).Brief();
 		g.Tap("resort_upgrade/Big_Tree1");
 		Assert.False(g.Active("UI Root/decorative_purchase_panel"));
-		Assert.True(g.Active("UI Root/INAppHandler/In_appPrompt/Panel/CoinInApp"));
+		Assert.True(g.Active(Shop + "CoinInApp"));
 		Assert.Equal("499", g.Pref("Total_money"));
+		Assert.Contains("tap ignored", g.Tap("resort_upgrade/Flowers"));
+		g.Tap(Shop + "cross_btn");
+		g.Run("wait 0.6");
+		Assert.False(g.Active("UI Root/In_appPrompt"));
+		g.Tap("resort_upgrade/Flowers");
+		Assert.True(g.Active("UI Root/decorative_purchase_panel"));
 	}
 
 	[Fact]

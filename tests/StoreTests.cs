@@ -69,7 +69,7 @@ public static class Stores
 
 public class StoreTests
 {
-	const string Counter = "resort_upgrade/all_counters/counter";
+	const string Counter = "resort_upgrade/all_counters/counter", Shop = Home.Shop;
 
 	[Fact]
 	public void BriefingShowsTheLevelManagersFiguresForTwoLevels()
@@ -220,14 +220,26 @@ public class StoreTests
 		Assert.Equal("1", g.Pref("HospitalFood1_upgrade"));
 	}
 
+	// The shop's video gives 1 coin outside home; its cross turns the counters back on.
 	[Fact]
-	public void AnUpgradeWithoutEnoughCoinsOpensTheCoinShop()
+	public void AnUpgradeWithoutEnoughCoinsOpensTheCoinShopAndBuysOnceTheCoinsSuffice()
 	{
 		var g = Upgrading(Stores.Int("Total_money", 299));
-		Assert.True(g.Active("UI Root/INAppHandler/In_appPrompt"));
-		Assert.True(g.Active("UI Root/INAppHandler/In_appPrompt/Panel/CoinInApp"));
+		Assert.True(g.Active(Shop + "CoinInApp"));
 		Assert.Equal("299", g.Pref("Total_money"));
 		Assert.False(g.Has("101"));
+		Assert.Contains("tap ignored", g.Tap(Counter + "2"));
+		g.Tap(Shop + "CoinInApp/Coin2/buy_btn");
+		Assert.Equal("1", g.Label("UI Root/VideoAddCongoPrompt/videoBg/videoAmount"));
+		g.Tap("UI Root/VideoAddCongoPrompt/videoBg/okBtn");
+		Assert.Equal("300", g.Label("UI Root/money_label"));
+		g.Tap(Shop + "cross_btn");
+		g.Run("wait 0.6");
+		Assert.False(g.Active("UI Root/In_appPrompt"));
+		Assert.DoesNotContain("collider=off", g.Run("show " + Counter + "2"));
+		g.Tap("UI Root/upgrade_panel/Panel/buy_btn");
+		Assert.Equal("0", g.Pref("Total_money"));
+		Assert.Equal("120", g.Pref("101"));
 	}
 
 	[Fact]
@@ -296,7 +308,7 @@ public class StoreTests
 		g.Run("wait 1.1");
 		g.Tap(Counter + "1");
 		g.Tap("UI Root/finish_now_panel/Panel/gem_btn");
-		Assert.True(g.Active("UI Root/INAppHandler/In_appPrompt/Panel/GemsInApp"));
+		Assert.True(g.Active(Shop + "GemsInApp"));
 		Assert.Equal("1", g.Pref("Total_gem"));
 		Assert.Equal("1", g.Pref("HospitalFood1_upgrade"));
 	}
@@ -368,7 +380,7 @@ public class StoreTests
 	{
 		var g = Stores.Open(1, 20, Stores.Energy(1)).Brief();
 		g.Tap("UI Root/base_ui/start_btn");
-		Assert.True(g.Active("UI Root/INAppHandler/In_appPrompt/Panel/Energy_purchase"));
+		Assert.True(g.Active(Shop + "Energy_purchase"));
 		Assert.DoesNotContain("scene loaded", g.Run("wait 2"));
 		Assert.Equal("1", g.Pref("Total_energy"));
 	}
