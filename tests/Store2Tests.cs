@@ -3,7 +3,7 @@ using Xunit;
 // Hospital 2's store (mode 4): its own level, keys and level manager.
 public class Store2Tests
 {
-	const string Counter = "resort_upgrade/all_counters/counter";
+	const string Counter = "resort_upgrade/all_counters/counter", Shop = Home.Shop;
 
 	[Fact]
 	public void BriefingShowsHospitalTwosLevelManagerForTwoLevels()
@@ -22,6 +22,9 @@ public class Store2Tests
 		Assert.Equal("2:30", g.Label("UI Root/briefing_panel/Panel/Time_value"));
 		Assert.Equal("2", g.Label("UI Root/base_ui/start_btn/Energy_Label"));
 		Assert.True(g.Active("UI Root/base_ui/energy_bg/bg/buy_energy"));
+		g.Brief();
+		Assert.True(g.Active("UI Root/Energy_Notify_Prompt/call_out/Label"));
+		Assert.False(g.Active("UI Root/Energy_Notify_Prompt/call_out/Label2"));
 	}
 
 	// Hospital 1 stays at level 1 meanwhile: notices and the wheelchair follow hospital 2's level.
@@ -73,6 +76,14 @@ public class Store2Tests
 	}
 
 	[Fact]
+	public void AThreeLevelCounterAtItsTopShowsItsTickOnEntry()
+	{
+		var g = Stores.Open(2, 20, Stores.Int("Hospital2room1_upgrade", 3)).Brief();
+		Assert.True(g.Active(Counter + "6/tick"));
+		Assert.DoesNotContain("exception", g.Output);
+	}
+
+	[Fact]
 	public void ATimerWhoseTimePassedWhileThePlayerWasClosedEndsAtTheNextStart()
 	{
 		var g = Stores.Open(2, 20).Brief();
@@ -106,8 +117,17 @@ public class Store2Tests
 	{
 		var g = Stores.Open(2, 40, Stores.Energy(2)).Brief();
 		g.Tap("UI Root/base_ui/start_btn");
-		Assert.True(g.Active("UI Root/INAppHandler/In_appPrompt/Panel/Energy_purchase"));
+		Assert.True(g.Active(Shop + "Energy_purchase"));
 		Assert.DoesNotContain("scene loaded", g.Run("wait 2"));
+		g.Tap(Shop + "Energy_purchase/Energy1/buy_btn");
+		g.Tap(Home.Confirm + "Coin/buy_btn_coin");
+		Assert.Equal("7", g.Pref("Total_energy"));
+		Assert.Equal("6", g.Pref("Total_gem"));
+		g.Run("wait 2.1");
+		Assert.False(g.Active("UI Root/In_appPrompt"));
+		Assert.Equal("7/15", g.Label("UI Root/energy_label"));
+		g.Tap("UI Root/base_ui/start_btn");
+		Assert.Contains("scene loaded: hospital2_gameplay", g.Run("wait 1.5"));
 	}
 
 	[Fact]
@@ -161,8 +181,14 @@ public class Store2Tests
 		var g = Stores.Open(2, 3, Stores.Int("Total_money", 499)).Brief();
 		g.Tap("resort_upgrade/Big_Tree1");
 		Assert.False(g.Active("UI Root/decorative_purchase_panel"));
-		Assert.True(g.Active("UI Root/INAppHandler/In_appPrompt/Panel/CoinInApp"));
+		Assert.True(g.Active(Shop + "CoinInApp"));
 		Assert.Equal("499", g.Pref("Total_money"));
+		Assert.Contains("tap ignored", g.Tap("resort_upgrade/Flowers"));
+		g.Tap(Shop + "cross_btn");
+		g.Run("wait 0.6");
+		Assert.False(g.Active("UI Root/In_appPrompt"));
+		g.Tap("resort_upgrade/Flowers");
+		Assert.True(g.Active("UI Root/decorative_purchase_panel"));
 	}
 
 	[Fact]
