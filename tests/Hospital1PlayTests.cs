@@ -453,20 +453,17 @@ public class Hospital1PlayTests
 		Assert.True(g.Active("Player/hand_full_anim/anim_1"));
 	}
 
-	// In the level-1 tutorial a tap on the dustbin ends the tutorial: its prompt off, time and colliders back.
+	// The level-1 tutorial turns the dustbin off with every other place, so a tap on it cannot end the tutorial.
 	[Fact]
-	public void DustbinDuringTheLevel1TutorialEndsTheTutorial()
+	public void DustbinIsOffDuringTheLevel1Tutorial()
 	{
 		var g = new Game();
 		g.Run("wait 3", "tap language_prompt/Panel/ok_btn", "tap Story/skip_btn", "wait 3");
 		g = Play1.Enter(g, 1);
 		g.Run("wait 2");
 		Assert.True(g.Active("tutorial/tut_tapKey"));
-		var clock = g.Label("UI Root/time_label");
-		g.Tap("dust6");
-		Assert.Equal(0, g.IntPref("isHospitalTutorial"));
-		g.Run("wait 1.5");
-		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
-		Assert.DoesNotContain("tap ignored", g.Tap("floor_Counters/Food3"));
+		Assert.Contains("tap ignored", g.Tap("dust6"));
+		Assert.Equal(1, g.IntPref("isHospitalTutorial"));
+		Assert.True(g.Active("tutorial/tut_tapKey"));
 	}
 }
