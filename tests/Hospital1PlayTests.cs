@@ -89,6 +89,31 @@ public static class Play1
 		g.Run("wait 5.5");
 		return served;
 	}
+
+	// A won level that is the fifth since the player was last asked opens the rate-us prompt (either hospital).
+	public static string RateUsDue = Stores.Int("rate_check", 0) + Stores.Int("rate_count", 4) + Stores.Int("ratee_number", 5);
+
+	// The rate-us prompt answered: Yes wants stars first; 2 stars lead to the feedback prompt,
+	// whose close leaves the prompt open; 5 stars then lead to the store page and close it.
+	public static void RateTwoThenFiveStars(this Game g)
+	{
+		const string P = "UI Root/rate_us_prompt_new/Panel/";
+		Assert.True(g.Active("UI Root/rate_us_prompt_new"));
+		g.Tap(P + "rate_yes");
+		Assert.True(g.Active(P + "rate_yes/Label2"));
+		g.Tap(P + "2");
+		Assert.True(g.Active(P + "2/fill"));
+		Assert.False(g.Active(P + "3/fill"));
+		Assert.DoesNotContain("open url", g.Tap(P + "rate_yes"));
+		Assert.True(g.Active("UI Root/rate_us_Feedback_prompt"));
+		Assert.Equal("1", g.Pref("rate_check"));
+		g.Tap("UI Root/rate_us_Feedback_prompt/Panel/close_btn");
+		Assert.False(g.Active("UI Root/rate_us_Feedback_prompt"));
+		g.Tap(P + "5");
+		Assert.True(g.Active(P + "5/fill"));
+		Assert.Contains("open url: https://play.google.com/store/apps/details?id=crazygames.games.hr", g.Tap(P + "rate_yes"));
+		Assert.False(g.Active("UI Root/rate_us_prompt_new"));
+	}
 }
 
 public class Hospital1PlayTests
@@ -451,6 +476,15 @@ public class Hospital1PlayTests
 		g.Tap("lugg8");
 		g.Run("wait 0.5");
 		Assert.True(g.Active("Player/hand_full_anim/anim_1"));
+	}
+
+	[Fact]
+	public void AWonLevelAsksToRateUs()
+	{
+		var g = Play1.Level(2, Play1.RateUsDue);
+		g.PlayOut();
+		Assert.True(g.Active("UI Root/level_comp_prompt"));
+		g.RateTwoThenFiveStars();
 	}
 
 	// The level-1 tutorial turns the dustbin off with every other place, so a tap on it cannot end the tutorial.

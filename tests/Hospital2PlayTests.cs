@@ -184,6 +184,15 @@ public class Hospital2PlayTests
 		Assert.Equal("2", g.Label("UI Root/briefing_panel/Panel/level_no"));
 	}
 
+	[Fact]
+	public void AWonLevelAsksToRateUs()
+	{
+		var g = Play2.Level(1, Play1.RateUsDue);
+		g.PlayOut();
+		Assert.True(g.Active("UI Root/level_comp_prompt"));
+		g.RateTwoThenFiveStars();
+	}
+
 	// One patient served (40 >= target 30, below 60 for two stars), two lost: one star; the two
 	// stars won before stay.
 	[Fact]
