@@ -478,6 +478,15 @@ public class Hospital1PlayTests
 		Assert.True(g.Active("Player/hand_full_anim/anim_1"));
 	}
 
+	// The doctors of the rooms bought play one of their three breathing animations at their desks.
+	[Fact]
+	public void DoctorsBreatheAtTheirDesks()
+	{
+		var g = Play1.Level(2);
+		foreach (var room in new[] { "11", "12" })
+			Assert.Matches("^Dr anim=breath_Animation_[012]$", g.Run("show rooms/room" + room + "/Dr").Trim());
+	}
+
 	[Fact]
 	public void AWonLevelAsksToRateUs()
 	{
