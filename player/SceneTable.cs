@@ -1,6 +1,7 @@
 // The scene table (scenes.txt): the scenes are not Unity files; each line is one object a scene
 // holds:  scene <TAB> path <TAB> flags <TAB> components <TAB> fields
-//   flags:      "-", or a comma list of: off (inactive), prefab (not in the scene; instantiated), tag=NAME
+//   flags:      "-", or a comma list of: off (inactive), prefab (not in the scene; instantiated), tag=NAME,
+//               lacks=NAME (the object has no child NAME: Transform.Find gives null for it)
 //   components: "-", or a comma list of type names (the game's scripts, engine and NGUI components)
 //   fields:     "name=value" or "Type.name=value", separated by ";"; lists and arrays take "a,b,c",
 //               vectors "x y z"; objects are paths ("UI Root/Panel/ok"), prefabs their names,
@@ -73,6 +74,7 @@ public class SceneTable
 		{
 			if (f == "off") go.SetActive(false);
 			else if (f.StartsWith("tag=")) go.tag = f.Substring(4);
+			else if (f.StartsWith("lacks=")) EngineLoop.MarkLacking(go, f.Substring(6));
 		}
 		foreach (var name in Column(row, 3).Split(',').Select(n => n.Trim()).Where(n => n.Length > 0))
 		{

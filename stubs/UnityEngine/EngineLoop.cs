@@ -153,6 +153,7 @@ namespace UnityEngine
 		}
 
 		public static void MarkAsset(GameObject prefab) { prefab.asset = true; }
+		public static void MarkLacking(GameObject go, string child) { go.lacks.Add(child); }
 	}
 
 	public class WaitForSeconds

@@ -46,6 +46,7 @@ namespace UnityEngine
 	{
 		internal bool active = true, keep, asset;
 		internal string tagName = "Untagged";
+		internal readonly HashSet<string> lacks = new HashSet<string>();
 		internal readonly List<Component> components = new List<Component>();
 		readonly Transform tr;
 
@@ -171,12 +172,16 @@ namespace UnityEngine
 		public int GetSiblingIndex() { return parentT == null ? Scene.roots.IndexOf(go) : parentT.children.IndexOf(this); }
 
 		// Walks direct children segment by segment, inactive ones included; a missing segment
-		// is created on the spot as a blank child: the widget of the scene that is not written.
+		// is created on the spot as a blank child: the widget of the scene that is not written,
+		// unless the scene says the object lacks that child (then null, as Unity's Find).
 		public Transform Find(string path)
 		{
 			var t = this;
 			foreach (var part in path.Split('/'))
+			{
+				if (t.Child(part) == null && t.go.lacks.Contains(part)) return null;
 				t = t.Child(part) ?? new GameObject(part, t).transform;
+			}
 			return t;
 		}
 		internal Transform Child(string part)
@@ -377,6 +382,7 @@ namespace UnityEngine
 		static GameObject Copy(GameObject g, Transform parent, Dictionary<Object, Object> map)
 		{
 			var c = new GameObject(g.name, parent) { active = g.active, tagName = g.tagName };
+			c.lacks.UnionWith(g.lacks);
 			c.transform.localPosition = g.transform.localPosition;
 			c.transform.localScale = g.transform.localScale;
 			map[g] = c;
