@@ -33,6 +33,10 @@ public class Hospital2_wayPointMover : wayPoint_walker {
 			do_task (ps_obj.Food_counter_name_list [0]);
 		}
 		stand (ps_obj.facing_val_save);
+		if (ps_obj.is_wheel_chair_Active && ps_obj.Cust_on_wheelchair != null) {
+			// a ride keeps its own room, whoever was given a room meanwhile
+			ps_obj.room_no_allocate = int.Parse (ps_obj.Cust_on_wheelchair.GetComponent<Hospital2_customer> ().alloted_room_name.Substring (4));
+		}
 		waypointsHolder.remove_food_item ();
 		if (!isStartMoving && ps_obj.Food_counter_filling_list.Count > 0) {
 			waypointsHolder.click_on_item ();
@@ -102,14 +106,28 @@ public class Hospital2_wayPointMover : wayPoint_walker {
 	}
 
 	// The wheelchair stand: the nurse takes the wheelchair (with the old patient waiting there,
-	// who is then led to the room of the disease), or brings it back.
+	// who is then led to the room of the disease), or brings it back. While that room is taken
+	// or not bought, the patient waits on at the stand, on its patience, and the nurse goes on;
+	// if it has left meanwhile, the wheelchair stays.
 	void wheel_chair_stand () {
 		Hospital2_rooms stand = GameObject.Find ("rooms/room7").GetComponent<Hospital2_rooms> ();
 		if (ps_obj.is_wheel_chair_req) {
 			ps_obj.is_wheel_chair_req = false;
+			if (ps_obj.Cust_on_wheelchair == null && ps_obj.wheelchair_needed.Count == 0) {
+				return;
+			}
+			if (ps_obj.Cust_on_wheelchair != null && !room_free (ps_obj.Cust_on_wheelchair)) {
+				Hospital2_wayHolder waiting = ps_obj.Cust_on_wheelchair.GetComponent<Hospital2_wayHolder> ();
+				if (waiting.fillbar == null && !waiting.exit_customer) {
+					waiting.add_bar_to_customer ();
+				}
+				return;
+			}
 			ps_obj.is_wheel_chair_Active = true;
 			stand.wheel_chair.SetActive (false);
 			if (ps_obj.Cust_on_wheelchair != null) {
+				// its wait at the stand is over: the bar goes (seating it stops the bar's routine)
+				Destroy (ps_obj.Cust_on_wheelchair.GetComponent<Hospital2_wayHolder> ().fillbar);
 				Hospital2_customer patient = ps_obj.Cust_on_wheelchair.GetComponent<Hospital2_customer> ();
 				patient.cust_disease = patient.cust_disease_temp;
 				stand.room_customer = null;
@@ -122,6 +140,12 @@ public class Hospital2_wayPointMover : wayPoint_walker {
 			ps_obj.is_wheel_chair_Active = false;
 			stand.wheel_chair.SetActive (true);
 		}
+	}
+
+	// The room of the old patient's disease is bought and empty (and the patient has not left).
+	bool room_free (GameObject rider) {
+		GameObject room = GameObject.Find ("rooms/room" + rider.GetComponent<Hospital2_customer> ().cust_disease_temp.name);
+		return !rider.GetComponent<Hospital2_wayHolder> ().exit_customer && ps_obj.all_rooms.Contains (room) && room.GetComponent<Hospital2_rooms> ().isroom_empty;
 	}
 
 	// The X-ray (Food10) goes on the bill of the patient whose scan starts.

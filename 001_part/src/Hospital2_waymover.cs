@@ -4,7 +4,8 @@ using UnityEngine;
 // Walks a patient along the path its Hospital2_wayHolder sets and, where the path ends, does
 // what the patient does there: takes a reception chair and waits, asks for its items in the
 // room or on the sofa, waits for the wheelchair, queues at the exit reception to pay, leaves.
-// A tap on a waiting patient picks it: the empty rooms of its disease light up.
+// A tap on a waiting patient (or the old patient riding the wheelchair) picks it: the empty
+// rooms of its disease light up.
 public class Hospital2_waymover : wayPoint_walker {
 	public bool suspended, customer_StartMoving, stop_next_bool, reset_check_wait_on_enter;
 	public Vector3 targetPosition;
@@ -45,7 +46,8 @@ public class Hospital2_waymover : wayPoint_walker {
 	}
 
 	void OnMouseDown () {
-		if (!at_reception || !cust_manage_obj.customer_onreception.Contains (name)) {
+		bool riding = ps_obj.is_wheel_chair_Active && ps_obj.Cust_on_wheelchair == gameObject && cust.is_on_wheel_chair;
+		if (!riding && (!at_reception || !cust_manage_obj.customer_onreception.Contains (name))) {
 			return;
 		}
 		ps_obj.rooms_touch_layer ();
