@@ -51,10 +51,17 @@ public static class Play1
 	// served where ("cust2 Food3 sofa", "cust1 Food3 room11").
 	public static List<string> PlayOut(this Game g, params string[] given)
 	{
-		var room = given.ToDictionary(p => p.Split(':')[0], p => p.Split(':')[1]);
+		var served = g.PlayUntil(g.Result, given.ToDictionary(p => p.Split(':')[0], p => p.Split(':')[1]));
+		g.Run("wait 5.5");
+		return served;
+	}
+
+	// The same until done() holds; room holds the patients' rooms, those it gives added.
+	public static List<string> PlayUntil(this Game g, Func<bool> done, Dictionary<string, string> room)
+	{
 		var served = new List<string>();
 		string rider = null;
-		for (int step = 0; step < 600 && !g.Result(); step++)
+		for (int step = 0; step < 600 && !done(); step++)
 		{
 			int total = (int)g.Static(g.Scene == "hospital2_gameplay" ? "Hospital2_customer_manager" : "Hospital_customer_manager", "customer_total");
 			foreach (var name in Enumerable.Range(1, total).SelectMany(i => new[] { "cust" + i, "cust" + i + "_child" }))
@@ -86,7 +93,6 @@ public static class Play1
 			if (g.Active("floor_Counters/Exit_reception/request_bg")) g.Tap("floor_Counters/Exit_reception");
 			g.Run("wait 0.5");
 		}
-		g.Run("wait 5.5");
 		return served;
 	}
 }
@@ -394,6 +400,60 @@ public class Hospital1PlayTests
 		g.PlayOut("cust2:12");
 		Assert.True(g.Result());
 		Assert.Equal(9, (int)g.Static("Hospital_customer_manager", "customer_served"));
+	}
+
+	// Level 25: while the old patient (cust2) rides, cust1 is given room 11 and the nurse fetches
+	// its Food3 with the wheelchair: the ride keeps its own room, cust2 stays seated, and a tap
+	// on it lights room 12 again; it is wheeled there and the level ends.
+	[Fact]
+	public void OldPatientRidingKeepsItsRoomWhileAnotherIsGivenOneAndIsPickedAgainOnTheWheelchair()
+	{
+		var g = Play1.Level(25);
+		g.Run("wait 16");
+		g.Tap("cust2", "rooms/room7");
+		g.Run("wait 0.5");
+		g.Tap("rooms/room7");
+		g.Run("wait 0.5");
+		Assert.False(Play1.On(g.Child("rooms/room7", "room_grey")));
+		Assert.True(Play1.On(g.Child("rooms/room12", "entry_arrow")));
+		g.Tap("cust1", "rooms/room11");
+		g.Run("wait 4");
+		Assert.Equal("Food3", g.Asks("cust1"));
+		Assert.DoesNotContain("exception", g.Tap("floor_Counters/Food3") + g.Run("wait 4"));
+		Assert.Contains("cust2", g.Run("show Player/Wheel_chair_back"));
+		g.Tap("cust2");
+		Assert.True(Play1.On(g.Child("rooms/room12", "entry_arrow")));
+		g.Tap("rooms/room12");
+		g.Run("wait 1");
+		Assert.DoesNotContain("cust2", g.Run("show Player"));
+		g.PlayOut("cust1:11", "cust2:12");
+		Assert.True(g.Result());
+		Assert.Equal(9, (int)g.Static("Hospital_customer_manager", "customer_served"));
+	}
+
+	// Level 25: room 12 is taken (cust8) when the nurse comes for the waiting old patient (cust2):
+	// she leaves the wheelchair at the stand, cust2 waits there on its patience, and she serves
+	// on; once cust8 has left room 12 for the sofa she wheels cust2 there, and the level ends.
+	[Fact]
+	public void OldPatientWhoseRoomIsTakenWaitsAtTheStandWhileTheNurseServesOnThenRidesThere()
+	{
+		var g = Play1.Level(25);
+		g.Run("wait 16");
+		g.Tap("cust2", "rooms/room7");
+		var room = new Dictionary<string, string>();
+		g.PlayUntil(() => room.ContainsKey("cust8"), room);
+		Assert.Equal("12", room["cust8"]);
+		g.Tap("rooms/room7");
+		g.PlayUntil(() => Play1.On(g.Child("cust2", "CustomerBar(Clone)")), room);
+		Assert.True(Play1.On(g.Child("rooms/room7", "wheel_chair")));
+		g.PlayUntil(() => Play1.On(g.Child("cust8", "sitting_anim")), room);
+		g.Tap("rooms/room7");
+		g.PlayUntil(() => g.Run("show Player/Wheel_chair_back").Contains("cust2"), room);
+		g.Tap("cust2", "rooms/room12");
+		room["cust2"] = "12";
+		g.PlayUntil(g.Result, room);
+		Assert.Equal(9, (int)g.Static("Hospital_customer_manager", "customer_served"));
+		Assert.DoesNotContain("exception", g.Output);
 	}
 
 	// Level 19's fifth patient needs an X-ray: the door opens as it heads there, closes for the

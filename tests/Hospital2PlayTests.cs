@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -290,5 +291,61 @@ public class Hospital2PlayTests
 		g.Run("wait 1");
 		Assert.True(Play1.On(g.Child("rooms/room7", "wheel_chair")));
 		Assert.Equal("invoice_img", g.Asks(patient));
+	}
+
+	// Level 25: while the old patient rides, another waiting patient is given its room and the
+	// nurse fetches its item with the wheelchair: the ride keeps its own room (18), the patient
+	// stays seated, and a tap on it lights room 18 again; it is wheeled there and the level ends.
+	[Fact]
+	public void OldPatientRidingKeepsItsRoomWhileAnotherIsGivenOneAndIsPickedAgainOnTheWheelchair()
+	{
+		var g = Play2.Level(25, string.Concat(new[] { 14, 16, 18, 19 }.Select(r => Stores.Int("Hospital2room" + r + "_buy", 1))));
+		var patient = g.WaitFor("7");
+		g.Tap(patient, "rooms/room7");
+		g.Run("wait 1");
+		g.Tap("rooms/room7");
+		g.Run("wait 0.5");
+		Assert.False(Play1.On(g.Child("rooms/room7", "room_grey")));
+		Assert.True(Play1.On(g.Child("rooms/room18", "entry_arrow")));
+		string other = null, room = null;
+		for (int i = 0; i < 200 && other == null; i++, g.Run("wait 0.5"))
+			other = g.Waiting().FirstOrDefault(p => g.Asks(p) != "18" && g.Asks(p) != "19");
+		room = g.Asks(other);
+		g.Tap(other, "rooms/room" + room);
+		g.Run("wait 4");
+		g.Bring(other, "rooms/room" + room);
+		g.Run("wait 4");
+		Assert.Contains(patient, g.Run("show Player/Wheel_chair_back"));
+		g.Tap(patient);
+		Assert.True(Play1.On(g.Child("rooms/room18", "entry_arrow")));
+		g.Tap("rooms/room18");
+		g.Run("wait 1");
+		Assert.DoesNotContain(patient, g.Run("show Player"));
+		g.PlayOut(other + ":" + room, patient + ":18");
+		Assert.True(g.Result());
+		Assert.DoesNotContain("exception", g.Output);
+	}
+
+	// Level 26 without room 18 (the old patient's room): the nurse leaves the wheelchair at the
+	// stand, the old patient waits there on its patience while she serves the others, then it
+	// leaves, and the level ends.
+	[Fact]
+	public void OldPatientWhoseRoomIsNotBoughtWaitsAtTheStandWhileTheNurseServesOnThenLeaves()
+	{
+		var g = Play2.Level(26, string.Concat(new[] { 14, 16, 19 }.Select(r => Stores.Int("Hospital2room" + r + "_buy", 1))));
+		var patient = g.WaitFor("7");
+		g.Tap(patient, "rooms/room7");
+		g.Run("wait 1");
+		g.Tap("rooms/room7");
+		g.Run("wait 3");
+		Assert.True(Play1.On(g.Child("rooms/room7", "wheel_chair")));
+		Assert.DoesNotContain(patient, g.Run("show Player"));
+		Assert.True(Play1.On(g.Child(patient, "CustomerBar(Clone)")));
+		var rooms = new Dictionary<string, string>();
+		var served = g.PlayUntil(() => !g.Active(patient), rooms);
+		Assert.NotEmpty(served);
+		g.PlayUntil(g.Result, rooms);
+		Assert.True(g.Result());
+		Assert.DoesNotContain("exception", g.Output);
 	}
 }
