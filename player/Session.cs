@@ -106,7 +106,7 @@ public class Session
 			else if (c is Animation an && an.playing != null) line.Append(" animation=" + an.playing);
 			else if (c is AudioSource au)
 			{
-				if (au.clip != null) line.Append(" music=" + au.clip.name + (au.isPlaying ? "" : "(stopped)"));
+				if (au.clip != null) line.Append(" music=" + au.clip.name + (au.isPlaying ? " at " + au.time.ToString("0") + "s" : "(stopped)"));
 				if (au.lastOneShot != null) line.Append(" sound=" + au.lastOneShot.name);
 			}
 			else if (c is Collider col && !col.enabled) line.Append(" collider=off");

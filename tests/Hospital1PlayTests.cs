@@ -238,6 +238,15 @@ public class Hospital1PlayTests
 		Assert.False(g.Active("UI Root/pause_pmpt"));
 		g.Run("wait 2");
 		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
+		g.Run("press \"UI Root\" OnApplicationPause");
+		Assert.True(g.Active("UI Root/pause_pmpt"));
+		clock = g.Label("UI Root/time_label");
+		g.Run("wait 2");
+		Assert.Equal(clock, g.Label("UI Root/time_label"));
+		g.Run("press \"UI Root\" OnApplicationFocus");
+		Assert.False(g.Active("UI Root/pause_pmpt"));
+		g.Run("wait 2");
+		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
 		g.Tap("UI Root/pause_btn", "UI Root/pause_pmpt/Panel/restart");
 		Assert.Contains("scene loaded: resort_store", g.Run("wait 3"));
 		Assert.Equal(2, g.IntPref("current_level_mode3"));
@@ -265,7 +274,8 @@ public class Hospital1PlayTests
 		g.Run("wait 0.5");
 		Assert.False(g.Result());
 		g.Tap("floor_Counters/Exit_reception");
-		Assert.True(g.Active("UI Root/comp_prompt2"));
+		// 90 is half of level 2's most money or more, but under 70% of it: one star
+		Assert.True(g.Active("UI Root/comp_prompt3"));
 		g.Run("wait 5.5");
 		Assert.Equal("90", g.Label("UI Root/level_comp_prompt/Panel/earning_value"));
 		Assert.Equal("1", g.Label("UI Root/level_comp_prompt/Panel/lost_value"));
@@ -327,6 +337,7 @@ public class Hospital1PlayTests
 		Assert.Contains("sprite=yellow_star1", g.Run("show UI Root/level_comp_prompt/Panel/star3"));
 		Assert.Equal(1435, g.IntPref("Total_money"));
 		Assert.Equal(135, g.IntPref("Hospital_Total_Earn_Coin"));
+		Assert.Equal(135, g.IntPref("submit_score_key"));
 		Assert.StartsWith("3,0", g.Pref("mode3_level_star_key"));
 		Assert.StartsWith("1,1,0", g.Pref("mode3_level_unlock_key"));
 		Assert.Equal(2, g.IntPref("current_level_mode3"));

@@ -180,6 +180,7 @@ public class Hospital2PlayTests
 		Assert.Equal(2, g.IntPref("current_level_mode4"));
 		Assert.Equal(1420, g.IntPref("Total_money"));
 		Assert.Equal(120, g.IntPref("Hospital_Total_Earn_Coin"));
+		Assert.Equal(120, g.IntPref("submit_score_key"));
 		g.Tap(Done + "next_level");
 		Assert.Contains("scene loaded: hospital2_store", g.Run("wait 3"));
 		Assert.Equal("2", g.Label("UI Root/briefing_panel/Panel/level_no"));
@@ -217,6 +218,20 @@ public class Hospital2PlayTests
 		Assert.Equal(1340, g.IntPref("Total_money"));
 	}
 
+	// From level 2 one star is half the level's most money (target 60 of 120) and two stars 70%:
+	// two patients served (80), one lost, is one star.
+	[Fact]
+	public void FromLevel2TwoStarsTakeSeventyPercentOfTheLevelsMostMoney()
+	{
+		var g = Play2.Level(2);
+		g.PlayUntil(() => (int)g.Static("Hospital2_customer_manager", "customer_served") == 2, new Dictionary<string, string>());
+		for (int i = 0; i < 120 && !g.Result(); i++) g.Run("wait 1");
+		g.Run("wait 5.5");
+		Assert.Equal("80", g.Label(Done + "earning_value"));
+		Assert.Contains("sprite=yellow_star1", g.Run("show \"" + Done + "star1\""));
+		Assert.Contains("sprite=brown_star1", g.Run("show \"" + Done + "star2\""));
+	}
+
 	[Fact]
 	public void PauseStopsTheClockResumeGoesOnRestartReturnsToTheStoreOfTheSameLevel()
 	{
@@ -229,6 +244,15 @@ public class Hospital2PlayTests
 		Assert.Equal(clock, g.Label("UI Root/time_label"));
 		Assert.False(g.Active("cust1"));
 		g.Tap("UI Root/pause_pmpt/Panel/resume");
+		g.Run("wait 2");
+		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
+		g.Run("press \"UI Root\" OnApplicationPause");
+		Assert.True(g.Active("UI Root/pause_pmpt"));
+		clock = g.Label("UI Root/time_label");
+		g.Run("wait 2");
+		Assert.Equal(clock, g.Label("UI Root/time_label"));
+		g.Run("press \"UI Root\" OnApplicationFocus");
+		Assert.False(g.Active("UI Root/pause_pmpt"));
 		g.Run("wait 2");
 		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
 		g.Tap("UI Root/pause_btn", "UI Root/pause_pmpt/Panel/restart");

@@ -51,7 +51,7 @@ public class Hospital2_UIManager : MonoBehaviour
 
 		/*----Star-Criteria----*/
 
-		if (home_script.mode4_level_no <= 10) {
+		if (home_script.mode4_level_no <= 1) {
 			one_star_amount = level_mag_obj.level_target;
 			two_star_amount = (int)(0.5f * level_mag_obj.max_money);
 			three_star_amount = (int)(0.7f * level_mag_obj.max_money);
@@ -332,7 +332,7 @@ public class Hospital2_UIManager : MonoBehaviour
 			total_money = total_money + ch.player_collect_money;
 			PlayerPrefs.SetInt ("Hospital_Total_Earn_Coin", PlayerPrefs.GetInt ("Hospital_Total_Earn_Coin") + ch.player_collect_money);
 			PlayerPrefs.SetInt ("Total_money", total_money);
-			submit_score (total_money);
+			submit_score (ch.player_collect_money);
 			g.transform.Find ("Panel/earning_value").GetComponent<UILabel> ().text = (ch.player_collect_money - Hospital2_customer_manager.bonus_amount).ToString ();
 			g.transform.Find ("Panel/bonus_value").GetComponent<UILabel> ().text = Hospital2_customer_manager.bonus_amount.ToString ();
 			g.transform.Find ("Panel/lost_value").GetComponent<UILabel> ().text = (Hospital2_customer_manager.customer_total - Hospital2_customer_manager.customer_served).ToString ();
@@ -403,7 +403,7 @@ public class Hospital2_UIManager : MonoBehaviour
 			total_money = total_money + ch.player_collect_money;
 			PlayerPrefs.SetInt ("Hospital_Total_Earn_Coin", PlayerPrefs.GetInt ("Hospital_Total_Earn_Coin") + ch.player_collect_money);
 			PlayerPrefs.SetInt ("Total_money", total_money);
-			submit_score (total_money);
+			submit_score (ch.player_collect_money);
 			g.transform.Find ("Panel/earning_value").GetComponent<UILabel> ().text = (ch.player_collect_money - Hospital2_customer_manager.bonus_amount).ToString ();
 			g.transform.Find ("Panel/bonus_value").GetComponent<UILabel> ().text = Hospital2_customer_manager.bonus_amount.ToString ();
 			g.transform.Find ("Panel/lost_value").GetComponent<UILabel> ().text = (Hospital2_customer_manager.customer_total - Hospital2_customer_manager.customer_served).ToString ();
@@ -466,7 +466,7 @@ public class Hospital2_UIManager : MonoBehaviour
 
 	void OnApplicationPause ()
 	{
-		if (!level_comp_prompt.activeSelf && !level_fail_panel) {
+		if (!level_comp_prompt.activeSelf && !level_fail_panel.activeSelf) {
 			set_counter_collider_false ();
 			sprite_no_touch.SetActive (true);
 			Time.timeScale = 0f;
@@ -476,7 +476,7 @@ public class Hospital2_UIManager : MonoBehaviour
 
 	void OnApplicationFocus ()
 	{
-		if (!level_comp_prompt.activeSelf && !level_fail_panel) {
+		if (!level_comp_prompt.activeSelf && !level_fail_panel.activeSelf) {
 			sprite_no_touch.SetActive (false);
 			Time.timeScale = 1f;
 			set_counter_collider_true ();
@@ -734,16 +734,16 @@ public class Hospital2_UIManager : MonoBehaviour
 			Player.transform.Find ("hand_full_anim/anim_1").GetComponent<TextMesh> ().text ="Manos llenas";
 			Player.transform.Find ("hand_full_anim/anim_2").GetComponent<TextMesh> ().text ="Manos llenas";
 
-			rate_us_prompt.transform.Find ("Panel/rate_us_text").GetComponent<UILabel> ().text = "あなたの経験を評価する";
-			rate_us_prompt.transform.Find ("Panel/text2").GetComponent<UILabel> ().text = "私たちを評価しますか？";
-			rate_us_prompt.transform.Find ("Panel/rate_yes/Label2").GetComponent<UILabel> ().text = "最初に星を選んでください";
-			rate_us_prompt.transform.Find ("Panel/rate_yes/Label").GetComponent<UILabel> ().text = "はい";
-			rate_us_prompt.transform.Find ("Panel/rate_later/Label").GetComponent<UILabel> ().text = "いいえ";
+			rate_us_prompt.transform.Find ("Panel/rate_us_text").GetComponent<UILabel> ().text = "Califica tu experiencia";
+			rate_us_prompt.transform.Find ("Panel/text2").GetComponent<UILabel> ().text = "¿Quieres calificarnos?";
+			rate_us_prompt.transform.Find ("Panel/rate_yes/Label2").GetComponent<UILabel> ().text = "Selecciona las estrellas primero";
+			rate_us_prompt.transform.Find ("Panel/rate_yes/Label").GetComponent<UILabel> ().text = "Sí";
+			rate_us_prompt.transform.Find ("Panel/rate_later/Label").GetComponent<UILabel> ().text = "No";
 
-			rate_us_Feedback_prompt.transform.Find ("Panel/rate_us_text").GetComponent<UILabel> ().text = "フィードバック";
-			rate_us_Feedback_prompt.transform.Find ("Panel/rate_submit/feedBackText").GetComponent<UILabel> ().text = "あなたの提案を書いてください";
-			rate_us_Feedback_prompt.transform.Find ("Panel/rate_submit/submit_lbl").GetComponent<UILabel> ().text = "提出する";
-			rate_us_Feedback_prompt.transform.Find ("Panel/mail_box/Label").GetComponent<UILabel> ().text = "書き込むにはここをクリック";
+			rate_us_Feedback_prompt.transform.Find ("Panel/rate_us_text").GetComponent<UILabel> ().text = "Comentarios";
+			rate_us_Feedback_prompt.transform.Find ("Panel/rate_submit/feedBackText").GetComponent<UILabel> ().text = "Por favor, escribe tu sugerencia";
+			rate_us_Feedback_prompt.transform.Find ("Panel/rate_submit/submit_lbl").GetComponent<UILabel> ().text = "Enviar";
+			rate_us_Feedback_prompt.transform.Find ("Panel/mail_box/Label").GetComponent<UILabel> ().text = "Pulsa aquí para escribir";
 			break;
 		case "portuguese":
 			level_comp_prompt.transform.Find ("Panel/text").GetComponent<UILabel> ().text ="Nível concluído";

@@ -65,6 +65,10 @@ public class Hospital2_upgrade_detail : MonoBehaviour {
 			upgrade_amount = upgrade_amount_arr [2];
 			gems_amount = gems_arr [2];
 			break;
+		case 5:
+			upgrade_amount = upgrade_amount_arr [3];
+			gems_amount = gems_arr [3];
+			break;
 
 		}
 		

@@ -599,7 +599,7 @@ public class Hospital2_wayHolder : MonoBehaviour {
 				customer_child.transform.Find ("img").gameObject.SetActive (false);
 				customer_child.transform.Find ("sitting_anim").gameObject.SetActive (false);
 			}
-			StartCoroutine (BarProgress (5f));
+			StartCoroutine ("BarProgress", 5f);
 		} else {
 			fillbar = Instantiate (CustomerBar) as GameObject;
 			fillbar.transform.localScale = new Vector3 (1, 1, 1);
@@ -623,7 +623,7 @@ public class Hospital2_wayHolder : MonoBehaviour {
 			} else if (move_tosofa && ps_obj.sofa2_request_customer == this.name) {
 				fillbar.transform.localPosition = new Vector3 (-0.84f, 2.61f, 0f);
 			}
-			StartCoroutine (BarProgress (wait_time));
+			StartCoroutine ("BarProgress", wait_time);
 		}
 	}
 
@@ -636,6 +636,7 @@ public class Hospital2_wayHolder : MonoBehaviour {
 	private bool without_entry_exit;
 
 	IEnumerator BarProgress(float time){
+		stop_bar_bool = false;
 		float rate = 1f/(time);
 		float i = 0.0f;
 		float j = 1.0f;

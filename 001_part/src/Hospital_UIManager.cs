@@ -85,7 +85,7 @@ public class Hospital_UIManager : MonoBehaviour
 			GameObject.Find("Loading_root").transform.Find("LoadingPanel").gameObject.SetActive(false);
 		}
 
-		if (home_script.mode3_level_no <= 10)
+		if (home_script.mode3_level_no <= 1)
 		{
 			one_star_amount 	= level_mag_obj.level_target;
 			two_star_amount = (int)(0.50f * level_mag_obj.max_money);
@@ -404,7 +404,7 @@ public class Hospital_UIManager : MonoBehaviour
 			total_mon +=player_script.player_collect_money;
 			PlayerPrefs.SetInt("Hospital_Total_Earn_Coin",PlayerPrefs.GetInt("Hospital_Total_Earn_Coin")+player_script.player_collect_money);
 			PlayerPrefs.SetInt("Total_money",total_mon);
-			submit_score (total_mon);
+			submit_score (player_script.player_collect_money);
 
 			showPanel.transform.Find("Panel/earning_value").
 				GetComponent<UILabel>().text = (player_script.player_collect_money-Hospital_customer_manager.bonus_amount).ToString();
@@ -503,7 +503,7 @@ public class Hospital_UIManager : MonoBehaviour
 			total_mon +=player_script.player_collect_money;
 			PlayerPrefs.SetInt("Hospital_Total_Earn_Coin",PlayerPrefs.GetInt("Hospital_Total_Earn_Coin")+player_script.player_collect_money);
 			PlayerPrefs.SetInt("Total_money",total_mon);
-			submit_score (total_mon);
+			submit_score (player_script.player_collect_money);
 
 			showPanel.transform.Find("Panel/earning_value").
 				GetComponent<UILabel>().text = (player_script.player_collect_money-Hospital_customer_manager.bonus_amount).ToString();
@@ -577,7 +577,7 @@ public class Hospital_UIManager : MonoBehaviour
 
 	void OnApplicationPause()
 	{
-		if (!level_comp_prompt.activeSelf && !level_fail_panel)
+		if (!level_comp_prompt.activeSelf && !level_fail_panel.activeSelf)
 		{
 			set_counter_collider_false();
 			sprite_no_touch.SetActive(true);
@@ -587,7 +587,7 @@ public class Hospital_UIManager : MonoBehaviour
 	}
 	void OnApplicationFocus()
 	{
-		if (!level_comp_prompt.activeSelf && !level_fail_panel)
+		if (!level_comp_prompt.activeSelf && !level_fail_panel.activeSelf)
 		{
 			sprite_no_touch.SetActive(false);
 			Time.timeScale = 1.0f;
@@ -829,15 +829,15 @@ public class Hospital_UIManager : MonoBehaviour
 				Hospital_Close_prompt.transform.Find("Panel/bg/text1").GetComponent<UILabel>().text="El hospital ha estado cerrado por hoy. Por favor, atienda al paciente restante rápidamente.";
 				Player.transform.Find("hand_full_anim/anim_1").GetComponent<TextMesh>().text="Manos llenas";
 				Player.transform.Find("hand_full_anim/anim_2").GetComponent<TextMesh>().text="Manos llenas";
-				rate_us_prompt.transform.Find("Panel/rate_us_text").GetComponent<UILabel>().text="あなたの経験を評価する";
-				rate_us_prompt.transform.Find("Panel/text2").GetComponent<UILabel>().text="私たちを評価しますか？";
-				rate_us_prompt.transform.Find("Panel/rate_yes/Label2").GetComponent<UILabel>().text="最初に星を選んでください";
-				rate_us_prompt.transform.Find("Panel/rate_yes/Label").GetComponent<UILabel>().text="はい";
-				rate_us_prompt.transform.Find("Panel/rate_later/Label").GetComponent<UILabel>().text="いいえ";
-				rate_us_Feedback_prompt.transform.Find("Panel/rate_us_text").GetComponent<UILabel>().text="フィードバック";
-				rate_us_Feedback_prompt.transform.Find("Panel/rate_submit/feedBackText").GetComponent<UILabel>().text="あなたの提案を書いてください";
-				rate_us_Feedback_prompt.transform.Find("Panel/rate_submit/submit_lbl").GetComponent<UILabel>().text="提出する";
-				rate_us_Feedback_prompt.transform.Find("Panel/mail_box/Label").GetComponent<UILabel>().text="書き込むにはここをクリック";
+				rate_us_prompt.transform.Find("Panel/rate_us_text").GetComponent<UILabel>().text="Califica tu experiencia";
+				rate_us_prompt.transform.Find("Panel/text2").GetComponent<UILabel>().text="¿Quieres calificarnos?";
+				rate_us_prompt.transform.Find("Panel/rate_yes/Label2").GetComponent<UILabel>().text="Selecciona las estrellas primero";
+				rate_us_prompt.transform.Find("Panel/rate_yes/Label").GetComponent<UILabel>().text="Sí";
+				rate_us_prompt.transform.Find("Panel/rate_later/Label").GetComponent<UILabel>().text="No";
+				rate_us_Feedback_prompt.transform.Find("Panel/rate_us_text").GetComponent<UILabel>().text="Comentarios";
+				rate_us_Feedback_prompt.transform.Find("Panel/rate_submit/feedBackText").GetComponent<UILabel>().text="Por favor, escribe tu sugerencia";
+				rate_us_Feedback_prompt.transform.Find("Panel/rate_submit/submit_lbl").GetComponent<UILabel>().text="Enviar";
+				rate_us_Feedback_prompt.transform.Find("Panel/mail_box/Label").GetComponent<UILabel>().text="Pulsa aquí para escribir";
 			}
 			break;
 		case	"portuguese":

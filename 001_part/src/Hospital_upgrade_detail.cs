@@ -60,6 +60,10 @@ public class Hospital_upgrade_detail : MonoBehaviour
 				upgrade_amount=upgrade_amount_arr[2];
 				gems_amount=gems_arr[2];
 				break;
+			case 5:
+				upgrade_amount=upgrade_amount_arr[3];
+				gems_amount=gems_arr[3];
+				break;
 		}
 		if(current_upgrade<max_upgrade) {
 			if(!transform.Find("timer_on").gameObject.activeSelf) {

@@ -747,7 +747,7 @@ public class Hospital_wayHolder : MonoBehaviour {
 			}
 
 		
-			StartCoroutine (BarProgress (5f));
+			StartCoroutine ("BarProgress", 5f);
 		} else {
 			fillbar = Instantiate (CustomerBar) as GameObject;
 			fillbar.transform.localScale = new Vector3 (1f, 1f, 1f);
@@ -774,13 +774,14 @@ public class Hospital_wayHolder : MonoBehaviour {
 				fillbar.transform.localPosition = new Vector3 (-1.02f, 2.8f, 0);
 			}
 
-			StartCoroutine (BarProgress (wait_time));
+			StartCoroutine ("BarProgress", wait_time);
 		}
 	}
 
 	// Start Fill Bar
 
 	private IEnumerator BarProgress ( float time ) {
+		stop_bar_bool = false;
 		float rate = 1f/time;
 		float i = 0;
 		float j = 1;

@@ -65,7 +65,10 @@ namespace UnityEngine
 		public bool loop;
 		public bool isPlaying;
 		public AudioClip lastOneShot;
-		public void Play() { isPlaying = clip != null; }
+		internal double playedAt;
+		public void Play() { isPlaying = clip != null; playedAt = EngineLoop.now; }
+		// The playing clip's position, in seconds since its last Play.
+		public float time { get { return isPlaying ? (float)(EngineLoop.now - playedAt) : 0f; } }
 		public void Stop() { isPlaying = false; }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { lastOneShot = clip; }
 	}

@@ -212,6 +212,7 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, Messages.Call(this, methodName) as IEnumerator); }
+		public Coroutine StartCoroutine(string methodName, object value) { return StartCoroutine(methodName, Messages.Send(this, methodName, value) as IEnumerator); }
 		public Coroutine StartCoroutine(IEnumerator routine) { return StartCoroutine(null, routine); }
 		Coroutine StartCoroutine(string methodName, IEnumerator routine)
 		{
