@@ -55,6 +55,9 @@ public class BootTests
 	{
 		var g = ToLanguageScreen();
 		Assert.Contains("scene loaded: story", g.Run("tap language_prompt/Panel/ok_btn"));
+		var portuguese = ToStory("portuguese");
+		Assert.Equal("Olá, Kristy. Como você está ?", portuguese.Label("Story/line0/Label"));
+		Assert.Equal("Toque para continuar...", portuguese.Label("Story/tap_to_cont"));
 	}
 
 	[Fact]

@@ -250,6 +250,9 @@ public class Hospital1PlayTests
 		g.Tap("UI Root/pause_btn", "UI Root/pause_pmpt/Panel/restart");
 		Assert.Contains("scene loaded: resort_store", g.Run("wait 3"));
 		Assert.Equal(2, g.IntPref("current_level_mode3"));
+		// the store goes on with the level's music, from where it was
+		var music = Regex.Match(g.Run("show Engine/Sound/parent_audio"), "music=ingame_bg_2 at (\\d+)s");
+		Assert.True(int.Parse(music.Groups[1].Value) > 10);
 	}
 
 	[Fact]
@@ -561,9 +564,10 @@ public class Hospital1PlayTests
 	[Fact]
 	public void AWonLevelAsksToRateUs()
 	{
-		var g = Play1.Level(2, Play1.RateUsDue);
+		var g = Play1.Level(2, Play1.RateUsDue + Stores.Str("language_select", "spanish"));
 		g.PlayOut();
 		Assert.True(g.Active("UI Root/level_comp_prompt"));
+		Assert.Equal("Califica tu experiencia", g.Label("UI Root/rate_us_prompt_new/Panel/rate_us_text"));
 		g.RateTwoThenFiveStars();
 	}
 

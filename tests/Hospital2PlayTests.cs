@@ -189,9 +189,10 @@ public class Hospital2PlayTests
 	[Fact]
 	public void AWonLevelAsksToRateUs()
 	{
-		var g = Play2.Level(1, Play1.RateUsDue);
+		var g = Play2.Level(1, Play1.RateUsDue + Stores.Str("language_select", "spanish"));
 		g.PlayOut();
 		Assert.True(g.Active("UI Root/level_comp_prompt"));
+		Assert.Equal("Califica tu experiencia", g.Label("UI Root/rate_us_prompt_new/Panel/rate_us_text"));
 		g.RateTwoThenFiveStars();
 	}
 

@@ -11,6 +11,7 @@ public class Hospital2_food_counter : MonoBehaviour
 
 	void Awake()
 	{
+		counter_number = int.Parse (this.gameObject.name.Substring (4));
 		if (!PlayerPrefs.HasKey ("Hospital2Food"+counter_number+"_upgrade")) 
 		{
 			PlayerPrefs.SetInt ("Hospital2Food"+counter_number+"_upgrade", 1);

@@ -385,7 +385,7 @@ public class Hospital2_store : MonoBehaviour
 	{
 		if (gamelogic_engine.isnotification_block)
 		{
-			UnityEngine.PlayerPrefs.SetString(Hospital2_store.Energy_Id.ToString(), time.ToString());
+			UnityEngine.PlayerPrefs.SetString(Hospital2_store.Energy_Id.ToString(), ((long)time).ToString());
 			UnityEngine.PlayerPrefs.SetString("Date_" + Hospital2_store.Energy_Id, System.DateTime.Now.ToBinary().ToString());
 		}
 		else

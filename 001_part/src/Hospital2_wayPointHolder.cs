@@ -414,8 +414,8 @@ public class Hospital2_wayPointHolder: MonoBehaviour {
 						return;
 					}
 				}
-					ps_obj.Cust_on_wheelchair.transform.parent = null;
-					if(ps_obj.Cust_on_wheelchair.GetComponent<Hospital2_wayHolder>().exit_customer){
+					if(ps_obj.Cust_on_wheelchair != null) ps_obj.Cust_on_wheelchair.transform.parent = null;
+					if(ps_obj.Cust_on_wheelchair != null && ps_obj.Cust_on_wheelchair.GetComponent<Hospital2_wayHolder>().exit_customer){
 						ps_obj.Cust_on_wheelchair.GetComponent<Hospital2_wayHolder>().Wheelchair_to_Exit();
 					}
 

@@ -299,7 +299,7 @@ public class Hospital_customer_manager : MonoBehaviour
 							}
 							orderhandler++;
 							get_counter_details = new List<int> ();
-							string food_nam = LMR.custItemNO [0] + "_fn";
+							string food_nam = gen.GetComponent <Hospital_customer> ().food_req_list [gen.GetComponent <Hospital_customer> ().food_req_list.Count - 1] + "_fn";
 							object[] myMethodArguments = new object[] { get_counter_details };
 							typeof(Hospital_counter_details).GetMethod (food_nam).Invoke (fc_details, myMethodArguments);
 							gen.GetComponent <Hospital_customer> ().Food_Value = get_counter_details[3] ;

@@ -19,6 +19,7 @@ public class Hospital_food_counter : MonoBehaviour
 
 	void Awake()
 	{
+		counter_number = int.Parse (this.gameObject.name.Substring (4));
 		if (!PlayerPrefs.HasKey ("HospitalFood"+counter_number+"_upgrade")) 
 		{
 			PlayerPrefs.SetInt ("HospitalFood"+counter_number+"_upgrade", 1);

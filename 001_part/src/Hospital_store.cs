@@ -384,7 +384,7 @@ public class Hospital_store : MonoBehaviour
             
             if (gamelogic_engine.isnotification_block)
 	    {
-	        PlayerPrefs.SetString(Energy_Id.ToString(), time.ToString());
+	        PlayerPrefs.SetString(Energy_Id.ToString(), ((long)time).ToString());
 	        PlayerPrefs.SetString("Date_" + Energy_Id,System.DateTime.Now.ToBinary() + "");
 	    }
 	    else

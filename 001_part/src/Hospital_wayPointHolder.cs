@@ -559,10 +559,10 @@ public class Hospital_wayPointHolder : MonoBehaviour {
 
                         //No Need more for wheel chair
 
-                        ps_obj.Cust_on_wheelchair.transform.parent = null;
+                        if (ps_obj.Cust_on_wheelchair != null) ps_obj.Cust_on_wheelchair.transform.parent = null;
 
 
-                        if (ps_obj.Cust_on_wheelchair.GetComponent<Hospital_wayHolder>().exit_customer) // Customer Exist cond
+                        if (ps_obj.Cust_on_wheelchair != null && ps_obj.Cust_on_wheelchair.GetComponent<Hospital_wayHolder>().exit_customer) // Customer Exist cond
                         {
                             ps_obj.Cust_on_wheelchair.GetComponent<Hospital_wayHolder>().Wheelchair_to_Exit();
                         }

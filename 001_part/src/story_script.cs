@@ -143,16 +143,16 @@ public class story_script : MonoBehaviour {
 			skip_btn_label.text="omitir";
 			break;
 		case "portuguese":
-			story_text [0].transform.Find ("Label").GetComponent<UILabel> ().text = "Hola, Kristy. Cómo estás ?";
-			story_text [1].transform.Find ("Label").GetComponent<UILabel> ().text = "Hola tío Bob, estoy bien. Qué hay de tí ?";
-			story_text [2].transform.Find ("Label").GetComponent<UILabel> ().text = "No soy tan bueno";
-			story_text [3].transform.Find ("Label").GetComponent<UILabel> ().text = "¿Por qué? que pasó ?";
-			story_text [4].transform.Find ("Label").GetComponent<UILabel> ().text = "Hoy en día, mi negocio está en la pérdida. Así que estoy pensando en apagar mi negocio.";
-			story_text [5].transform.Find ("Label").GetComponent<UILabel> ().text = "Oh!   Triste al oír, Como estoy hecho con mi graduación. Puedo ayudarle en su negocio.";
-			story_text [6].transform.Find ("Label").GetComponent<UILabel> ().text = "Gracias, bueno escuchar que quieres ayudarme, espero poder manejar todo pronto.";
-			story_text [7].transform.Find ("Label").GetComponent<UILabel> ().text = "Espero lo mejor";
-			story_text [8].transform.Find ("Label").GetComponent<UILabel> ().text = "Ven, déjame mostrarte nuestro negocio de supermercados.";
-			tap_to_cont.text="Pulse para continuar...";
+			story_text [0].transform.Find ("Label").GetComponent<UILabel> ().text = "Olá, Kristy. Como você está ?";
+			story_text [1].transform.Find ("Label").GetComponent<UILabel> ().text = "Olá tio Bob, estou bem. E você ?";
+			story_text [2].transform.Find ("Label").GetComponent<UILabel> ().text = "Eu não estou tão bem";
+			story_text [3].transform.Find ("Label").GetComponent<UILabel> ().text = "Por quê? O que aconteceu ?";
+			story_text [4].transform.Find ("Label").GetComponent<UILabel> ().text = "Hoje em dia, meu negócio está em prejuízo. Então estou pensando em fechar meu negócio.";
+			story_text [5].transform.Find ("Label").GetComponent<UILabel> ().text = "Oh!   Triste ouvir isso, Como terminei minha graduação. Posso ajudá-lo no seu negócio.";
+			story_text [6].transform.Find ("Label").GetComponent<UILabel> ().text = "Obrigado, bom saber que você quer me ajudar, espero administrar tudo em breve.";
+			story_text [7].transform.Find ("Label").GetComponent<UILabel> ().text = "Espero o melhor";
+			story_text [8].transform.Find ("Label").GetComponent<UILabel> ().text = "Venha, deixe-me mostrar nosso negócio de supermercados.";
+			tap_to_cont.text="Toque para continuar...";
 			skip_btn_label.text="pular";
 			break;
 		case "german":

@@ -346,7 +346,7 @@ public class SoundHandler : MonoBehaviour {
 			if(PlayerPrefs.HasKey("music"))
 			{
 				if(PlayerPrefs.GetInt("music")==1){
-					if(parent_audio.clip != ingame_bg)
+					if(parent_audio.clip != ingame_bg_2)
 					{
 						parent_audio.volume=0.3f;
 						parent_audio.clip=ingame_bg_2;
