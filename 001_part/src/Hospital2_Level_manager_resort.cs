@@ -2226,7 +2226,7 @@ public class Hospital2_Level_manager_resort : MonoBehaviour
             Room_Bonus = 5;
         else if (level_no < 61)
             Room_Bonus = 10;
-        else if (Room_Bonus < 81)
+        else if (level_no < 81)
             Room_Bonus = 15;
 
         max_money = tablet_count * 35 + newspaper_count * 10 + injection_count * 60 + glucose_count * 90 +

@@ -156,6 +156,7 @@ public class Hospital2_store : MonoBehaviour
 						this.counter_timer_check[i] = false;
 						this.upgrade_value[i]++;
 						PlayerPrefsX.SetIntArray("Hospital2_upgrade_value_key", this.upgrade_value);
+						Hospital_SaveData.isSaveDataOnServer = true;
 						UnityEngine.PlayerPrefs.SetInt(this.counter_name[i], this.upgrade_value[i]);
 						PlayerPrefsX.SetBoolArray("counter_timer_on_hospital2", this.counter_timer_check);
 						if (UnityEngine.PlayerPrefs.HasKey((i + 1 + 100).ToString()))
@@ -251,10 +252,10 @@ public class Hospital2_store : MonoBehaviour
 							UnityEngine.GameObject.Find("all_counters/counter" + (i + 1)).GetComponent<Hospital2_upgrade_detail>().show_effect();
 							UnityEngine.GameObject.Find("all_counters/counter" + (i + 1)).GetComponent<Hospital2_upgrade_detail>().set_updated_counter();
 						}
-						if (!gamelogic_engine.isnotification_block)
-						{
-							this.stop_notification(i + 1 + 100);
-						}
+					}
+					if (!gamelogic_engine.isnotification_block)
+					{
+						this.stop_notification(i + 1 + 100);
 					}
 				}
 				else

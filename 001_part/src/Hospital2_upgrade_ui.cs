@@ -576,7 +576,7 @@ public class Hospital2_upgrade_ui : MonoBehaviour
                     }
                     else
                     {
-                        this.upgrade_panel.transform.Find("Panel/up_text").GetComponent<UILabel>().text = "アップグレードにより容量が3倍増加します";
+                        this.upgrade_panel.transform.Find("Panel/up_text").GetComponent<UILabel>().text = "업그레이드로 용량이 3만큼 증가합니다.";
                     }
                 }
                 else if (str_text == "Room")
@@ -599,7 +599,7 @@ public class Hospital2_upgrade_ui : MonoBehaviour
                     }
                     else
                     {
-                        this.upgrade_panel.transform.Find("Panel/up_text").GetComponent<UILabel>().text = "アップグレードにより容量が2増加します";
+                        this.upgrade_panel.transform.Find("Panel/up_text").GetComponent<UILabel>().text = "アップグレードにより容量が3増加します";
                     }
                 }
                 else if (str_text == "Room")

@@ -510,9 +510,9 @@ public class Hospital2_wayHolder : MonoBehaviour {
 		StopCoroutine ("BarProgress");
 		stop_bar_bool = true;
 		if (bar_value >= 0.35f && bar_value < 0.65f) {
-			total_money_given -=2;
-		} else if (bar_value > 0.65f) {
 			total_money_given--;
+		} else if (bar_value >= 0.65f) {
+			total_money_given -=2;
 		}
 		bar_value = 0;
 		if (this_customer.food_req_list.Count > 0) {

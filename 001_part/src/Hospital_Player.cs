@@ -369,7 +369,7 @@ public class Hospital_player : MonoBehaviour
                 wheel_chair.SetActive(true);
                 Wheel_chair_front.SetActive(true);
                 Wheel_chair_back.SetActive(false);
-                Wheel_chair_back.GetComponent<Animator>().enabled = false;
+                Wheel_chair_front.GetComponent<Animator>().enabled = false;
             }
             else
             {

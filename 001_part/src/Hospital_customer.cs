@@ -92,7 +92,7 @@ public class Hospital_customer : MonoBehaviour
         else
         {
             transform.localScale = new Vector3(-0.7f, 0.7f, 0.7f);
-            request_item.transform.localScale = new Vector3(-1f, 1f, 12f);
+            request_item.transform.localScale = new Vector3(-1f, 1f, 1f);
         }
     }
 
@@ -107,7 +107,7 @@ public class Hospital_customer : MonoBehaviour
 		else
 		{
 			transform.localScale = new Vector3(-0.7f, 0.7f, 0.7f);
-			request_item.transform.localScale = new Vector3(-1f, 1f, 12f);
+			request_item.transform.localScale = new Vector3(-1f, 1f, 1f);
 		}
 		img_go.GetComponent<Animator>().Play("room_waiting");
 	}

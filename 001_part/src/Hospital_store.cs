@@ -183,6 +183,7 @@ public class Hospital_store : MonoBehaviour
                         counter_timer_check[i] = false;
                         upgrade_value[i]++;
                         PlayerPrefsX.SetIntArray("Hospital_upgrade_value_key", upgrade_value);
+                        Hospital_SaveData.isSaveDataOnServer = true;
                         PlayerPrefs.SetInt(counter_name[i], upgrade_value[i]);
                         PlayerPrefsX.SetBoolArray("counter_timer_on_hospital", counter_timer_check);
                         if (PlayerPrefs.HasKey("" + ((i + 1) + 100)))
@@ -275,10 +276,10 @@ public class Hospital_store : MonoBehaviour
                             GameObject.Find("all_counters/counter" + (i + 1)).GetComponent<Hospital_upgrade_detail>().set_updated_counter();
 
                         }
-                        if (!gamelogic_engine.isnotification_block)
-                        {
-                            stop_notification(i + 1 + 100);
-                        }
+                    }
+                    if (!gamelogic_engine.isnotification_block)
+                    {
+                        stop_notification(i + 1 + 100);
                     }
                 }
                 else

@@ -538,7 +538,7 @@ public class Hospital_upgrade_ui : MonoBehaviour {
 					if(str_text == "Food3")
 						upgrade_panel.transform.Find("Panel/up_text").GetComponent <UILabel>().text = "업그레이드로 용량이 6만큼 증가합니다.";
 					else
-						upgrade_panel.transform.Find("Panel/up_text").GetComponent <UILabel>().text = "アップグレードにより容量が3倍増加します";
+						upgrade_panel.transform.Find("Panel/up_text").GetComponent <UILabel>().text = "업그레이드로 용량이 3만큼 증가합니다.";
 				}
 				else if(str_text == "Room")
 				{
@@ -556,7 +556,7 @@ public class Hospital_upgrade_ui : MonoBehaviour {
 					if(str_text == "Food3")
 						upgrade_panel.transform.Find("Panel/up_text").GetComponent <UILabel>().text = "アップグレードにより容量が6増加します";
 					else
-						upgrade_panel.transform.Find("Panel/up_text").GetComponent <UILabel>().text = "アップグレードにより容量が2増加します";
+						upgrade_panel.transform.Find("Panel/up_text").GetComponent <UILabel>().text = "アップグレードにより容量が3増加します";
 				}
 				else if(str_text == "Room")
 				{

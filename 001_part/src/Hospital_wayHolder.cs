@@ -629,9 +629,9 @@ public class Hospital_wayHolder : MonoBehaviour {
 		stop_bar_bool = true;
 
 		if (bar_value >= 0.35f && bar_value < 0.65f) {
-			total_money_given -= 2;
-		} else if (bar_value > 0.65f) {
 			total_money_given -= 1;
+		} else if (bar_value >= 0.65f) {
+			total_money_given -= 2;
 		}
 
 
