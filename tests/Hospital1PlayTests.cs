@@ -99,6 +99,20 @@ public static class Play1
 	// A won level that is the fifth since the player was last asked opens the rate-us prompt (either hospital).
 	public static string RateUsDue = Stores.Int("rate_check", 0) + Stores.Int("rate_count", 4) + Stores.Int("ratee_number", 5);
 
+	// The app sent to the background pauses the level (its pause prompt, the clock stopped); back, it goes on.
+	public static void SentToBackgroundPausesBackResumes(this Game g)
+	{
+		g.Run("press \"UI Root\" OnApplicationPause");
+		Assert.True(g.Active("UI Root/pause_pmpt"));
+		var clock = g.Label("UI Root/time_label");
+		g.Run("wait 2");
+		Assert.Equal(clock, g.Label("UI Root/time_label"));
+		g.Run("press \"UI Root\" OnApplicationFocus");
+		Assert.False(g.Active("UI Root/pause_pmpt"));
+		g.Run("wait 2");
+		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
+	}
+
 	// The rate-us prompt answered: Yes wants stars first; 2 stars lead to the feedback prompt,
 	// whose close leaves the prompt open; 5 stars then lead to the store page and close it.
 	public static void RateTwoThenFiveStars(this Game g)
@@ -238,15 +252,7 @@ public class Hospital1PlayTests
 		Assert.False(g.Active("UI Root/pause_pmpt"));
 		g.Run("wait 2");
 		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
-		g.Run("press \"UI Root\" OnApplicationPause");
-		Assert.True(g.Active("UI Root/pause_pmpt"));
-		clock = g.Label("UI Root/time_label");
-		g.Run("wait 2");
-		Assert.Equal(clock, g.Label("UI Root/time_label"));
-		g.Run("press \"UI Root\" OnApplicationFocus");
-		Assert.False(g.Active("UI Root/pause_pmpt"));
-		g.Run("wait 2");
-		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
+		g.SentToBackgroundPausesBackResumes();
 		g.Tap("UI Root/pause_btn", "UI Root/pause_pmpt/Panel/restart");
 		Assert.Contains("scene loaded: resort_store", g.Run("wait 3"));
 		Assert.Equal(2, g.IntPref("current_level_mode3"));

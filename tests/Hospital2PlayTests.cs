@@ -247,15 +247,7 @@ public class Hospital2PlayTests
 		g.Tap("UI Root/pause_pmpt/Panel/resume");
 		g.Run("wait 2");
 		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
-		g.Run("press \"UI Root\" OnApplicationPause");
-		Assert.True(g.Active("UI Root/pause_pmpt"));
-		clock = g.Label("UI Root/time_label");
-		g.Run("wait 2");
-		Assert.Equal(clock, g.Label("UI Root/time_label"));
-		g.Run("press \"UI Root\" OnApplicationFocus");
-		Assert.False(g.Active("UI Root/pause_pmpt"));
-		g.Run("wait 2");
-		Assert.NotEqual(clock, g.Label("UI Root/time_label"));
+		g.SentToBackgroundPausesBackResumes();
 		g.Tap("UI Root/pause_btn", "UI Root/pause_pmpt/Panel/restart");
 		Assert.Contains("scene loaded: hospital2_store", g.Run("wait 3"));
 		Assert.Equal(1, g.IntPref("current_level_mode4"));
