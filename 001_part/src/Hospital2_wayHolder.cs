@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using AssemblyCSharp.sound;
 public class Hospital2_wayHolder : MonoBehaviour {
 
 	public int total_money_given;

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using CalraTra.Commons;
+using GreedyGame.Commons;
 
 public class gamelogic_engine : MonoBehaviour, IAgentListener {
 

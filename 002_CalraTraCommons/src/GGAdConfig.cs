@@ -1,8 +1,7 @@
 using System.Collections.Generic;
-using CalraTra.Commons;
-namespace CalraTra.Commons
+namespace GreedyGame.Commons
 {
-	/** Configuration for Ad-Mediation that Calratra supports*/
+	/** Configuration for Ad-Mediation that GreedyGame supports*/
 	public class GGAdConfig
 	{
 		private bool ggNpa = false;
@@ -13,19 +12,19 @@ namespace CalraTra.Commons
 		private IAgentListener listener = null;
 		private List<string> unitList = new List<string>();
 	
-		/** To Enable Admob as a Adview Provider in Calratra SDK*/
+		/** To Enable Admob as a Adview Provider in GreedyGame SDK*/
 		public void enableAdmobMediation(bool enable)
 		{
 			admobEnable = enable;
 		}
 
-		/** To Enable Mopub as a Adview Provider in Calratra SDK*/
+		/** To Enable Mopub as a Adview Provider in GreedyGame SDK*/
 		public void enableMopubMediation(bool enable)
 		{
 			mopubEnable = enable;
 		}
 
-		/**To Enable FaceBook Audience network as a Adview Provider in Calratra SDK*/
+		/**To Enable FaceBook Audience network as a Adview Provider in GreedyGame SDK*/
 		public void enableFacebookMediation(bool enable)
 		{
 			fanEnable = enable;

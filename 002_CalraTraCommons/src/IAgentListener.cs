@@ -1,5 +1,4 @@
-using CalraTra.Commons;
-namespace CalraTra.Commons
+namespace GreedyGame.Commons
 {
 
 	public interface IAgentListener

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace CalraTra.Commons
+namespace GreedyGame.Commons
 {
 	public abstract class UnityStateListener : AndroidJavaProxy
 	{

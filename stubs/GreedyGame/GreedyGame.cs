@@ -2,7 +2,7 @@
 // shows and hides, an interstitial that "shows", and a rewarded video that plays a blank ad
 // and reports it watched. Availability goes to the IAgentListener handed over in GGAdConfig.
 using System;
-using CalraTra.Commons;
+using GreedyGame.Commons;
 using UnityEngine;
 
 public class GreedyGameAgent
