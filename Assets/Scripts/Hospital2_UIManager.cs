@@ -29,8 +29,8 @@ public class Hospital2_UIManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		calraTraPlay.SetActive (true);
-		calraTraComplete.SetActive (false);
+		greedyGamePlay.SetActive (true);
+		greedyGameComplete.SetActive (false);
 		customer_leftAfterTime = 0;
 		time_seconds = 0;
 		customer_stopped_fail_level = false;
@@ -165,7 +165,7 @@ public class Hospital2_UIManager : MonoBehaviour
 
 	void resume ()
 	{
-		calraTraPlay.SetActive (true);
+		greedyGamePlay.SetActive (true);
 		gamelogic_engine._instance.Hide_Ads ();
 		sprite_no_touch.SetActive (false);
 		Time.timeScale = 1f;
@@ -190,7 +190,7 @@ public class Hospital2_UIManager : MonoBehaviour
 
 	void pause ()
 	{
-		calraTraPlay.SetActive (false);
+		greedyGamePlay.SetActive (false);
 		set_counter_collider_false ();
 		sprite_no_touch.SetActive (true);
 		Time.timeScale = 0f;
@@ -314,7 +314,7 @@ public class Hospital2_UIManager : MonoBehaviour
 
 	public void after_shown_stop_timer ()
 	{
-		calraTraPlay.SetActive (false);
+		greedyGamePlay.SetActive (false);
 		GameObject.Find ("excellent_particle").transform.Find ("particle_show").gameObject.SetActive (false);
 		pmt_false_go.SetActive (false);
 		SoundHandler.stop_sound = true;
@@ -323,7 +323,7 @@ public class Hospital2_UIManager : MonoBehaviour
 		GameObject g;
 		Hospital2_player ch = Player.GetComponent<Hospital2_player> ();
 		if (ch.player_collect_money >= one_star_amount) {
-			calraTraComplete.SetActive (true);
+			greedyGameComplete.SetActive (true);
 			g = level_comp_prompt;
 			g.transform.Find ("Panel/star1").gameObject.SetActive (false);
 			g.transform.Find ("Panel/star2").gameObject.SetActive (false);
@@ -1399,6 +1399,6 @@ public class Hospital2_UIManager : MonoBehaviour
 	private string leaderboardname = "Best Score";
 	public static bool customer_stopped_fail_level;
 	public static int customer_leftAfterTime;
-	public GameObject Close_Stand, Hospital_Close_prompt, rate_us_submit_prompt, rate_us_Feedback_prompt, Player, calraTraComplete, calraTraPlay;
+	public GameObject Close_Stand, Hospital_Close_prompt, rate_us_submit_prompt, rate_us_Feedback_prompt, Player, greedyGameComplete, greedyGamePlay;
 	private GreedyCampaignLoader greedy;
 }

@@ -38,8 +38,8 @@ public class Hospital_UIManager : MonoBehaviour
 	public GameObject					rate_us_submit_prompt;
 	public GameObject					rate_us_Feedback_prompt;
 	public	GameObject					Player;
-	public GameObject					calraTraComplete;
-	public GameObject					calraTraPlay;
+	public GameObject					greedyGameComplete;
+	public GameObject					greedyGamePlay;
 	GreedyCampaignLoader greedy;
 
 	private int		sec_count;
@@ -56,8 +56,8 @@ public class Hospital_UIManager : MonoBehaviour
 
 	void Start()
 	{
-		calraTraPlay.SetActive(true);
-		calraTraComplete.SetActive(false);
+		greedyGamePlay.SetActive(true);
+		greedyGameComplete.SetActive(false);
 		customer_leftAfterTime = 0;
 		time_seconds = 0;
 		customer_stopped_fail_level = false;
@@ -213,7 +213,7 @@ public class Hospital_UIManager : MonoBehaviour
 	}
 	void resume()
 	{
-		calraTraPlay.SetActive (true);
+		greedyGamePlay.SetActive (true);
 		gamelogic_engine._instance.Hide_Ads();
 		sprite_no_touch.SetActive(false);
 		Time.timeScale = 1.0f;
@@ -236,7 +236,7 @@ public class Hospital_UIManager : MonoBehaviour
 	}
 	void pause()
 	{
-		calraTraPlay.SetActive (false);
+		greedyGamePlay.SetActive (false);
 		if( PlayerPrefsX.GetBool("is_tuto_Level_1") )
 		{
 			return;
@@ -384,7 +384,7 @@ public class Hospital_UIManager : MonoBehaviour
 
 	public void after_shown_stop_timer()
 	{
-		calraTraPlay.SetActive (false);
+		greedyGamePlay.SetActive (false);
 		GameObject.Find("excellent_particle").transform.Find("particle_show").gameObject.SetActive(false);
 		pmt_false_go.SetActive(false);
 		SoundHandler.stop_sound = true;
@@ -394,7 +394,7 @@ public class Hospital_UIManager : MonoBehaviour
 		greedy.refreshCalled ();
 		if (player_script.player_collect_money >= one_star_amount)
 		{
-			calraTraComplete.SetActive (true);
+			greedyGameComplete.SetActive (true);
 			showPanel = level_comp_prompt;
 
 			showPanel.transform.Find("Panel/star1").gameObject.SetActive(false);
