@@ -41,7 +41,7 @@ public class Hospital2_counter_details
 	public void Food1_fn (ref List<int> get_counter_details)
 	{
 		waiting_time_in_sec = 0;
-		food_price = 90;
+		food_price = Hospital2_Level_manager_resort.Glucose_Cost;
 
 
 		if (PlayerPrefs.GetInt ("Hospital2Food1_upgrade") == 1) {
@@ -63,7 +63,7 @@ public class Hospital2_counter_details
 	public void Food2_fn (ref List<int> get_counter_details)
 	{
 		waiting_time_in_sec = 0;
-		food_price = 60;
+		food_price = Hospital2_Level_manager_resort.Injection_Cost;
 
 
 		if (PlayerPrefs.GetInt ("Hospital2Food2_upgrade") == 1) {
@@ -85,7 +85,7 @@ public class Hospital2_counter_details
 	public void Food3_fn (ref List<int> get_counter_details)
 	{
 		waiting_time_in_sec = 0;
-		food_price = 35;
+		food_price = Hospital2_Level_manager_resort.Tablet_Cost;
 
 
 		if (PlayerPrefs.GetInt ("Hospital2Food3_upgrade") == 1) {
@@ -107,7 +107,7 @@ public class Hospital2_counter_details
 	public void Food4_fn (ref List<int> get_counter_details)
 	{
 		
-		food_price = 35;
+		food_price = Hospital2_Level_manager_resort.Soup_Cost;
 
 
 		if (PlayerPrefs.GetInt ("Hospital2Food4_upgrade") == 1) {
@@ -129,7 +129,7 @@ public class Hospital2_counter_details
 	public void Food5_fn (ref List<int> get_counter_details)
 	{
 		waiting_time_in_sec = 0;
-		food_price = 10;
+		food_price = Hospital2_Level_manager_resort.Newspaper_Cost;
 
 
 		if (PlayerPrefs.GetInt ("Hospital2Food5_upgrade") == 1) {
@@ -298,7 +298,7 @@ public class Hospital2_counter_details
     public void Food10_fn(ref List<int> get_counter_details)
     {
         waiting_time_in_sec = 0;
-        food_price = 100;
+        food_price = Hospital2_Level_manager_resort.X_Ray_Cost;
 
 
         if (PlayerPrefs.GetInt("Hospital2Food10_upgrade") == 1)

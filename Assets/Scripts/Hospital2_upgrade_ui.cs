@@ -110,15 +110,15 @@ public class Hospital2_upgrade_ui : MonoBehaviour
         this.briefing_panel.transform.Find("Panel/level_no").GetComponent<UILabel>().text = home_script.mode4_level_no.ToString();
         this.briefing_panel.transform.Find("Panel/target_value").GetComponent<UILabel>().text = this.Level_manager_resort_obj.level_target.ToString();
         this.briefing_panel.transform.Find("Panel/customer_value").GetComponent<UILabel>().text = this.Level_manager_resort_obj.total_customer.ToString();
-        int num = this.Level_manager_resort_obj.level_time / 60;
-        int num2 = this.Level_manager_resort_obj.level_time % 60;
-        if (num2 < 10)
+        int mins = this.Level_manager_resort_obj.level_time / 60;
+        int secs = this.Level_manager_resort_obj.level_time % 60;
+        if (secs < 10)
         {
-            this.briefing_panel.transform.Find("Panel/Time_value").GetComponent<UILabel>().text = num + ":0" + num2;
+            this.briefing_panel.transform.Find("Panel/Time_value").GetComponent<UILabel>().text = mins + ":0" + secs;
         }
         else
         {
-            this.briefing_panel.transform.Find("Panel/Time_value").GetComponent<UILabel>().text = num + ":" + num2;
+            this.briefing_panel.transform.Find("Panel/Time_value").GetComponent<UILabel>().text = mins + ":" + secs;
         }
         this.briefing_panel.SetActive(true);
         SoundHandler.SoundChange = false;
@@ -494,8 +494,7 @@ public class Hospital2_upgrade_ui : MonoBehaviour
 
     private void upgrade_prompt_text(string str_text)
     {
-        string @string = PlayerPrefs.GetString("language_select");
-        switch (@string)
+        switch (PlayerPrefs.GetString("language_select"))
         {
             case "english":
             {
@@ -712,9 +711,9 @@ public class Hospital2_upgrade_ui : MonoBehaviour
         if (PlayerPrefs.GetInt("Total_money") >= this.local_upgrade_amount)
         {
             SoundHandler.isamount_transfer = true;
-            int num = PlayerPrefs.GetInt("Total_money") - this.local_upgrade_amount;
-            PlayerPrefs.SetInt("Total_money", num);
-            this.money_label.text = num.ToString();
+            int total_money = PlayerPrefs.GetInt("Total_money") - this.local_upgrade_amount;
+            PlayerPrefs.SetInt("Total_money", total_money);
+            this.money_label.text = total_money.ToString();
             this.store_mode_obj.counter_timer_check[int.Parse(this.counter_name_pressed.Substring(7)) - 1] = true;
             PlayerPrefsX.SetBoolArray("counter_timer_on_hospital2", this.store_mode_obj.counter_timer_check);
             if (GameObject.Find(this.counter_name_pressed).GetComponent<Hospital2_upgrade_detail>() != null)
@@ -878,29 +877,29 @@ public class Hospital2_upgrade_ui : MonoBehaviour
                 SoundHandler.isamount_transfer = true;
                 Hospital_SaveData.isSaveDataOnServer = true;
                 this.timer_show = false;
-                int num = PlayerPrefs.GetInt("Total_gem") - (this.go_parent.GetComponent<Hospital2_upgrade_detail>().min_remaining + 1);
-                PlayerPrefs.SetInt("Total_gem", num);
-                this.gem_label.text = num.ToString();
-                int num2 = int.Parse(this.counter_name_pressed.Substring(7));
-                int num3 = num2 + 100;
+                int gem_total = PlayerPrefs.GetInt("Total_gem") - (this.go_parent.GetComponent<Hospital2_upgrade_detail>().min_remaining + 1);
+                PlayerPrefs.SetInt("Total_gem", gem_total);
+                this.gem_label.text = gem_total.ToString();
+                int counter_no = int.Parse(this.counter_name_pressed.Substring(7));
+                int notification_id = counter_no + 100;
                 if (gamelogic_engine.isnotification_block)
                 {
-                    PlayerPrefs.DeleteKey(num3.ToString());
-                    PlayerPrefs.DeleteKey("Date2_" + num3);
-                    this.store_mode_obj.get_previous_time[num3 - 1 - 100] = 0;
+                    PlayerPrefs.DeleteKey(notification_id.ToString());
+                    PlayerPrefs.DeleteKey("Date2_" + notification_id);
+                    this.store_mode_obj.get_previous_time[notification_id - 1 - 100] = 0;
                 }
                 else
                 {
-                    this.store_mode_obj.stop_notification(num3);
+                    this.store_mode_obj.stop_notification(notification_id);
                 }
                 this.go_parent.GetComponent<Hospital2_upgrade_detail>().min_remaining = 0;
                 this.go_parent.GetComponent<Hospital2_upgrade_detail>().timer_on = false;
                 this.go_parent.GetComponent<Hospital2_upgrade_detail>().current_upgrade++;
                 this.go_parent.GetComponent<Hospital2_upgrade_detail>().show_effect();
                 this.go_parent.GetComponent<Hospital2_upgrade_detail>().set_updated_counter();
-                this.store_mode_obj.upgrade_value[num2 - 1]++;
+                this.store_mode_obj.upgrade_value[counter_no - 1]++;
                 PlayerPrefsX.SetIntArray("Hospital2_upgrade_value_key", this.store_mode_obj.upgrade_value);
-                this.store_mode_obj.counter_timer_check[num2 - 1] = false;
+                this.store_mode_obj.counter_timer_check[counter_no - 1] = false;
                 PlayerPrefsX.SetBoolArray("counter_timer_on_hospital2", this.store_mode_obj.counter_timer_check);
                 this.finish_now_stop_prompt();
                 this.go_obj.GetComponent<TextMesh>().text = "0:00";
@@ -925,32 +924,32 @@ public class Hospital2_upgrade_ui : MonoBehaviour
     {
         gamelogic_engine._instance.Hide_Ads();
         SoundHandler.isButtonClick = true;
-        int num = PlayerPrefs.GetInt("Total_energy");
-        if (num >= this.level_energy)
+        int total_energy = PlayerPrefs.GetInt("Total_energy");
+        if (total_energy >= this.level_energy)
         {
             if (!this.isplay)
             {
                 this.isplay = true;
                 this.sprite_no_touch.SetActive(true);
                 SoundHandler.is_energy_deduct = true;
-                num -= this.level_energy;
-                PlayerPrefs.SetInt("Total_energy", num);
-                if (num < 15)
+                total_energy -= this.level_energy;
+                PlayerPrefs.SetInt("Total_energy", total_energy);
+                if (total_energy < 15)
                 {
                     GameObject.Find("Engine").GetComponent<Hospital2_store>().Energy_CallBackTimer();
                     long get_previous_energy_time = GameObject.Find("Engine").GetComponent<Hospital2_store>().get_previous_energy_time;
-                    long num2 = (long)(this.level_energy * 30 * 60);
-                    long num3 = get_previous_energy_time + num2;
-                    long ticks = num3 * 10000000L;
+                    long energy_time = this.level_energy * 30 * 60;
+                    long tdiff = get_previous_energy_time + energy_time;
+                    long ticks = tdiff * 10000000L;
                     TimeSpan timeSpan = TimeSpan.FromTicks(ticks);
                     GameObject.Find("Engine").GetComponent<Hospital2_store>().Energy_NotificationCalling(timeSpan.TotalSeconds);
                     PlayerPrefs.SetString("last_time_energy_notification_set", ((long)timeSpan.TotalSeconds).ToString());
                 }
-                this.energy_label.text = num + "/15";
+                this.energy_label.text = total_energy + "/15";
                 if (this.level_energy > 0)
                 {
                     this.Energy_anim = g.transform.Find("Energy_Anim").gameObject;
-                    GameObject gameObject = g.transform.Find("Energy").gameObject;
+                    GameObject lifeIconWaypoint = g.transform.Find("Energy").gameObject;
                     this.Energy_anim.SetActive(true);
                     this.Energy_anim.transform.position = this.energy_bg.transform.Find("bg/energy").transform.position;
                     iTween.ScaleTo(this.Energy_anim, iTween.Hash(new object[]
@@ -965,7 +964,7 @@ public class Hospital2_upgrade_ui : MonoBehaviour
                     iTween.MoveTo(this.Energy_anim, iTween.Hash(new object[]
                     {
                         "position",
-                        gameObject.transform.position,
+                        lifeIconWaypoint.transform.position,
                         "time",
                         0.54f,
                         "delay",
@@ -1051,8 +1050,7 @@ public class Hospital2_upgrade_ui : MonoBehaviour
 
     private void lang_change()
     {
-        string @string = PlayerPrefs.GetString("language_select");
-        switch (@string)
+        switch (PlayerPrefs.GetString("language_select"))
         {
             case "english":
             {
@@ -1303,9 +1301,9 @@ public class Hospital2_upgrade_ui : MonoBehaviour
 
     private void Decorative_Buy_Btn()
     {
-        int num = PlayerPrefs.GetInt("Total_money") - this.deco_price;
-        PlayerPrefs.SetInt("Total_money", num);
-        this.money_label.text = num.ToString();
+        int total_money = PlayerPrefs.GetInt("Total_money") - this.deco_price;
+        PlayerPrefs.SetInt("Total_money", total_money);
+        this.money_label.text = total_money.ToString();
         this.decorative_purchase_panel.SetActive(false);
         this.all_collider_true();
         this.deco_item.ItemSet();

@@ -33,7 +33,7 @@ public class Hospital_counter_details {
     public void Food1_fn(ref List<int> get_counter_details){
 
       waiting_time_in_sec = 0;
-	    food_price=90;
+	    food_price=Hospital_Level_manager_resort.Food1_Cost;
         if(PlayerPrefs.GetInt("HospitalFood1_upgrade")==1 ){
             health_val = 3;
             upgrade_value =1;
@@ -53,7 +53,7 @@ public class Hospital_counter_details {
     public void Food2_fn(ref List<int> get_counter_details){
 
       waiting_time_in_sec = 0;
-	    food_price=60;
+	    food_price=Hospital_Level_manager_resort.Food2_Cost;
         if(PlayerPrefs.GetInt("HospitalFood2_upgrade")==1 ){
             health_val = 3;
             upgrade_value =1;
@@ -73,7 +73,7 @@ public class Hospital_counter_details {
     public void Food3_fn(ref List<int> get_counter_details){
 
       waiting_time_in_sec = 0;
-	    food_price=35;
+	    food_price=Hospital_Level_manager_resort.Food3_Cost;
         if(PlayerPrefs.GetInt("HospitalFood3_upgrade")==1 ){
             health_val = 6;
             upgrade_value =1;
@@ -92,7 +92,7 @@ public class Hospital_counter_details {
 
     public void Food4_fn(ref List<int> get_counter_details){
 
-	    food_price=10;
+	    food_price=Hospital_Level_manager_resort.Food4_Cost;
         if(PlayerPrefs.GetInt("HospitalFood4_upgrade")==1 ){
             waiting_time_in_sec = 5;
             health_val = 1;
@@ -112,7 +112,7 @@ public class Hospital_counter_details {
     public void Food5_fn(ref List<int> get_counter_details){
 
       waiting_time_in_sec = 0;
-	    food_price=35;
+	    food_price=Hospital_Level_manager_resort.Food5_Cost;
         if(PlayerPrefs.GetInt("HospitalFood5_upgrade")==1 ){
             health_val = 3;
             upgrade_value =1;
@@ -223,7 +223,7 @@ public class Hospital_counter_details {
     public void Food10_fn(ref List<int> get_counter_details){
 
       waiting_time_in_sec = 0;
-	    food_price=100;
+	    food_price=Hospital_Level_manager_resort.X_Ray_Cost;
         if(PlayerPrefs.GetInt("HospitalFood10_upgrade")==1 ){
             health_val = 100;
             upgrade_value =1;

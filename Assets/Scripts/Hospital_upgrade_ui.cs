@@ -647,9 +647,9 @@ public class Hospital_upgrade_ui : MonoBehaviour {
 		if(PlayerPrefs.GetInt("Total_money") >= local_upgrade_amount)
 		{
 			SoundHandler.isamount_transfer = true;
-			int total_monrt = PlayerPrefs.GetInt("Total_money") - local_upgrade_amount;
-			PlayerPrefs.SetInt("Total_money",total_monrt);
-			money_label.text = total_monrt.ToString();
+			int total_money = PlayerPrefs.GetInt("Total_money") - local_upgrade_amount;
+			PlayerPrefs.SetInt("Total_money",total_money);
+			money_label.text = total_money.ToString();
 
 			store_mode_obj.counter_timer_check[int.Parse(counter_name_pressed.Substring(7))-1] = true;
 			PlayerPrefsX.SetBoolArray("counter_timer_on_hospital",store_mode_obj.counter_timer_check);
@@ -851,8 +851,8 @@ public class Hospital_upgrade_ui : MonoBehaviour {
 				PlayerPrefs.SetInt("Total_gem",gem_total);
 				gem_label.text = gem_total.ToString();
 				
-				int mins = int.Parse(counter_name_pressed.Substring(7));
-				int notification_id = mins + 100;
+				int counter_no = int.Parse(counter_name_pressed.Substring(7));
+				int notification_id = counter_no + 100;
 
 				if(gamelogic_engine.isnotification_block)
 				{
@@ -869,7 +869,7 @@ public class Hospital_upgrade_ui : MonoBehaviour {
 				go_parent.GetComponent<Hospital_upgrade_detail>().show_effect();
 				go_parent.GetComponent<Hospital_upgrade_detail>().set_updated_counter();
 				
-				store_mode_obj.upgrade_value[mins-1]++;
+				store_mode_obj.upgrade_value[counter_no-1]++;
 				PlayerPrefsX.SetIntArray("Hospital_upgrade_value_key",store_mode_obj.upgrade_value);
 
 				store_mode_obj.counter_timer_check[int.Parse(counter_name_pressed.Substring(7))-1] = false;
@@ -927,7 +927,7 @@ public class Hospital_upgrade_ui : MonoBehaviour {
 					long prv = GameObject.Find("Engine").GetComponent <Hospital_store>().get_previous_energy_time;
 					long energy_time = level_energy * 30 * 60;// energy recovery time 30 mins per each energy
 					long tdiff = prv + energy_time;
-					long ticks = (long)tdiff * (long)10000000;
+					long ticks = tdiff * 10000000;
 					TimeSpan result = TimeSpan.FromTicks(ticks);
 					
 					GameObject.Find("Engine").GetComponent <Hospital_store>().Energy_NotificationCalling(result.TotalSeconds);
