@@ -80,22 +80,21 @@ public class Hospital2_store : MonoBehaviour
 		base.StopCoroutine("time_sub");
 		if (gamelogic_engine.isnotification_block)
 		{
-			string[] array = new string[16];
-			long[] array2 = new long[16];
+			string[] time_update = new string[16];
+			long[] time_update_long = new long[16];
 			for (int i = 0; i < 16; i++)
 			{
 				if (this.counter_timer_check[i])
 				{
-					array[i] = UnityEngine.PlayerPrefs.GetString((i + 1 + 100).ToString());
-					array2[i] = System.Convert.ToInt64(UnityEngine.PlayerPrefs.GetString("Date2_" + (i + 1 + 100)));
-					System.DateTime dt = System.DateTime.FromBinary(array2[i]);
+					time_update[i] = UnityEngine.PlayerPrefs.GetString((i + 1 + 100).ToString());
+					time_update_long[i] = System.Convert.ToInt64(UnityEngine.PlayerPrefs.GetString("Date2_" + (i + 1 + 100)));
+					System.DateTime dt = System.DateTime.FromBinary(time_update_long[i]);
 					System.DateTime now = System.DateTime.Now;
 					System.TimeSpan timeSpan = now.Subtract(dt);
-					int num = (int)timeSpan.TotalSeconds;
-					if (int.Parse(array[i]) > num)
+					int sec_diff = (int)timeSpan.TotalSeconds;
+					if (int.Parse(time_update[i]) > sec_diff)
 					{
-						int num2 = int.Parse(array[i]) - num;
-						this.get_previous_time[i] = num2;
+						this.get_previous_time[i] = int.Parse(time_update[i]) - sec_diff;
 					}
 					else
 					{
@@ -110,16 +109,16 @@ public class Hospital2_store : MonoBehaviour
 			{
 				using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("ctx"))
 				{
-					string[] array3 = new string[16];
+					string[] time_update = new string[16];
 					for (int j = 0; j < 16; j++)
 					{
 						if (this.counter_timer_check[j])
 						{
-							array3[j] = androidJavaObject.Call<string>("getCallBackOfNotification", new object[]
+							time_update[j] = androidJavaObject.Call<string>("getCallBackOfNotification", new object[]
 							{
 								j + 1 + 100
 							});
-							this.get_previous_time[j] = int.Parse(array3[j]);
+							this.get_previous_time[j] = int.Parse(time_update[j]);
 						}
 					}
 				}
@@ -133,22 +132,21 @@ public class Hospital2_store : MonoBehaviour
 		base.StopCoroutine("time_sub");
 		if (gamelogic_engine.isnotification_block)
 		{
-			string[] array = new string[16];
-			long[] array2 = new long[16];
+			string[] time_update = new string[16];
+			long[] time_update_long = new long[16];
 			for (int i = 0; i < 16; i++)
 			{
 				if (this.counter_timer_check[i])
 				{
-					array[i] = UnityEngine.PlayerPrefs.GetString((i + 1 + 100).ToString());
-					array2[i] = System.Convert.ToInt64(UnityEngine.PlayerPrefs.GetString("Date2_" + (i + 1 + 100)));
-					System.DateTime dt = System.DateTime.FromBinary(array2[i]);
+					time_update[i] = UnityEngine.PlayerPrefs.GetString((i + 1 + 100).ToString());
+					time_update_long[i] = System.Convert.ToInt64(UnityEngine.PlayerPrefs.GetString("Date2_" + (i + 1 + 100)));
+					System.DateTime dt = System.DateTime.FromBinary(time_update_long[i]);
 					System.DateTime now = System.DateTime.Now;
 					System.TimeSpan timeSpan = now.Subtract(dt);
-					int num = (int)timeSpan.TotalSeconds;
-					if (int.Parse(array[i]) > num)
+					int sec_diff = (int)timeSpan.TotalSeconds;
+					if (int.Parse(time_update[i]) > sec_diff)
 					{
-						int num2 = int.Parse(array[i]) - num;
-						this.get_previous_time[i] = num2;
+						this.get_previous_time[i] = int.Parse(time_update[i]) - sec_diff;
 					}
 					else
 					{
@@ -177,18 +175,18 @@ public class Hospital2_store : MonoBehaviour
 			{
 				using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("ctx"))
 				{
-					string[] array = new string[16];
+					string[] time_update = new string[16];
 					for (int i = 0; i < 16; i++)
 					{
 						if (this.counter_timer_check[i])
 						{
-							array[i] = androidJavaObject.Call<string>("getCallBackOfNotification", new object[]
+							time_update[i] = androidJavaObject.Call<string>("getCallBackOfNotification", new object[]
 							{
 								i + 1 + 100
 							});
-							if (int.Parse(array[i]) > 0)
+							if (int.Parse(time_update[i]) > 0)
 							{
-								this.get_previous_time[i] = int.Parse(array[i]);
+								this.get_previous_time[i] = int.Parse(time_update[i]);
 							}
 							else
 							{
@@ -331,11 +329,11 @@ public class Hospital2_store : MonoBehaviour
 					});
 				}
 			}
-			using (AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+			using (AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
 			{
-				using (AndroidJavaObject androidJavaObject2 = androidJavaClass2.GetStatic<AndroidJavaObject>("ctx"))
+				using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("ctx"))
 				{
-					androidJavaObject2.Call("setupNotification", new object[]
+					androidJavaObject.Call("setupNotification", new object[]
 					{
 						"Doctor Dash : Hospital Game",
 						"Some items in your store are updated now",
@@ -410,11 +408,11 @@ public class Hospital2_store : MonoBehaviour
 					});
 				}
 			}
-			using (AndroidJavaClass androidJavaClass2 = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
+			using (AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.games.apps.main.MainPanelActivity"))
 			{
-				using (AndroidJavaObject androidJavaObject2 = androidJavaClass2.GetStatic<AndroidJavaObject>("ctx"))
+				using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("ctx"))
 				{
-					androidJavaObject2.Call("setupNotification", new object[]
+					androidJavaObject.Call("setupNotification", new object[]
 					{
 						"Doctor Dash : Hospital Game",
 						"your energy is full .Come and cure patients",
@@ -438,16 +436,15 @@ public class Hospital2_store : MonoBehaviour
 		{
 			if (UnityEngine.PlayerPrefs.HasKey(Hospital2_store.Energy_Id.ToString()) && UnityEngine.PlayerPrefs.HasKey("Date_" + Hospital2_store.Energy_Id))
 			{
-				string value = UnityEngine.PlayerPrefs.GetString(Hospital2_store.Energy_Id.ToString());
-				long num = System.Convert.ToInt64(UnityEngine.PlayerPrefs.GetString("Date_" + Hospital2_store.Energy_Id));
-				System.DateTime dt = System.DateTime.FromBinary(num);
+				string time_update1 = UnityEngine.PlayerPrefs.GetString(Hospital2_store.Energy_Id.ToString());
+				long time_update_long1 = System.Convert.ToInt64(UnityEngine.PlayerPrefs.GetString("Date_" + Hospital2_store.Energy_Id));
+				System.DateTime dt = System.DateTime.FromBinary(time_update_long1);
 				System.DateTime now = System.DateTime.Now;
 				System.TimeSpan timeSpan = now.Subtract(dt);
-				int num2 = (int)timeSpan.TotalSeconds;
-				if (int.Parse(value) > num2)
+				int sec_diff1 = (int)timeSpan.TotalSeconds;
+				if (int.Parse(time_update1) > sec_diff1)
 				{
-					int num3 = int.Parse(value) - num2;
-					this.get_previous_energy_time = (long)num3;
+					this.get_previous_energy_time = int.Parse(time_update1) - sec_diff1;
 				}
 				else
 				{
@@ -461,11 +458,11 @@ public class Hospital2_store : MonoBehaviour
 			{
 				using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("ctx"))
 				{
-					string text = androidJavaObject.Call<string>("getCallBackOfNotification", new object[]
+					string time_update1 = androidJavaObject.Call<string>("getCallBackOfNotification", new object[]
 					{
 						Hospital2_store.Energy_Id
 					});
-					this.get_previous_energy_time = System.Convert.ToInt64(text);
+					this.get_previous_energy_time = System.Convert.ToInt64(time_update1);
 					if (this.get_previous_energy_time <= 0L)
 					{
 						this.get_previous_energy_time = 0L;

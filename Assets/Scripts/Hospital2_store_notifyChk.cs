@@ -87,67 +87,65 @@ public class Hospital2_store_notifyChk : MonoBehaviour
 			this.Energy_Notify_Prompt.transform.Find("call_out/Label1").gameObject.SetActive(false);
 			this.Energy_Notify_Prompt.transform.Find("call_out/Label2").gameObject.SetActive(true);
 		}
-		string text = "Playing a level will cost 2 Energy from level 16 to level 30.";
-		string text2 = "Playing a level will cost 3 Energy from level 31 to level 50.";
-		string text3 = "Playing a level will cost 4 Energy from level 51 to level 80.";
-		string key;
-		switch (key = UnityEngine.PlayerPrefs.GetString("language_select"))
+		string msg = "Playing a level will cost 2 Energy from level 16 to level 30.";
+		string msg1 = "Playing a level will cost 3 Energy from level 31 to level 50.";
+		string msg2 = "Playing a level will cost 4 Energy from level 51 to level 80.";
+		switch (UnityEngine.PlayerPrefs.GetString("language_select"))
 		{
 		case "english":
-			text = "Playing a level will cost 2 Energy from level 16 to level 30.";
-			text2 = "Playing a level will cost 3 Energy from level 31 to level 50.";
-			text3 = "Playing a level will cost 4 Energy from level 51 to level 80.";
+			msg = "Playing a level will cost 2 Energy from level 16 to level 30.";
+			msg1 = "Playing a level will cost 3 Energy from level 31 to level 50.";
+			msg2 = "Playing a level will cost 4 Energy from level 51 to level 80.";
 			break;
 		case "france":
-			text = "Jouer un niveau coûtera 2 points d'énergie du niveau 16 au niveau 30.";
-			text2 = "Jouer un niveau coûtera 3 points d'énergie du niveau 31 au niveau 50.";
-			text3 = "Jouer un niveau coûtera 4 points d'énergie du niveau 51 au niveau 80.";
+			msg = "Jouer un niveau coûtera 2 points d'énergie du niveau 16 au niveau 30.";
+			msg1 = "Jouer un niveau coûtera 3 points d'énergie du niveau 31 au niveau 50.";
+			msg2 = "Jouer un niveau coûtera 4 points d'énergie du niveau 51 au niveau 80.";
 			break;
 		case "russian":
-			text = "Уровень игры будет стоить 2 энергии от уровня 16 до уровня 30.";
-			text2 = "Уровень игры будет стоить 3 энергии от уровня 31 до уровня 50.";
-			text3 = "Уровень игры будет стоить 4 энергии от уровня 51 до уровня 80.";
+			msg = "Уровень игры будет стоить 2 энергии от уровня 16 до уровня 30.";
+			msg1 = "Уровень игры будет стоить 3 энергии от уровня 31 до уровня 50.";
+			msg2 = "Уровень игры будет стоить 4 энергии от уровня 51 до уровня 80.";
 			break;
 		case "korean":
-			text = "레벨을 플레이하면 레벨 16에서 레벨 30까지 2 에너지가 소비됩니다.";
-			text2 = "레벨을 플레이하면 31 레벨에서 레벨 50까지 3 에너지가 소비됩니다.";
-			text3 = "레벨을 플레이하면 51 레벨에서 레벨 80까지 4 에너지가 소비됩니다.";
+			msg = "레벨을 플레이하면 레벨 16에서 레벨 30까지 2 에너지가 소비됩니다.";
+			msg1 = "레벨을 플레이하면 31 레벨에서 레벨 50까지 3 에너지가 소비됩니다.";
+			msg2 = "레벨을 플레이하면 51 레벨에서 레벨 80까지 4 에너지가 소비됩니다.";
 			break;
 		case "japenese":
-			text = "レベルをプレイすると、レベル16からレベル30までの2つのエネルギーがかかります。";
-			text2 = "レベルをプレイすると、レベル31からレベル50までの3つのエネルギーがかかります。";
-			text3 = "レベルをプレイすると、レベル51からレベル80までの4つのエネルギーがかかります。";
+			msg = "レベルをプレイすると、レベル16からレベル30までの2つのエネルギーがかかります。";
+			msg1 = "レベルをプレイすると、レベル31からレベル50までの3つのエネルギーがかかります。";
+			msg2 = "レベルをプレイすると、レベル51からレベル80までの4つのエネルギーがかかります。";
 			break;
 		case "spanish":
-			text = "Jugar un nivel costará 2 de energía del nivel 16 al nivel 30.";
-			text2 = "Jugar un nivel costará 3 de energía del nivel 31 al nivel 50.";
-			text3 = "Jugar un nivel costará 4 de energía del nivel 51 al nivel 80.";
+			msg = "Jugar un nivel costará 2 de energía del nivel 16 al nivel 30.";
+			msg1 = "Jugar un nivel costará 3 de energía del nivel 31 al nivel 50.";
+			msg2 = "Jugar un nivel costará 4 de energía del nivel 51 al nivel 80.";
 			break;
 		case "portuguese":
-			text = "Jogar um nível custará 2 Energia do nível 16 ao nível 30.";
-			text2 = "Jogar um nível custará 3 Energia do nível 31 ao nível 50.";
-			text3 = "Jogar um nível custará 4 Energia do nível 51 ao nível 80.";
+			msg = "Jogar um nível custará 2 Energia do nível 16 ao nível 30.";
+			msg1 = "Jogar um nível custará 3 Energia do nível 31 ao nível 50.";
+			msg2 = "Jogar um nível custará 4 Energia do nível 51 ao nível 80.";
 			break;
 		case "german":
-			text = "Das Spielen eines Levels kostet 2 Energie von Level 16 bis Level 30.";
-			text2 = "Das Spielen eines Levels kostet 3 Energie von Level 31 bis Level 50.";
-			text3 = "Das Spielen eines Levels kostet 4 Energie von Level 51 bis Level 80.";
+			msg = "Das Spielen eines Levels kostet 2 Energie von Level 16 bis Level 30.";
+			msg1 = "Das Spielen eines Levels kostet 3 Energie von Level 31 bis Level 50.";
+			msg2 = "Das Spielen eines Levels kostet 4 Energie von Level 51 bis Level 80.";
 			break;
 		case "italian":
-			text = "Giocare un livello costerà 2 Energia dal livello 16 al livello 30.";
-			text2 = "Giocare un livello costerà 3 Energia dal livello 31 al livello 50.";
-			text3 = "Giocare un livello costerà 4 Energia dal livello 51 al livello 80.";
+			msg = "Giocare un livello costerà 2 Energia dal livello 16 al livello 30.";
+			msg1 = "Giocare un livello costerà 3 Energia dal livello 31 al livello 50.";
+			msg2 = "Giocare un livello costerà 4 Energia dal livello 51 al livello 80.";
 			break;
 		}
-		this.Energy_Notify_Prompt.transform.Find("call_out/Label").GetComponent<UILabel>().text = text;
-		this.Energy_Notify_Prompt.transform.Find("call_out/Label1").GetComponent<UILabel>().text = text2;
-		this.Energy_Notify_Prompt.transform.Find("call_out/Label2").GetComponent<UILabel>().text = text3;
+		this.Energy_Notify_Prompt.transform.Find("call_out/Label").GetComponent<UILabel>().text = msg;
+		this.Energy_Notify_Prompt.transform.Find("call_out/Label1").GetComponent<UILabel>().text = msg1;
+		this.Energy_Notify_Prompt.transform.Find("call_out/Label2").GetComponent<UILabel>().text = msg2;
 	}
 	
 	private void lang_change()
 	{
-		string key;
-		switch (key = UnityEngine.PlayerPrefs.GetString("language_select"))
+		switch (UnityEngine.PlayerPrefs.GetString("language_select"))
 		{
 		case "english":
 			this.notify_panel.transform.Find("Panel/upgrade").GetComponent<UILabel>().text = "Upgrade";
