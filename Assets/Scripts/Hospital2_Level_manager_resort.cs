@@ -2229,8 +2229,8 @@ public class Hospital2_Level_manager_resort : MonoBehaviour
         else if (level_no < 81)
             Room_Bonus = 15;
 
-        max_money = tablet_count * 35 + newspaper_count * 10 + injection_count * 60 + glucose_count * 90 +
-            soup_count * 35 + skelton_count * 100 + Room_Bonus * total_customer;
+        max_money = tablet_count * Tablet_Cost + newspaper_count * Newspaper_Cost + injection_count * Injection_Cost + glucose_count * Glucose_Cost +
+            soup_count * Soup_Cost + skelton_count * X_Ray_Cost + Room_Bonus * total_customer;
 
         if (home_script.mode4_level_no == 1)
         {

@@ -245,14 +245,14 @@ public class Hospital2_UIManager : MonoBehaviour
 	{
 		SoundHandler.isamount_transfer = true;
 		cash_amount_label.text = Player.GetComponent<Hospital2_player> ().player_collect_money.ToString ();
-		GameObject g = Instantiate (coin_animation);
+		GameObject transfer_anim = Instantiate (coin_animation);
 
 			if (GameObject.Find ("floor_Counters/Exit_reception/coin_place") != null) {
-				g.transform.position = GameObject.Find ("floor_Counters/Exit_reception/coin_place").transform.position;
+				transfer_anim.transform.position = GameObject.Find ("floor_Counters/Exit_reception/coin_place").transform.position;
 			}
 			
 
-		Destroy (g, 5f);
+		Destroy (transfer_anim, 5f);
 	}
 
 	public void comp_level_category ()
@@ -263,21 +263,21 @@ public class Hospital2_UIManager : MonoBehaviour
 		Player.GetComponent<Hospital2_player> ().enabled = false;
 		Player.GetComponent<Hospital2_wayPointMover> ().enabled = false;
 		Player.transform.Find ("p_img").GetComponent<Animator> ().enabled = false;
-		Hospital2_player ch = Player.GetComponent<Hospital2_player> ();
-		if (ch.player_collect_money >= one_star_amount) {
+		Hospital2_player player_script = Player.GetComponent<Hospital2_player> ();
+		if (player_script.player_collect_money >= one_star_amount) {
 			SoundHandler.SoundChange_levelcomp = true;
 			Hospital_SaveData.isSaveDataOnServer = true;
-			if (ch.player_collect_money >= three_star_amount) {
+			if (player_script.player_collect_money >= three_star_amount) {
 				transform.Find ("comp_prompt1").gameObject.SetActive (true);
 				transform.Find ("comp_prompt1/no_touch").GetComponent<BoxCollider> ().enabled = false;
 				GameObject.Find ("excellent_particle").transform.Find ("particle_show").gameObject.SetActive (true);
 				pmt_false_go = transform.Find ("comp_prompt1").gameObject;
-			} else if (ch.player_collect_money >= two_star_amount) {
+			} else if (player_script.player_collect_money >= two_star_amount) {
 				transform.Find ("comp_prompt2").gameObject.SetActive (true);
 				transform.Find ("comp_prompt2/no_touch").GetComponent<BoxCollider> ().enabled = false;
 				GameObject.Find ("excellent_particle").transform.Find ("particle_show").gameObject.SetActive (true);
 				pmt_false_go = transform.Find ("comp_prompt2").gameObject;
-			} else if (ch.player_collect_money >= one_star_amount) {
+			} else if (player_script.player_collect_money >= one_star_amount) {
 				transform.Find ("comp_prompt3").gameObject.SetActive (true);
 				transform.Find ("comp_prompt3/no_touch").GetComponent<BoxCollider> ().enabled = false;
 				GameObject.Find ("excellent_particle").transform.Find ("particle_show").gameObject.SetActive (true);
@@ -320,53 +320,53 @@ public class Hospital2_UIManager : MonoBehaviour
 		SoundHandler.stop_sound = true;
 		SoundHandler.isopen_prompt = true;
 		greedy.refreshCalled ();
-		GameObject g;
-		Hospital2_player ch = Player.GetComponent<Hospital2_player> ();
-		if (ch.player_collect_money >= one_star_amount) {
+		GameObject showPanel;
+		Hospital2_player player_script = Player.GetComponent<Hospital2_player> ();
+		if (player_script.player_collect_money >= one_star_amount) {
 			greedyGameComplete.SetActive (true);
-			g = level_comp_prompt;
-			g.transform.Find ("Panel/star1").gameObject.SetActive (false);
-			g.transform.Find ("Panel/star2").gameObject.SetActive (false);
-			g.transform.Find ("Panel/star3").gameObject.SetActive (false);
+			showPanel = level_comp_prompt;
+			showPanel.transform.Find ("Panel/star1").gameObject.SetActive (false);
+			showPanel.transform.Find ("Panel/star2").gameObject.SetActive (false);
+			showPanel.transform.Find ("Panel/star3").gameObject.SetActive (false);
 			int total_money = PlayerPrefs.GetInt ("Total_money");
-			total_money = total_money + ch.player_collect_money;
-			PlayerPrefs.SetInt ("Hospital_Total_Earn_Coin", PlayerPrefs.GetInt ("Hospital_Total_Earn_Coin") + ch.player_collect_money);
+			total_money = total_money + player_script.player_collect_money;
+			PlayerPrefs.SetInt ("Hospital_Total_Earn_Coin", PlayerPrefs.GetInt ("Hospital_Total_Earn_Coin") + player_script.player_collect_money);
 			PlayerPrefs.SetInt ("Total_money", total_money);
-			submit_score (ch.player_collect_money);
-			g.transform.Find ("Panel/earning_value").GetComponent<UILabel> ().text = (ch.player_collect_money - Hospital2_customer_manager.bonus_amount).ToString ();
-			g.transform.Find ("Panel/bonus_value").GetComponent<UILabel> ().text = Hospital2_customer_manager.bonus_amount.ToString ();
-			g.transform.Find ("Panel/lost_value").GetComponent<UILabel> ().text = (Hospital2_customer_manager.customer_total - Hospital2_customer_manager.customer_served).ToString ();
-			g.transform.Find ("Panel/served_value").GetComponent<UILabel> ().text = Hospital2_customer_manager.customer_served.ToString ();
+			submit_score (player_script.player_collect_money);
+			showPanel.transform.Find ("Panel/earning_value").GetComponent<UILabel> ().text = (player_script.player_collect_money - Hospital2_customer_manager.bonus_amount).ToString ();
+			showPanel.transform.Find ("Panel/bonus_value").GetComponent<UILabel> ().text = Hospital2_customer_manager.bonus_amount.ToString ();
+			showPanel.transform.Find ("Panel/lost_value").GetComponent<UILabel> ().text = (Hospital2_customer_manager.customer_total - Hospital2_customer_manager.customer_served).ToString ();
+			showPanel.transform.Find ("Panel/served_value").GetComponent<UILabel> ().text = Hospital2_customer_manager.customer_served.ToString ();
 			if (home_script.mode4_level_no == 80) {
-				g.transform.Find ("Panel/next_level").gameObject.SetActive (false);
+				showPanel.transform.Find ("Panel/next_level").gameObject.SetActive (false);
 			}
-			g.SetActive (true);
-			if (ch.player_collect_money >= three_star_amount) {
-				g.transform.Find ("Panel/star1").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
-				g.transform.Find ("Panel/star2").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
-				g.transform.Find ("Panel/star3").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
-				g.transform.Find ("Panel/star1").GetComponent<Animator> ().enabled = true;
-				g.transform.Find ("Panel/star2").GetComponent<Animator> ().enabled = true;
-				g.transform.Find ("Panel/star3").GetComponent<Animator> ().enabled = true;
+			showPanel.SetActive (true);
+			if (player_script.player_collect_money >= three_star_amount) {
+				showPanel.transform.Find ("Panel/star1").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
+				showPanel.transform.Find ("Panel/star2").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
+				showPanel.transform.Find ("Panel/star3").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
+				showPanel.transform.Find ("Panel/star1").GetComponent<Animator> ().enabled = true;
+				showPanel.transform.Find ("Panel/star2").GetComponent<Animator> ().enabled = true;
+				showPanel.transform.Find ("Panel/star3").GetComponent<Animator> ().enabled = true;
 				if (home_script.mode4_level_star_value [home_script.mode4_level_no - 1] < 3) {
 					home_script.mode4_level_star_value [(home_script.mode4_level_no - 1)] = 3;
 					PlayerPrefsX.SetIntArray ("mode4_level_star_key", home_script.mode4_level_star_value);
 				}
-			} else if (ch.player_collect_money >= two_star_amount) {
-				g.transform.Find ("Panel/star1").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
-				g.transform.Find ("Panel/star2").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
-				g.transform.Find ("Panel/star3").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
-				g.transform.Find ("Panel/star1").GetComponent<Animator> ().enabled = true;
-				g.transform.Find ("Panel/star2").GetComponent<Animator> ().enabled = true;
+			} else if (player_script.player_collect_money >= two_star_amount) {
+				showPanel.transform.Find ("Panel/star1").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
+				showPanel.transform.Find ("Panel/star2").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
+				showPanel.transform.Find ("Panel/star3").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
+				showPanel.transform.Find ("Panel/star1").GetComponent<Animator> ().enabled = true;
+				showPanel.transform.Find ("Panel/star2").GetComponent<Animator> ().enabled = true;
 				if (home_script.mode4_level_star_value [(home_script.mode4_level_no - 1)] < 2) {
 					home_script.mode4_level_star_value [(home_script.mode4_level_no - 1)] = 2;
 					PlayerPrefsX.SetIntArray ("mode4_level_star_key", home_script.mode4_level_star_value);
 				}
-			} else if (ch.player_collect_money >= one_star_amount) {
-				g.transform.Find ("Panel/star1").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
-				g.transform.Find ("Panel/star2").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
-				g.transform.Find ("Panel/star3").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
-				g.transform.Find ("Panel/star1").GetComponent<Animator> ().enabled = true;
+			} else if (player_script.player_collect_money >= one_star_amount) {
+				showPanel.transform.Find ("Panel/star1").GetComponent<UI2DSprite> ().sprite2D = yellow_star1;
+				showPanel.transform.Find ("Panel/star2").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
+				showPanel.transform.Find ("Panel/star3").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
+				showPanel.transform.Find ("Panel/star1").GetComponent<Animator> ().enabled = true;
 				if (home_script.mode4_level_star_value [(home_script.mode4_level_no - 1)] < 1) {
 					home_script.mode4_level_star_value [(home_script.mode4_level_no - 1)] = 1;
 					PlayerPrefsX.SetIntArray ("mode4_level_star_key", home_script.mode4_level_star_value);
@@ -398,20 +398,20 @@ public class Hospital2_UIManager : MonoBehaviour
 				PlayerPrefs.SetInt ("rate_count", rate_count);
 			}
 		} else {
-			g = level_fail_panel;
+			showPanel = level_fail_panel;
 			int total_money = PlayerPrefs.GetInt ("Total_money");
-			total_money = total_money + ch.player_collect_money;
-			PlayerPrefs.SetInt ("Hospital_Total_Earn_Coin", PlayerPrefs.GetInt ("Hospital_Total_Earn_Coin") + ch.player_collect_money);
+			total_money = total_money + player_script.player_collect_money;
+			PlayerPrefs.SetInt ("Hospital_Total_Earn_Coin", PlayerPrefs.GetInt ("Hospital_Total_Earn_Coin") + player_script.player_collect_money);
 			PlayerPrefs.SetInt ("Total_money", total_money);
-			submit_score (ch.player_collect_money);
-			g.transform.Find ("Panel/earning_value").GetComponent<UILabel> ().text = (ch.player_collect_money - Hospital2_customer_manager.bonus_amount).ToString ();
-			g.transform.Find ("Panel/bonus_value").GetComponent<UILabel> ().text = Hospital2_customer_manager.bonus_amount.ToString ();
-			g.transform.Find ("Panel/lost_value").GetComponent<UILabel> ().text = (Hospital2_customer_manager.customer_total - Hospital2_customer_manager.customer_served).ToString ();
-			g.transform.Find ("Panel/served_value").GetComponent<UILabel> ().text = Hospital2_customer_manager.customer_served.ToString ();
-			g.transform.Find ("Panel/star1").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
-			g.transform.Find ("Panel/star2").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
-			g.transform.Find ("Panel/star3").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
-			g.SetActive (true);
+			submit_score (player_script.player_collect_money);
+			showPanel.transform.Find ("Panel/earning_value").GetComponent<UILabel> ().text = (player_script.player_collect_money - Hospital2_customer_manager.bonus_amount).ToString ();
+			showPanel.transform.Find ("Panel/bonus_value").GetComponent<UILabel> ().text = Hospital2_customer_manager.bonus_amount.ToString ();
+			showPanel.transform.Find ("Panel/lost_value").GetComponent<UILabel> ().text = (Hospital2_customer_manager.customer_total - Hospital2_customer_manager.customer_served).ToString ();
+			showPanel.transform.Find ("Panel/served_value").GetComponent<UILabel> ().text = Hospital2_customer_manager.customer_served.ToString ();
+			showPanel.transform.Find ("Panel/star1").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
+			showPanel.transform.Find ("Panel/star2").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
+			showPanel.transform.Find ("Panel/star3").GetComponent<UI2DSprite> ().sprite2D = brown_star1;
+			showPanel.SetActive (true);
 		}
 		gamelogic_engine._instance.fullAd ();
 	}
@@ -492,7 +492,6 @@ public class Hospital2_UIManager : MonoBehaviour
 			score_amount += PlayerPrefs.GetInt ("submit_score_key");
 			PlayerPrefs.SetInt ("submit_score_key", score_amount);
 		}
-		long lb = score_amount;
 		GooglePlayGames.PlayGamesPlatform.Instance.ReportScore (score_amount, "LEADERBOARD_ID_PLACEHOLDER", call_back);
 		
 	}
@@ -1270,21 +1269,21 @@ public class Hospital2_UIManager : MonoBehaviour
 		Player.GetComponent<Hospital2_player> ().enabled = false;
 		Player.GetComponent<Hospital2_wayPointMover> ().enabled = false;
 		Player.transform.Find ("p_img").GetComponent<Animator> ().enabled = false;
-		Hospital2_player ch = Player.GetComponent<Hospital2_player> ();
-		if (ch.player_collect_money >= one_star_amount) {
+		Hospital2_player player_script = Player.GetComponent<Hospital2_player> ();
+		if (player_script.player_collect_money >= one_star_amount) {
 			SoundHandler.SoundChange_levelcomp = true;
 			Hospital_SaveData.isSaveDataOnServer = true;
-			if (ch.player_collect_money >= three_star_amount) {
+			if (player_script.player_collect_money >= three_star_amount) {
 				transform.Find ("comp_prompt1").gameObject.SetActive (true);
 				transform.Find ("comp_prompt1/no_touch").GetComponent<BoxCollider> ().enabled = false;
 				GameObject.Find ("excellent_particle").transform.Find ("particle_show").gameObject.SetActive (true);
 				pmt_false_go = transform.Find ("comp_prompt1").gameObject;
-			} else if (ch.player_collect_money >= two_star_amount) {
+			} else if (player_script.player_collect_money >= two_star_amount) {
 				transform.Find ("comp_prompt2").gameObject.SetActive (true);
 				transform.Find ("comp_prompt2/no_touch").GetComponent<BoxCollider> ().enabled = false;
 				GameObject.Find ("excellent_particle").transform.Find ("particle_show").gameObject.SetActive (true);
 				pmt_false_go = transform.Find ("comp_prompt2").gameObject;
-			} else if (ch.player_collect_money >= one_star_amount) {
+			} else if (player_script.player_collect_money >= one_star_amount) {
 				transform.Find ("comp_prompt3").gameObject.SetActive (true);
 				transform.Find ("comp_prompt3/no_touch").GetComponent<BoxCollider> ().enabled = false;
 				GameObject.Find ("excellent_particle").transform.Find ("particle_show").gameObject.SetActive (true);
@@ -1326,12 +1325,12 @@ public class Hospital2_UIManager : MonoBehaviour
 			}
 		}
 	}
-	void rate_yes_fn (GameObject g)
+	void rate_yes_fn (GameObject rate_yesLabel)
 	{
 		if (!rate_us_Feedback_prompt.activeSelf) {
 			if (starGiven <= 0) {
-				g.transform.Find ("Label2").gameObject.SetActive (false);
-				g.transform.Find ("Label2").gameObject.SetActive (true);
+				rate_yesLabel.transform.Find ("Label2").gameObject.SetActive (false);
+				rate_yesLabel.transform.Find ("Label2").gameObject.SetActive (true);
 			} else if (starGiven >= 4) {
 				Application.OpenURL ("https://play.google.com/store/apps/details?id=crazygames.games.hr");
 				PlayerPrefsX.SetBool ("rate_check", true);

@@ -485,15 +485,15 @@ public class Hospital_UIManager : MonoBehaviour
 			}
 			else if (!PlayerPrefsX.GetBool("rate_check"))
 			{
-				int cout = PlayerPrefs.GetInt ("rate_count");
-				cout ++;
-				if (cout == PlayerPrefs.GetInt ("ratee_number"))
+				int rate_count = PlayerPrefs.GetInt ("rate_count");
+				rate_count ++;
+				if (rate_count == PlayerPrefs.GetInt ("ratee_number"))
 				{
 					rate_us_prompt.SetActive (true);
-					cout = 0;
+					rate_count = 0;
 					PlayerPrefs.SetInt ("ratee_number",8);
 				}
-				PlayerPrefs.SetInt ("rate_count", cout);
+				PlayerPrefs.SetInt ("rate_count", rate_count);
 			}
 		}
 		else
@@ -606,8 +606,7 @@ public class Hospital_UIManager : MonoBehaviour
 			score_amount+=PlayerPrefs.GetInt ("submit_score_key");
 			PlayerPrefs.SetInt ("submit_score_key",score_amount);
 		}
-		long lg = score_amount;
-		GooglePlayGames.PlayGamesPlatform.Instance.ReportScore(lg, "YOUR_LEADERBOARD_ID", (bool success) =>
+		GooglePlayGames.PlayGamesPlatform.Instance.ReportScore(score_amount, "YOUR_LEADERBOARD_ID", (bool success) =>
 			                                                       {
 				call_back (success);
 			});
