@@ -100,7 +100,7 @@ public class Hospital2_wayHolder : MonoBehaviour {
 	IEnumerator gen_child_customer(){
 		yield return new WaitForSeconds (0.17f);
 		GameObject go;
-		go = Instantiate (customer_child) as GameObject;
+		go = Instantiate (customer_child);
 		customer_child = go;
 		customer_child.GetComponent<Hospital2_wayHolder> ().customer_parent = this.gameObject;
 		go.name = name + "_child";
@@ -293,12 +293,12 @@ public class Hospital2_wayHolder : MonoBehaviour {
 				waypoints.Add (GameObject.Find ("way 1" + (room_name)).GetComponent<wayPoint> ());
 
 
-				bool tt = false;
+				bool first_time = false;
 				for (int i = rooms_desti_parent.Length - 1; i >= 0; i--) {
-					if (!tt) {
+					if (!first_time) {
 						if (rooms_desti_parent [i].name == GameObject.Find ("way " + (room_name)).name) {
 							waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint> ());
-							tt = true;
+							first_time = true;
 						}
 					} else {
 						waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint> ());
@@ -600,7 +600,7 @@ public class Hospital2_wayHolder : MonoBehaviour {
 			}
 			StartCoroutine ("BarProgress", 5f);
 		} else {
-			fillbar = Instantiate (CustomerBar) as GameObject;
+			fillbar = Instantiate (CustomerBar);
 			fillbar.transform.localScale = new Vector3 (1, 1, 1);
 			fillbar.transform.parent = transform;
 			if (this_customer.alloted_room_name == "room16") {
@@ -704,9 +704,9 @@ public class Hospital2_wayHolder : MonoBehaviour {
 					if (cust_manage_obj.customer_onreception_chair.Contains (cust_manage_obj.customer_onreception [k])) {
 						int counter_number = int.Parse (GameObject.Find (cust_manage_obj.customer_onreception [k]).GetComponent<Hospital2_customer> ().cust_disease.name);
 						string counter_number_name = GameObject.Find (cust_manage_obj.customer_onreception [k]).GetComponent<Hospital2_customer> ().cust_disease.name;
-						GameObject rooz = GameObject.Find ("rooms/room" + counter_number_name);
-						Hospital2_rooms rooz_scr = rooz.GetComponent<Hospital2_rooms> ();
-						if (counter_number == rooz_scr.counter_number && !cust_manage_obj.on_recption_standing) {
+						GameObject room = GameObject.Find ("rooms/room" + counter_number_name);
+						Hospital2_rooms room_script = room.GetComponent<Hospital2_rooms> ();
+						if (counter_number == room_script.counter_number && !cust_manage_obj.on_recption_standing) {
 							cust_manage_obj.on_recption_standing = true;
 							if (!cust_manage_obj.on_recption.Contains (cust_manage_obj.customer_onreception [k])) {
 								cust_manage_obj.on_recption.Add (cust_manage_obj.customer_onreception [k]);
@@ -720,8 +720,7 @@ public class Hospital2_wayHolder : MonoBehaviour {
 			without_entry_exit = true;
 			if (!paid_money) {
 				Hospital2_customer_manager.customer_lost++;
-				int currentGivenAmount = PlayerPrefs.GetInt("Hospital_Lost_Patients")+1;
-				PlayerPrefs.SetInt ("Hospital_Lost_Patients", currentGivenAmount);
+				PlayerPrefs.SetInt ("Hospital_Lost_Patients", PlayerPrefs.GetInt("Hospital_Lost_Patients")+1);
 				GameObject.Find ("Engine").GetComponent<Hospital_Achive_handler> ().Lost_Patients ();
 			}
 			Hospital2_customer_manager.level_com_check--;
@@ -834,8 +833,7 @@ public class Hospital2_wayHolder : MonoBehaviour {
 
 		ps_obj.player_collect_money += total_money_given;
 		Hospital2_customer_manager.customer_served++;
-		int currentGivenAmount = PlayerPrefs.GetInt("Hospital_Cure_Patients")+1;
-		PlayerPrefs.SetInt ("Hospital_Cure_Patients", currentGivenAmount);
+		PlayerPrefs.SetInt ("Hospital_Cure_Patients", PlayerPrefs.GetInt("Hospital_Cure_Patients")+1);
 
 		paid_money = true;
 
@@ -935,15 +933,15 @@ public class Hospital2_wayHolder : MonoBehaviour {
 			}
 			if (customer_child != null) {
 
-				Hospital2_wayHolder CHILD = customer_child.GetComponent<Hospital2_wayHolder>();
+				Hospital2_wayHolder childHolder = customer_child.GetComponent<Hospital2_wayHolder>();
 
-				CHILD.img_go.SetActive (true);
-				CHILD.img_go.GetComponent<SpriteRenderer> ().enabled = true;
-				Anim_Holder = CHILD.transform.Find ("sitting_anim").gameObject;
+				childHolder.img_go.SetActive (true);
+				childHolder.img_go.GetComponent<SpriteRenderer> ().enabled = true;
+				Anim_Holder = childHolder.transform.Find ("sitting_anim").gameObject;
 				Anim_Holder.SetActive(false);
 
 				Anim_Holder = Anim_Holder.transform.Find ("sitting_anim").gameObject;
-				CHILD.img_go.GetComponent<SpriteRenderer> ().sortingLayerName ="Default";
+				childHolder.img_go.GetComponent<SpriteRenderer> ().sortingLayerName ="Default";
 				for (int i = 0; i < Anim_Holder.transform.childCount; i++) {
 					Anim_Holder.transform.GetChild(i).GetComponent<SpriteRenderer> ().sortingLayerName ="Default";
 				}
@@ -1178,8 +1176,7 @@ public class Hospital2_wayHolder : MonoBehaviour {
 		transform.Find ("request_item").gameObject.SetActive (false);
 		if (!paid_money) {
 			Hospital2_customer_manager.customer_lost++;
-			int currentGivenAmount = PlayerPrefs.GetInt("Hospital_Lost_Patients")+1;
-			PlayerPrefs.SetInt ("Hospital_Lost_Patients", currentGivenAmount);
+			PlayerPrefs.SetInt ("Hospital_Lost_Patients", PlayerPrefs.GetInt("Hospital_Lost_Patients")+1);
 		} else {
 			waypoints = new List<wayPoint> ();
 

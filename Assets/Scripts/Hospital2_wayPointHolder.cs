@@ -71,9 +71,9 @@ public class Hospital2_wayPointHolder: MonoBehaviour {
 				save_waypoints_curr = save_waypoints_dest;
 			}
 			save_waypoints_dest = new List<wayPoint>();
-			foreach (wayPoint component in child_desti_parent)
+			foreach (wayPoint wy_point in child_desti_parent)
 			{
-				save_waypoints_dest.Add(component);
+				save_waypoints_dest.Add(wy_point);
 			}
 
 			waypoints = new List<wayPoint>(this.transform.childCount);
@@ -315,9 +315,9 @@ public class Hospital2_wayPointHolder: MonoBehaviour {
 				save_waypoints_curr = save_waypoints_dest;
 			}
 			save_waypoints_dest = new List<wayPoint>();
-			foreach (wayPoint component in child_desti_parent)
+			foreach (wayPoint wy_point in child_desti_parent)
 			{
-				save_waypoints_dest.Add(component);
+				save_waypoints_dest.Add(wy_point);
 			}
 			waypoints = new List<wayPoint>(this.transform.childCount);
 				for (int i = curr_start_index; i >= 0; i--) {
@@ -464,9 +464,9 @@ public class Hospital2_wayPointHolder: MonoBehaviour {
 				save_waypoints_curr = save_waypoints_dest;
 			}
 			save_waypoints_dest = new List<wayPoint>();
-			foreach (wayPoint component in child_desti_parent)
+			foreach (wayPoint wy_point in child_desti_parent)
 			{
-				save_waypoints_dest.Add(component);
+				save_waypoints_dest.Add(wy_point);
 			}
 			waypoints = new List<wayPoint>(this.transform.childCount);
 

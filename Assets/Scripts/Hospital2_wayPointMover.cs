@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Hospital 2's twin of Hospital_wayPointMover (hospital 2 has no tutorial, trolley or dustbin).
 // Walks the nurse ("Player") along the path Hospital2_wayPointHolder plans and, where it ends,
 // does the task queued there: picks an item at a counter, serves a room or sofa, takes or
 // parks the wheelchair.

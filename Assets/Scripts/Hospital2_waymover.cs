@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// Hospital 2's twin of Hospital_waymover (no tutorial here).
 // Walks a patient along the path its Hospital2_wayHolder sets and, where the path ends, does
 // what the patient does there: takes a reception chair and waits, asks for its items in the
 // room or on the sofa, waits for the wheelchair, queues at the exit reception to pay, leaves.

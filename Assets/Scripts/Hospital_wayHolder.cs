@@ -109,7 +109,7 @@ public class Hospital_wayHolder : MonoBehaviour {
 	private IEnumerator gen_child_customer(){
 		yield return new WaitForSeconds (0.17f);
 
-		var go = Instantiate (customer_child) as GameObject;
+		var go = Instantiate (customer_child);
 		customer_child = go;
 		customer_child.GetComponent<Hospital_wayHolder> ().customer_parent = gameObject;
 		go.name = name + "_child";
@@ -749,7 +749,7 @@ public class Hospital_wayHolder : MonoBehaviour {
 		
 			StartCoroutine ("BarProgress", 5f);
 		} else {
-			fillbar = Instantiate (CustomerBar) as GameObject;
+			fillbar = Instantiate (CustomerBar);
 			fillbar.transform.localScale = new Vector3 (1f, 1f, 1f);
 			fillbar.transform.parent = transform;
 			if (this_customer.alloted_room_name == "room16") {
@@ -1188,8 +1188,8 @@ public class Hospital_wayHolder : MonoBehaviour {
 			}
 
 		} else {
-		int z = int.Parse (this_customer.alloted_room_name.Substring (4));
-		rooms_desti_parent = GameObject.Find ("way "+z).transform.parent.GetComponentsInChildren<wayPoint> ();
+		int room_number = int.Parse (this_customer.alloted_room_name.Substring (4));
+		rooms_desti_parent = GameObject.Find ("way "+room_number).transform.parent.GetComponentsInChildren<wayPoint> ();
 
 		int actual_pos = 0;
 		for (int i = 0; i < rooms_desti_parent.Length; i++) {
@@ -1200,7 +1200,7 @@ public class Hospital_wayHolder : MonoBehaviour {
 		}
 
 
-		waypoints.Add (GameObject.Find ("way 1"+z).GetComponent<wayPoint> ());
+		waypoints.Add (GameObject.Find ("way 1"+room_number).GetComponent<wayPoint> ());
 
 			for (int i = actual_pos - 1; i >= 0; i--) {
 				waypoints.Add (rooms_desti_parent [i].GetComponent<wayPoint> ());
@@ -1505,12 +1505,12 @@ public class Hospital_wayHolder : MonoBehaviour {
 	
 	private void Checked_Cust_on_Recp(){
 		
-		int count_l = 0;
+		int empty = 0;
 		bool still_cust = false;
 		for (int i = 0; i < ps_obj.all_rooms.Count; i++) {
 			
 			if(ps_obj.all_rooms[i].GetComponent<Hospital_rooms>().isroom_empty){
-				count_l++;
+				empty++;
 			}
 			
 			if (i < 5 && cust_manage_obj.customer_onreception_chair [i] != "Null") {
