@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // Hospital 2's medicine counters ("floor_Counters/FoodN"): a tap queues the nurse's trip to the
-// counter, as Hospital_food_counter does in hospital 1 (hospital 2 has no tutorial).
+// counter; hospital 2 has no tutorial.
 public class Hospital2_food_counter : MonoBehaviour
 {
 	public int counter_number;

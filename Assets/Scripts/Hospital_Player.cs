@@ -511,14 +511,14 @@ public class Hospital_player : MonoBehaviour
 
         public void checking_rooms_empty(GameObject room)
         {
-            bool anti = false;
+            bool is_empty = false;
 
             for (int i = 0; i < all_rooms.Count; i++)
             {
 
                 if (all_rooms[i].GetComponent<Hospital_rooms>().isroom_empty && (all_rooms[i].GetComponent<Hospital_rooms>().counter_number == Selected_Patient_Disease))
                 {
-                    anti = true;
+                    is_empty = true;
                     all_rooms[i].GetComponent<BoxCollider2D>().enabled = true;
                     all_rooms[i].transform.Find("not_empty_screen").gameObject.SetActive(false);
                     if (all_rooms[i].name != "room7")
@@ -539,7 +539,7 @@ public class Hospital_player : MonoBehaviour
                 disable_room[i].transform.Find("not_empty_screen").gameObject.SetActive(true);
             }
 
-            if (anti)
+            if (is_empty)
             {
                 room_black_screen.SetActive(true);
             }

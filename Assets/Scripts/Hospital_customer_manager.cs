@@ -106,12 +106,12 @@ public class Hospital_customer_manager : MonoBehaviour
 	public IEnumerator gen_customer()
 	{
 		isready = false;
-		int tt = UnityEngine.Random.Range (3,5);
+		int delay = UnityEngine.Random.Range (3,5);
 		if(PlayerPrefsX.GetBool ("isHospitalTutorial")&& PlayerPrefsX.GetBool ("is_tuto_Level_1"))
 		{
-			tt =1;
+			delay =1;
 		}
-		yield return new WaitForSeconds (tt);
+		yield return new WaitForSeconds (delay);
 		isready = true;
 		if (count_gen < customer_total && initial_customer > 0 && isTimeOut == false) 
 		{
@@ -121,7 +121,7 @@ public class Hospital_customer_manager : MonoBehaviour
 				switch(LMR.custType[0])
 				{
 				case 1://for general disease
-					gen = Instantiate (normal_customer[custType1_count]) as GameObject;
+					gen = Instantiate (normal_customer[custType1_count]);
 					custType1_count+=1;
 					if(custType1_count>=normal_customer.Count)
 					{
@@ -130,7 +130,7 @@ public class Hospital_customer_manager : MonoBehaviour
 					
 					break;
 				case 2://for Sofa 
-					gen = Instantiate (normal_sofa[custType2_count]) as GameObject;
+					gen = Instantiate (normal_sofa[custType2_count]);
 					gen.GetComponent<Hospital_wayHolder> ().onsofa_request = true;
 					custType2_count+=1;
 					if(custType2_count>=normal_sofa.Count)
@@ -139,7 +139,7 @@ public class Hospital_customer_manager : MonoBehaviour
 					}
 					break;
 				case 3://for Couple
-					gen = Instantiate (couple_cutsomers[custType3_count]) as GameObject;
+					gen = Instantiate (couple_cutsomers[custType3_count]);
 					gen.GetComponent<Hospital_wayHolder> ().customer_child = normal_sofa[custType2_count];
 					custType3_count+=1;
 					if(custType3_count>=couple_cutsomers.Count)
@@ -153,7 +153,7 @@ public class Hospital_customer_manager : MonoBehaviour
 					}
 					break;
 				case 4:
-					gen = Instantiate (old_patient[custType4_count]) as GameObject;
+					gen = Instantiate (old_patient[custType4_count]);
 					gen.GetComponent<Hospital_wayHolder> ().onsofa_request = true;
 					custType4_count+=1;
 					if(custType4_count>=old_patient.Count)
@@ -416,10 +416,10 @@ public class Hospital_customer_manager : MonoBehaviour
 						if (GameObject.Find (customer_onreception [i]).GetComponent<Hospital_customer> ().cust_type==4) 
 						{
 							string s = GameObject.Find (customer_onreception [i]).GetComponent<Hospital_customer> ().cust_disease.name;
-							bool  k = GameObject.Find ("rooms/room"+s).GetComponent<Hospital_rooms>().isroom_empty;
+							bool  wheelchair_room_empty = GameObject.Find ("rooms/room"+s).GetComponent<Hospital_rooms>().isroom_empty;
 							s = GameObject.Find (customer_onreception [i]).GetComponent<Hospital_customer> ().cust_disease_temp.name;
-							bool l = GameObject.Find ("rooms/room"+s).GetComponent<Hospital_rooms>().isroom_empty;
-							if(l && k)
+							bool disease_room_empty = GameObject.Find ("rooms/room"+s).GetComponent<Hospital_rooms>().isroom_empty;
+							if(disease_room_empty && wheelchair_room_empty)
 							{
 								if (child_disease == hos_room.counter_number && !on_recption_standing)
 								{

@@ -136,7 +136,7 @@ public class Hospital_rooms : MonoBehaviour{
 			cust_manage_obj.on_recption_standing = false;
 			isroom_empty = false;
 			ps_obj.Selected_Patient_Disease = 0;
-			if (counter_number != 19) {
+			if (counter_number != Hospital_customer_manager.Xray) {
 				ps_obj.room_no_allocate = counter_number;
 			}
 			GameObject.Find ("room_black_screen").SetActive (false);
@@ -172,7 +172,7 @@ public class Hospital_rooms : MonoBehaviour{
 				}
 
 			}
-			if (counter_number != 19) {
+			if (counter_number != Hospital_customer_manager.Xray) {
 				
 				if (room_counter_name == "room7") {
 					if (wheel_chair.activeSelf) {
@@ -249,7 +249,7 @@ public class Hospital_rooms : MonoBehaviour{
 	}
 
 	public void Player_Move_to_WheelChair(){
-		if (counter_number != 19) {
+		if (counter_number != Hospital_customer_manager.Xray) {
 			ps_obj.Food_counter_filling_list.Add (counter_number.ToString ());
 			if (GameObject.Find ("WaypointsHolder").GetComponent<Hospital_wayPointHolder> ().destination_point_name != counter_number.ToString ()) {
 				transform.Find ("orderNumber").gameObject.SetActive (true);
