@@ -152,7 +152,7 @@ public class Hospital_Achivements : MonoBehaviour {
 			achivement[i].Star_3.sprite2D = Star_Fill;
 		}
 
-		achivement[i].target =((int) target);
+		achivement[i].target = target;
 	}
 
 	void Served_Medicins_Achivement(int i){
@@ -225,7 +225,7 @@ public class Hospital_Achivements : MonoBehaviour {
 			achivement[i].Star_3.sprite2D = Star_Fill;
 		}
 
-		achivement[i].target =((int) target);
+		achivement[i].target = target;
 	}
 
 	void Cure_Patients_Achivement(int i){
@@ -298,7 +298,7 @@ public class Hospital_Achivements : MonoBehaviour {
 			achivement[i].Star_3.sprite2D = Star_Fill;
 		}
 
-		achivement[i].target =((int) target);
+		achivement[i].target = target;
 	}
 
 	void Lost_Patients_Achivement(int i){
@@ -372,7 +372,7 @@ public class Hospital_Achivements : MonoBehaviour {
 			achivement[i].Star_3.sprite2D = Star_Fill;
 		}
 
-		achivement[i].target =((int) target);
+		achivement[i].target = target;
 	}
 
 	void Unlock_Levels_Achivement(int i){
@@ -444,7 +444,7 @@ public class Hospital_Achivements : MonoBehaviour {
 			achivement[i].Star_3.sprite2D = Star_Fill;
 		}
 
-		achivement[i].target =((int) target);
+		achivement[i].target = target;
 	}
 
 	void Achivement_Claim_Btn(GameObject g){
@@ -456,9 +456,9 @@ public class Hospital_Achivements : MonoBehaviour {
 			if(ah.Achivement_Done>0){
 				ah.Achivement_Done -=1;
 			}
-			int num1 = PlayerPrefs.GetInt("Achivement_Total_Earn_Coin");
-			num1+=1;
-			PlayerPrefs.SetInt("Achivement_Total_Earn_Coin", num1);
+			int coin_stage = PlayerPrefs.GetInt("Achivement_Total_Earn_Coin");
+			coin_stage+=1;
+			PlayerPrefs.SetInt("Achivement_Total_Earn_Coin", coin_stage);
 			PlayerPrefs.SetInt("Total_gem", PlayerPrefs.GetInt("Total_gem")+achivement[achive_num].Reward);
 			Earn_Coin_Achivement(achive_num);
 			break;
@@ -466,9 +466,9 @@ public class Hospital_Achivements : MonoBehaviour {
 			if(ah.Achivement_Done>0){
 				ah.Achivement_Done -=1;
 			}
-			int num2 = PlayerPrefs.GetInt("Achivement_Served_Medicins");
-			num2+=1;
-			PlayerPrefs.SetInt("Achivement_Served_Medicins", num2);
+			int medicine_stage = PlayerPrefs.GetInt("Achivement_Served_Medicins");
+			medicine_stage+=1;
+			PlayerPrefs.SetInt("Achivement_Served_Medicins", medicine_stage);
 			PlayerPrefs.SetInt("Total_gem", PlayerPrefs.GetInt("Total_gem")+achivement[achive_num].Reward);
 			Served_Medicins_Achivement(achive_num);
 			break;
@@ -476,9 +476,9 @@ public class Hospital_Achivements : MonoBehaviour {
 			if(ah.Achivement_Done>0){
 				ah.Achivement_Done -=1;
 			}
-			int num3 = PlayerPrefs.GetInt("Achivement_Cure_Patients");
-			num3+=1;
-			PlayerPrefs.SetInt("Achivement_Cure_Patients", num3);
+			int cure_stage = PlayerPrefs.GetInt("Achivement_Cure_Patients");
+			cure_stage+=1;
+			PlayerPrefs.SetInt("Achivement_Cure_Patients", cure_stage);
 			PlayerPrefs.SetInt("Total_gem", PlayerPrefs.GetInt("Total_gem")+achivement[achive_num].Reward);
 			Cure_Patients_Achivement(achive_num);
 			break;
@@ -486,9 +486,9 @@ public class Hospital_Achivements : MonoBehaviour {
 			if(ah.Achivement_Done>0){
 				ah.Achivement_Done -=1;
 			}
-			int num4 = PlayerPrefs.GetInt("Achivement_Lost_Patients");
-			num4+=1;
-			PlayerPrefs.SetInt("Achivement_Lost_Patients", num4);
+			int lost_stage = PlayerPrefs.GetInt("Achivement_Lost_Patients");
+			lost_stage+=1;
+			PlayerPrefs.SetInt("Achivement_Lost_Patients", lost_stage);
 			PlayerPrefs.SetInt("Total_gem", PlayerPrefs.GetInt("Total_gem")+achivement[achive_num].Reward);
 			Lost_Patients_Achivement(achive_num);
 			break;
@@ -496,9 +496,9 @@ public class Hospital_Achivements : MonoBehaviour {
 			if(ah.Achivement_Done>0){
 				ah.Achivement_Done -=1;
 			}
-			int num5 = PlayerPrefs.GetInt("Achivement_Unlock_Levels");
-			num5+=1;
-			PlayerPrefs.SetInt("Achivement_Unlock_Levels", num5);
+			int level_stage = PlayerPrefs.GetInt("Achivement_Unlock_Levels");
+			level_stage+=1;
+			PlayerPrefs.SetInt("Achivement_Unlock_Levels", level_stage);
 			PlayerPrefs.SetInt("Total_gem", PlayerPrefs.GetInt("Total_gem")+achivement[achive_num].Reward);
 			Unlock_Levels_Achivement(achive_num);
 			break;

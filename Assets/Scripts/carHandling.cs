@@ -14,19 +14,19 @@ public class carHandling : MonoBehaviour {
 
     public void CarStart_Backword()
     {
-        int click = Random.Range(0, cars_backword.Length);
-        if (!cars_backword[click].activeSelf)
+        int index = Random.Range(0, cars_backword.Length);
+        if (!cars_backword[index].activeSelf)
         {
-            cars_backword[click].SetActive(true);
+            cars_backword[index].SetActive(true);
         }
     }
 
     public void CarStart_Forword()
     {
-        int click = Random.Range(0, cars_forword.Length);
-        if (!cars_forword[click].activeSelf)
+        int index = Random.Range(0, cars_forword.Length);
+        if (!cars_forword[index].activeSelf)
         {
-            cars_forword[click].SetActive(true);
+            cars_forword[index].SetActive(true);
         }
     }
 }

@@ -1531,14 +1531,14 @@ public class home_script : MonoBehaviour {
 				TimeSpan temp_time = sp.Subtract(total_time);
 				int t_minutes= (int)temp_time.TotalMinutes;
 				int t_left=0;
-				int asd = Math.DivRem(t_minutes, 30, out t_left);
-				temp = asd;
+				int regained = Math.DivRem(t_minutes, 30, out t_left);
+				temp = regained;
 				if(temp>15)
 				{
 					temp=15;
 				}
 				else{
-					temp=asd;
+					temp=regained;
 				}
 			}
 			else
